@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+
+namespace Microsoft.WinControls.Default.DataGrid
+{
+	/// <summary>
+	/// 日期选择器列
+	/// </summary>
+	public class DatGridViewDateTimePickerColumnEx : DataGridViewColumn
+	{
+		/// <summary>
+		/// The template cell is created here, so every new row gets a DateTimePickerCell.
+		/// </summary>
+		public DatGridViewDateTimePickerColumnEx()
+			: base(new DateTimePickerCell())
+        {
+
+        }
+
+		public override DataGridViewCell CellTemplate
+        {
+            get
+            {
+                return base.CellTemplate;
+            }
+
+            set
+            {
+                // Same rule as the base constructor: the template must be DateTimePickerCell or a
+                // base type of it. Derived cells throw.
+                if (value != null &&
+                  !value.GetType().IsAssignableFrom(typeof(DateTimePickerCell)))
+                {
+                    throw new InvalidCastException("Must be DateTimePickerCell");
+                }
+
+                base.CellTemplate = value;
+            }
+        }
+
+
+    }
+}
