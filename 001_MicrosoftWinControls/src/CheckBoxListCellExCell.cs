@@ -4,7 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Microsoft.Common;
-using Microsoft.WinControls.CheckBoxList;
+using Microsoft.WinControls.Default;
+using Microsoft.WinControls.Default.CheckBoxList;
+using Microsoft.WinControls.Default.DataGrid;
 using System.Drawing.Design;
 using System.Drawing;
 

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
+using Microsoft.WinControls.Default.CheckBoxList;
 
 namespace Microsoft.WinControls
 {
@@ -141,14 +142,5 @@ namespace Microsoft.WinControls
     }
     #endregion
     #endregion
-    #endregion
-
-    #region 用于显示数值的数据表格列类
-    public class DatGridViewNumericColumnEx : DataGridViewTextBoxColumn
-    {
-        public DatGridViewNumericColumnEx()
-        {
-        }
-    }
     #endregion
 }

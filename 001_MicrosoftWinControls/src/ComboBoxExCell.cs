@@ -6,6 +6,8 @@ using System.Drawing;
 
 using Microsoft.Common;
 using Microsoft.WinControls.Common;
+using Microsoft.WinControls.Default;
+using Microsoft.WinControls.Default.DataGrid;
 
 namespace Microsoft.WinControls
 {

@@ -71,6 +71,16 @@ namespace Microsoft.WinControls
             set { m_shadowType = value; }
         }
 
+        /// <summary>
+        /// 线条的虚线样式（Pen.DashPattern），null 为实线
+        /// </summary>
+        public float[] LinePattern { get; set; }
+
+        /// <summary>
+        /// 每条阴影线比上一条伸长的像素
+        /// </summary>
+        public int OffsetLength { get; set; }
+
         protected override void InitLayout()
         {
             base.InitLayout();
@@ -95,34 +105,44 @@ namespace Microsoft.WinControls
                 // With Shadow_Line the line sits below the shadow band: for ShadowWidth 3, colour
                 // A is drawn at y 3 and colour B at y 4.
                 int y = (ShadowType == SplitShadowType.Shadow_Line ? ShadowWidth + 1 : 1);
-                Pen p = new Pen(m_lineColorA, 1);
+                Pen p = NewLinePen(m_lineColorA);
                 g.DrawLine(p, new Point(0, y - 1), new Point(this.Width, y - 1));
 
-                p = new Pen(m_lineColorB, 1);
+                p = NewLinePen(m_lineColorB);
                 g.DrawLine(p, new Point(0, y), new Point(this.Width, y));
 
                 Point a = new Point(0, y - 1);
                 Point b = new Point(this.Width, y - 1);
                 // The shadow starts at the colour A line, so its extent is decided inside
                 // BorderTool.DrawShadowLine.
-                BorderTool.DrawShadowLine(g, a, b, ShadowColor, ShadowWidth, ShadowType);
+                BorderTool.DrawShadowLine(g, a, b, Color.Empty, ShadowColor, ShadowWidth, ShadowType, OffsetLength);
             }
             else
             {
                 // Vertical counterpart of the horizontal offset: for ShadowWidth 3 the lines fall
                 // at x 3 and x 4.
                 int x = (ShadowType == SplitShadowType.Shadow_Line ? ShadowWidth + 1 : 1);
-                Pen p = new Pen(m_lineColorA, 1);
+                Pen p = NewLinePen(m_lineColorA);
                 g.DrawLine(p, new Point(x - 1, 0), new Point(x - 1, this.Height));
 
-                p = new Pen(m_lineColorB, 1);
+                p = NewLinePen(m_lineColorB);
                 g.DrawLine(p, new Point(x, 0), new Point(x, this.Height));
 
                 Point a = new Point(x - 1, 0);
                 Point b = new Point(x - 1, this.Height);
-                BorderTool.DrawShadowLine(g, a, b, ShadowColor, ShadowWidth, ShadowType);
+                BorderTool.DrawShadowLine(g, a, b, Color.Empty, ShadowColor, ShadowWidth, ShadowType, OffsetLength);
             }
 
+        }
+
+        private Pen NewLinePen(Color _color)
+        {
+            Pen p = new Pen(_color, 1);
+            if (LinePattern != null && LinePattern.Length > 0)
+            {
+                p.DashPattern = LinePattern;
+            }
+            return p;
         }
 
         /// <summary>

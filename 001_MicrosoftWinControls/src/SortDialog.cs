@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using Microsoft.WinControls.Default;
 
 namespace Microsoft.WinControls
 {

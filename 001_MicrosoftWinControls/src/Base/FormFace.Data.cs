@@ -5,6 +5,7 @@ using System.Drawing.Design;
 
 using Microsoft.WinControls.Common;
 using System.Drawing;
+using System.Drawing.Text;
 using System.Windows.Forms;
 
 namespace Microsoft.WinControls.Base
@@ -232,6 +233,294 @@ namespace Microsoft.WinControls.Base
             set
             {
                 m_arcArgsData = value;
+            }
+        }
+
+        /// <summary>
+        /// 箭头停靠位置
+        /// </summary>
+        ArrowDockStyle m_arrowDockStyle = ArrowDockStyle.Top;
+        public ArrowDockStyle ArrowDockStyle
+        {
+            get
+            {
+                return m_arrowDockStyle;
+            }
+            set
+            {
+                m_arrowDockStyle = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层在左对齐时箭头的偏移量
+        /// </summary>
+        int m_arrowLefOffset = 0;
+        public int ArrowLefOffset
+        {
+            get
+            {
+                return m_arrowLefOffset;
+            }
+            set
+            {
+                m_arrowLefOffset = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层在右对齐时箭头相对右边的偏移量
+        /// </summary>
+        int m_arrowRigthOffset = 0;
+        public int ArrowRigthOffset
+        {
+            get
+            {
+                return m_arrowRigthOffset;
+            }
+            set
+            {
+                m_arrowRigthOffset = value;
+            }
+        }
+
+        /// <summary>
+        /// 箭头的上偏移量
+        /// </summary>
+        int m_arrowTopOffset = 0;
+        public int ArrowTopOffset
+        {
+            get
+            {
+                return m_arrowTopOffset;
+            }
+            set
+            {
+                m_arrowTopOffset = value;
+            }
+        }
+
+        /// <summary>
+        /// 箭头的下偏移量
+        /// </summary>
+        int m_arrowBottomOffset = 0;
+        public int ArrowBottomOffset
+        {
+            get
+            {
+                return m_arrowBottomOffset;
+            }
+            set
+            {
+                m_arrowBottomOffset = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层相对伴生控件的水平对齐方式
+        /// </summary>
+        FormHorizontalAlign m_formHorizontalAlign = FormHorizontalAlign.Right;
+        public FormHorizontalAlign FormHorizontalAlign
+        {
+            get
+            {
+                return m_formHorizontalAlign;
+            }
+            set
+            {
+                m_formHorizontalAlign = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层相对伴生控件的垂直对齐方式
+        /// </summary>
+        FormVerticalAlign m_formVerticalAlign = FormVerticalAlign.Top;
+        public FormVerticalAlign FormVerticalAlign
+        {
+            get
+            {
+                return m_formVerticalAlign;
+            }
+            set
+            {
+                m_formVerticalAlign = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层左对齐时的水平偏移量
+        /// </summary>
+        int m_offsetLeft = 0;
+        public int OffsetLeft
+        {
+            get
+            {
+                return m_offsetLeft;
+            }
+            set
+            {
+                m_offsetLeft = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层右对齐时的水平偏移量
+        /// </summary>
+        int m_offsetRight = 0;
+        public int OffsetRight
+        {
+            get
+            {
+                return m_offsetRight;
+            }
+            set
+            {
+                m_offsetRight = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层在上方时的垂直偏移量
+        /// </summary>
+        int m_offsetTop = 0;
+        public int OffsetTop
+        {
+            get
+            {
+                return m_offsetTop;
+            }
+            set
+            {
+                m_offsetTop = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层在下方时的垂直偏移量
+        /// </summary>
+        int m_offsetBottom = 0;
+        public int OffsetBottom
+        {
+            get
+            {
+                return m_offsetBottom;
+            }
+            set
+            {
+                m_offsetBottom = value;
+            }
+        }
+
+        /// <summary>
+        /// 边框颜色
+        /// </summary>
+        Color m_borderColor = Color.Silver;
+        public Color BorderColor
+        {
+            get
+            {
+                return m_borderColor;
+            }
+            set
+            {
+                m_borderColor = value;
+            }
+        }
+
+        /// <summary>
+        /// 阴影宽度
+        /// </summary>
+        int m_shadowWidth = 0;
+        public int ShadowWidth
+        {
+            get
+            {
+                return m_shadowWidth;
+            }
+            set
+            {
+                m_shadowWidth = value;
+            }
+        }
+
+        /// <summary>
+        /// 阴影颜色
+        /// </summary>
+        Color m_shadowColor = Color.LightGray;
+        public Color ShadowColor
+        {
+            get
+            {
+                return m_shadowColor;
+            }
+            set
+            {
+                m_shadowColor = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层中选项的字体
+        /// </summary>
+        Font m_font = new Font("微软雅黑", 9F);
+        public Font Font
+        {
+            get
+            {
+                return m_font;
+            }
+            set
+            {
+                m_font = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层中选项的前景色
+        /// </summary>
+        Color m_itemForeColor = Color.Black;
+        public Color ItemForeColor
+        {
+            get
+            {
+                return m_itemForeColor;
+            }
+            set
+            {
+                m_itemForeColor = value;
+            }
+        }
+
+        /// <summary>
+        /// 浮层中选项的内边距
+        /// </summary>
+        Padding m_itemPadding = new Padding(0);
+        public Padding ItemPadding
+        {
+            get
+            {
+                return m_itemPadding;
+            }
+            set
+            {
+                m_itemPadding = value;
+            }
+        }
+
+        /// <summary>
+        /// 文字打印效果
+        /// </summary>
+        TextRenderingHint m_textRenderingHint = TextRenderingHint.SystemDefault;
+        public TextRenderingHint TextRenderingHint
+        {
+            get
+            {
+                return m_textRenderingHint;
+            }
+            set
+            {
+                m_textRenderingHint = value;
             }
         }
     }

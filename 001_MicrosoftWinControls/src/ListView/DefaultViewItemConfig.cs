@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Microsoft.WinControls.Base;
 
-namespace Microsoft.WinControls.ListView
+namespace Microsoft.WinControls.Default.ListView
 {
     /// <summary>
     /// Layout settings for one list view item. Only changes to Width, Height, BorderLineStyle and

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.WinControls.Base;
 
-namespace Microsoft.WinControls.ListView
+namespace Microsoft.WinControls.Default.ListView
 {
     /// <summary>
     /// Number input settings. The setters do not check that MinValue is at most MaxValue or that

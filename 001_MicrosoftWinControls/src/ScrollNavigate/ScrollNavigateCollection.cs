@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-namespace Microsoft.WinControls.ScrollNavigate
+namespace Microsoft.WinControls.Default.ScrollNavigate
 {
     /// <summary>
     /// 滚动项集合

@@ -4,11 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Common;
 using Microsoft.WinControls.Base;
-namespace Microsoft.WinControls.ScrollNavigate
+namespace Microsoft.WinControls.Default.ScrollNavigate
 {
   public class ScrollNavigatorChildForm : FlatPopupBase
   {
-    ScrollNavigator navigator;
+    ScrollNavigatorEx navigator;
     FormFaceExtensionData m_faceExtesionData = new FormFaceExtensionData();
     public ScrollNavigatorChildForm()
     {
@@ -30,10 +30,10 @@ namespace Microsoft.WinControls.ScrollNavigate
 
     public EventHandler AfterSelect;
 
-    public override void InitFace()
+    public override void InitDefaultFace()
     {
-      base.InitFace();
-      // FaceExtensionData must be set before InitFace; the base returns early on null, but this
+      base.InitDefaultFace();
+      // FaceExtensionData must be set before InitDefaultFace; the base returns early on null, but this
       // line dereferences it.
       navigator.BackColor = this.FaceExtensionData.BackColor;
       navigator.Visible = true;
@@ -42,7 +42,7 @@ namespace Microsoft.WinControls.ScrollNavigate
     public void ShowData(object _source, ComModel.BindConfig _bindConfig)
     {
       navigator.DataSource = _source;
-      navigator.DisplayMember = _bindConfig.DisplayMemeber;
+      navigator.DisplayMember = _bindConfig.DisplayMember;
       navigator.ValueMember = _bindConfig.ValueMemeber;
       // DataSource and both members are set before Create so the items are built from them.
       navigator.Create(true);
@@ -62,7 +62,7 @@ namespace Microsoft.WinControls.ScrollNavigate
     #region Windows Form Designer generated code
     private void InitializeComponent()
     {
-      this.navigator = new Microsoft.WinControls.ScrollNavigate.ScrollNavigator();
+      this.navigator = new Microsoft.WinControls.Default.ScrollNavigate.ScrollNavigatorEx();
       this.contentPanel.SuspendLayout();
       this.SuspendLayout();
       // 
@@ -95,7 +95,7 @@ namespace Microsoft.WinControls.ScrollNavigate
       this.navigator.ChildProperties.Width = 700;
       this.navigator.DataSource = null;
       this.navigator.DisplayMember = null;
-      this.navigator.FaceStyle = Microsoft.WinControls.ScrollNavigate.NavigateScrollStyle.Flat;
+      this.navigator.FaceStyle = Microsoft.WinControls.Default.ScrollNavigate.NavigateScrollStyle.Flat;
       this.navigator.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
       this.navigator.ItemBackColor = System.Drawing.Color.Transparent;
       this.navigator.ItemForeColor = System.Drawing.Color.White;

@@ -76,7 +76,7 @@ namespace Microsoft.WinControls.Base
 
             if (this.IsSelectTextWhenEnter)
             {
-                UIAssistor.AsyncCall(this, "SelectAll", (object)null, 100);
+                UIAssistor.AsyncCall(this, "SelectAll", null, 100);
             }
         }
 

@@ -77,7 +77,7 @@ namespace Microsoft.WinControls.Common
             bool isPrint = true;
             // A 13-digit numeric string is forced to EAN_13 whatever format was asked for, and the
             // second render pass is skipped.
-            if (!string.IsNullOrEmpty(_content) && _content.Trim().Length == 13 && NumericTool.IsNumeric(_content,false))
+            if (!string.IsNullOrEmpty(_content) && _content.Trim().Length == 13 && Microsoft.Common.NumericTool.IsNumeric(_content,false))
             {//13位超市固定条码
                 _barFormat = BarcodeFormat.EAN_13;
                 isPrint = false;

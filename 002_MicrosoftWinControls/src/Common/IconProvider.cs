@@ -143,7 +143,7 @@ namespace Microsoft.WinControls.Common
         public static Bitmap GetMarkIcon(MarkSign _cfg)
         {
             // A None type produces no image, so callers must handle a null result.
-            if (_cfg.Type == MarkSignType.None) return null;
+            if (_cfg.Type == MarkSignType.none) return null;
 
             Bitmap bm = new Bitmap(_cfg.Size.Width, _cfg.Size.Height);
             Graphics g = Graphics.FromImage(bm);

@@ -101,7 +101,7 @@ namespace Microsoft.WinControls.Common
                             string key = item.LabelType == RichLabelType.CircleAdd ? "+" : "-";
                             irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox + item.OffsetX, sy + oy + item.OffsetY, item.Width, item.Height, 0, 0);
                             NumericSpinnerData aconfig = CreateNumericSpinnerConfig(item);
-                            IconProvider.DrawSpinnerChar(_g, irect, aconfig, key);
+                            IconProvider.DrawSpinnerChar(_g, irect, aconfig, key, Color.Empty);
                             action = key == "+" ? "add" : "sub";
                             bHotArea = true;
                         }
@@ -112,7 +112,7 @@ namespace Microsoft.WinControls.Common
                             string key = item.LabelType == RichLabelType.CircleAdd ? "+" : "-";
                             irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox + item.OffsetX, sy + oy + item.OffsetY, item.Width, item.Height, 0, 0);
                             NumericSpinnerData aconfig = CreateNumericSpinnerConfig(item);
-                            IconProvider.DrawSpinnerChar(_g, irect, aconfig, key);
+                            IconProvider.DrawSpinnerChar(_g, irect, aconfig, key, Color.Empty);
                             action = key == "+" ? "add" : "sub";
                             bHotArea = true;
                         }
@@ -172,7 +172,7 @@ namespace Microsoft.WinControls.Common
                         lineOffsetY = 0;
                     }
                 }
-                else if (item.Dock == ContentItemDockStyle.None)
+                else if (item.Dock == ContentItemDockStyle.Float_Left)
                 {
                     // Only undocked items advance horizontally. Items with other docks are placed
                     // against the cell edges and take no room in the flow.
@@ -586,7 +586,7 @@ namespace Microsoft.WinControls.Common
                 case RichLabelType.NumericTip:
                     // A numeric tip is hidden when it is empty, zero or negative. Text that is not
                     // a number is always shown.
-                    bDefault = !string.IsNullOrEmpty(text) && (!NumericTool.IsNumeric(text, true) || decimal.Parse(text) > decimal.Zero);
+                    bDefault = !string.IsNullOrEmpty(text) && (!Microsoft.Common.NumericTool.IsNumeric(text, true) || decimal.Parse(text) > decimal.Zero);
                     break;
                 case RichLabelType.TextTip:
                     bDefault = !string.IsNullOrEmpty(text);
@@ -619,7 +619,7 @@ namespace Microsoft.WinControls.Common
 
             switch (_item.Dock)
             {
-                case ContentItemDockStyle.None:
+                case ContentItemDockStyle.Float_Left:
                     if (_item.IsFillHeight)
                     {
                         // IsFillHeight stretches an undocked item from its OffsetY down to the

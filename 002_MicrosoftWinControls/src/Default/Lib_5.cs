@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Microsoft.WinControls.Default
@@ -6,6 +8,38 @@ namespace Microsoft.WinControls.Default
     #endregion
 
     #region interface:MaskForm
+
+    /// <summary>
+    /// 遮罩窗体：盖住参照控件所在的区域，对话框显示在它上面
+    /// </summary>
+    public class MaskForm : Form
+    {
+        private Form m_dialog;
+
+        public MaskForm(Control _referControl, Form _dialog, Color _maskColor, double _opacity)
+        {
+            m_dialog = _dialog;
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
+            this.BackColor = _maskColor;
+            this.Opacity = _opacity;
+            // 没有参照控件时遮住整个屏幕
+            this.Bounds = _referControl == null ? Screen.PrimaryScreen.Bounds : _referControl.RectangleToScreen(_referControl.ClientRectangle);
+        }
+
+        /// <summary>
+        /// 点到遮罩时把对话框提到前面
+        /// </summary>
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            if (m_dialog != null && m_dialog.Visible)
+            {
+                m_dialog.Activate();
+            }
+        }
+    }
 
     #endregion
 

@@ -390,7 +390,7 @@ namespace Microsoft.WinControls.Default
 
             Rectangle rect = _areas.WorkArea;
 
-            if (this.ShadowDirection == ShadowDirection.Out) {
+            if (this.ShadowDirection == ShadowDirection.Outer) {
 
                 // The loop includes i = 0, so the outermost ring matches WorkArea exactly.
                 for (int i = ShadowWidth; i >= 0; i--) {
@@ -557,7 +557,7 @@ namespace Microsoft.WinControls.Default
             }
             // With no arrow docked, the arrow size is forced to 0 so the shapes built from it have
             // no point. Values set earlier for ArrowWidth and ArrowHeight are overwritten here.
-            if (ArrowDockStyle == ArrowDockStyle.Default) {
+            if (ArrowDockStyle == ArrowDockStyle.None) {
                 this.ArrowWidth = 0;
                 this.ArrowHeight = 0;
             }

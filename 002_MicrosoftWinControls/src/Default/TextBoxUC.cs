@@ -72,10 +72,10 @@ namespace Microsoft.WinControls.Default
                     // empty value that was turned into "0" still reaches the zero check below.
                     if (DecimalPlaces > 0)
                     {
-                        _text = NumericTool.Format(_text, DecimalPlaces, false, false);
+                        _text = Microsoft.Common.NumericTool.Format(_text, DecimalPlaces, false, false);
                         if (IsTrimTailZero)
                         {
-                            _text = NumericTool.TrimTailZero(_text);
+                            _text = Microsoft.Common.NumericTool.TrimTailZero(_text);
                         }
                     }
 

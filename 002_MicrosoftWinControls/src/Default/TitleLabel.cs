@@ -72,7 +72,7 @@ namespace Microsoft.WinControls.Default
         {
             get
             {
-                return this.GetTopForm();
+                return UIAssistor.GetTopForm(this);
             }
         }
         #endregion//引用窗口

@@ -681,7 +681,7 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             Color _backColor = GetBackColor();//获取骨架色
             ArcArgsData _arcArgs = ArcArgsData();//获取边框的构造数据
 
-            if (SelectedStyle == SelectedStyle.FillArea)
+            if (SelectedStyle == SelectedStyle.Default)
             {
                 // A docked-fill control gets a plain rectangle without arcs, and nothing at all
                 // when disabled.
@@ -712,7 +712,7 @@ namespace Microsoft.WinControls.Default.CheckBoxList
                 g.DrawLine(_pen, bounds.Left, bounds.Bottom - _offsetY - _width, bounds.Right, bounds.Bottom - _offsetY - _width);
             }
 
-            if (SelectedStyle == SelectedStyle.FillArea)
+            if (SelectedStyle == SelectedStyle.Default)
             {
                 // When checked and SelectedBorderColor is Empty, the border uses the fill colour.
                 // When not checked, it uses ItemBorderColor. Disabled always overrides both with
@@ -896,7 +896,7 @@ namespace Microsoft.WinControls.Default.CheckBoxList
                 Data = _data,
                 GetContentHandler = GetItemContentHandler
             };
-            RichDrawRecordSize _size = RichItemTool.DrawRichLabel(g, bounds, _items, _data, _config, _isChecked);
+            RichItemsDrawResult _size = RichItemTool.DrawRichLabel(g, bounds, _items, _data, _config, _isChecked);
             m_hotAreas = _size.HotAreas;//生成热点坐标图
             GC.Collect();
         }

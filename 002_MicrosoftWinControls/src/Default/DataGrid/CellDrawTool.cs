@@ -10,11 +10,8 @@ using System.Drawing.Imaging;
 
 using Microsoft.WinControls;
 using Microsoft.WinControls.Default.DataGrid;
-using Microsoft.WinControls.Components;
 using Microsoft.WinControls.Common;
-using Microsoft.WinControls.Device;
 using Microsoft.WinControls.Properties;
-using Microsoft.Common.Entity;
 using Microsoft.Common;
 using Microsoft.Common.Extensoin;
 using Microsoft.Win32;
@@ -806,7 +803,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
             // null, in the expand-icon column.
             if (_dg.ValidateTreeConfig()
                         && column.Name == itemConfig.EcIconPropertyName
-                        && itemConfig.MarkSign.Type != TreeMarkSignType.None
+                        && itemConfig.MarkSign.Type != MarkSignType.none
                         && Entity.GetProperty(_dg.Rows[e.RowIndex].DataBoundItem, itemConfig.ParentPropertyName) != null) {
                 Image markImg = IconProvider.GetMarkIcon(itemConfig.MarkSign);
                 // The mark sits after the expand icon's width, plus its own offsets.
@@ -949,7 +946,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
             string strContent = Entity.GetValue<string>(_dg.Rows[e.RowIndex].DataBoundItem, footer.DisplayMember);
             // 格式化数值
             if (footer.DecimalPlaces > 0) {
-                strContent = NumericTool.Format(strContent,footer.DecimalPlaces);
+                strContent = Microsoft.Common.NumericTool.Format(strContent,footer.DecimalPlaces);
             }
             if (footer.GetContentHandler != null) {
                 strContent = footer.GetContentHandler.Invoke(_dg.Rows[e.RowIndex].DataBoundItem, strContent, footer,e);
@@ -978,7 +975,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
                 _text = _srcText==null? Entity.GetValue<string>(_dg.Rows[e.RowIndex].DataBoundItem, footer.DisplayMember) : _srcText;
                 // 格式化数值
                 if (footer.DecimalPlaces > 0) {
-                    _text = NumericTool.Format(_text, footer.DecimalPlaces);
+                    _text = Microsoft.Common.NumericTool.Format(_text, footer.DecimalPlaces);
                 }
                 if (footer.GetContentHandler != null) {
                     _text = footer.GetContentHandler.Invoke(_dg.Rows[e.RowIndex].DataBoundItem, _text, footer, e);
@@ -1342,14 +1339,14 @@ namespace Microsoft.WinControls.Default.DataGrid{
                 RichItemsDrawResult drawResult = RichItemTool.DrawRichLabel(g, r, column.Items, row.DataBoundItem, richConfig, isFocused);
                 int oy = drawResult.OffsetY;
                 // 设置单元格的高度
-                Dictionary<String, HotArea> hotAreas = drawResult.HotAreas;
+                List<HotArea> hotAreas = drawResult.HotAreas;
                 DataGridViewCellExtension.SetHotAreas(cell, hotAreas);
                 int _currentRowOffsetHeight = _dg.CurrentRow!=null && e.RowIndex == _dg.CurrentRow.Index && _dg.CurrentRowOffsetHeightVisible? _dg.CurrentRowOffsetHeight : 0;
                 int _cellOffsetHeight = _currentRowOffsetHeight + DataGridViewCellExtension.GetOffsetHeight(cell);
                 // The row height is set while painting. In details view it is the drawn height
                 // plus padding, but at least MinRowHeight. For example, 50 + 5 + 5 = 60 > 40 gives
                 // 60 plus offsets.
-                if (_dg.ViewMode == GridViewMode.DetailsView) {
+                if (_dg.ViewMode == GridViewMode.Default) {
                     int _drawHeight = oy + cellpadding.Top+cellpadding.Bottom;
                     if (_drawHeight > _dg.MinRowHeight) {
                         row.Height = _drawHeight + _cellOffsetHeight;
@@ -1516,9 +1513,9 @@ namespace Microsoft.WinControls.Default.DataGrid{
             DataGridViewCheckBoxColumn cbCol = _dg.Columns[e.ColumnIndex] as DataGridViewCheckBoxColumn;
             Image cbImg = null;
             int _rix=e.RowIndex, _cix = e.ColumnIndex;
-            // Only SystemStyle returns an image. Any other style returns null, and the caller then
+            // Only the Default (system) style returns an image. Any other style returns null, and the caller then
             // draws a check character.
-            if (DataGridViewColumnExtension.GetCheckStyle(cbCol) == CheckStyle.SystemStyle) {
+            if (DataGridViewColumnExtension.GetCheckStyle(cbCol) == DataGridViewColumnCheckBoxStyle.Default) {
                 if (!_dg.Enabled || !_dg.GetRowEnable(_rix)) {
                     cbImg = e.Value == cbCol.TrueValue ? Resources.check_system_true_disable : Resources.check_system_false_disable;
                 }

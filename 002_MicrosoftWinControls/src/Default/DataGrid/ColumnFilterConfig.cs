@@ -7,10 +7,6 @@ using Microsoft.WinControls.ComModel;
 using Microsoft.WinControls.Default.Buttons;
 using Microsoft.WinControls.Common;
 using Microsoft.WinControls.Default.DataGrid;
-using Microsoft.WinControls.Default.Panels;
-using Microsoft.WinControls.Default.Pop;
-using Microsoft.WinControls.Base.Controls;
-using Microsoft.WinControls.Base.Menus;
 
 namespace Microsoft.WinControls.Default.DataGrid
 {

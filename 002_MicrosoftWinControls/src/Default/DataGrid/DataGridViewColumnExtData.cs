@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using Microsoft.WinControls.Default.Components.DataGridCellDecorate;
 using Microsoft.WinControls.Default.DataGrid;
 using Microsoft.WinControls.Default.SelectControl;
 

@@ -2863,7 +2863,7 @@ namespace Microsoft.WinControls.Default.DataGrid
                 if (this.PressKeyDown != null) this.PressKeyDown(this, e);
                 return;
             }
-            TimeSpan span = DateTime.Now - m_lastEnterTime;
+            System.TimeSpan span = DateTime.Now - m_lastEnterTime;
             m_lastEnterTime = DateTime.Now;
             // A second key within 50 ms of the last one is swallowed, to filter out repeats.
             if (span.TotalMilliseconds < 50)
@@ -3079,7 +3079,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             this.m_mouseDownArea = null;
 
             //鼠标点击时不清除
-            TimeSpan ts = DateTime.Now - this.m_beforeCellClickTime;
+            System.TimeSpan ts = DateTime.Now - this.m_beforeCellClickTime;
             this.m_beforeCellClickTime = DateTime.Now;
 
             //forbit

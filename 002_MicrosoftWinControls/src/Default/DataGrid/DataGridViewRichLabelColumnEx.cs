@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.WinControls.Common;
-using Microsoft.WinControls.Base.Managers;
-using Microsoft.WinControls.Base.Menus;
-using Microsoft.WinControls.CS;
 
 namespace Microsoft.WinControls.Default.DataGrid
 {

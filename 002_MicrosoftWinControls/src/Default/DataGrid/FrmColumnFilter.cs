@@ -1,6 +1,3 @@
-using Microsoft.WinControls.Base.Controls;
-using Microsoft.WinControls.Base.Menus;
-using Microsoft.WinControls.Default.Panels;
 using Microsoft.WinControls.Default.SelectControl;
 using System;
 using System.ComponentModel;

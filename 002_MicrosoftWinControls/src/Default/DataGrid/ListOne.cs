@@ -1,5 +1,3 @@
-using Microsoft.WinControls.Base.Controls;
-using Microsoft.WinControls.Base.Menus;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

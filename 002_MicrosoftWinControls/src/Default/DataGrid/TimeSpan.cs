@@ -1,5 +1,3 @@
-using Microsoft.WinControls.Base.Controls;
-using Microsoft.WinControls.Base.Menus;
 using Microsoft.WinControls.Default.Buttons;
 using System;
 using System.ComponentModel;

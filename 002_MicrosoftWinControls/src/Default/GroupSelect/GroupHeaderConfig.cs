@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using Microsoft.Common.Data;
 using Microsoft.WinControls;
 using Microsoft.WinControls.Base;
 using ZXing;

@@ -4,15 +4,12 @@ using Microsoft.Common;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.WinControls.Default.DataGrid;
-using Microsoft.WinControls.Default.AutoGridGroup;
 using Microsoft.WinControls.Base;
 using Microsoft.WinControls.Default.Buttons;
 using Microsoft.CSharp;
-using Microsoft.WinControls.Default.AutoGridOption;
 using Microsoft.WinControls.Default.CheckBoxList;
 using Microsoft.WinControls.Default.CheckedSet;
 using Microsoft.WinControls.Default.DropDownIcon;
-using Microsoft.WinControls.Default.SplitPanel;
 using System.Resources;
 
 namespace Microsoft.WinControls.Default.GroupSelect

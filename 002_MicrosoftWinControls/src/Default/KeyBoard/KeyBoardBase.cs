@@ -252,7 +252,7 @@ namespace Microsoft.WinControls.Default.KeyBoard
                 // given icon replaces it further down.
                 if (_icon == null && string.IsNullOrEmpty(_text))
                 {
-                    _key.Image = Microsoft.WinControls.Properties.Resources.deleteWhite.GetTransparentBackgroundImage();
+                    _key.Image = GraphicsTool.GetTransparentBackgroundImage(Microsoft.WinControls.Properties.Resources.deleteWhite);
                 }
                 // Setting these properties calls Refresh, so the keyboard is repainted once for
                 // each of them.
@@ -310,7 +310,7 @@ namespace Microsoft.WinControls.Default.KeyBoard
             {
                 if (_icon == null && string.IsNullOrEmpty(_text))
                 {
-                    _key.Image = Microsoft.WinControls.Properties.Resources.deleteWhite.GetTransparentBackgroundImage();
+                    _key.Image = GraphicsTool.GetTransparentBackgroundImage(Microsoft.WinControls.Properties.Resources.deleteWhite);
                 }
                 // The style is forced to None so that the plain background colour is drawn instead
                 // of a style image.
@@ -405,7 +405,7 @@ namespace Microsoft.WinControls.Default.KeyBoard
             }
             if(_bitmap!=null)
             {
-                _bitmap = _bitmap.GetTransparentBackgroundImage();
+                _bitmap = GraphicsTool.GetTransparentBackgroundImage(_bitmap);
             }
             _keycc.BackgroundImageLayout = ImageLayout.Stretch;
             _keycc.BackgroundImage = _bitmap;
@@ -630,7 +630,7 @@ namespace Microsoft.WinControls.Default.KeyBoard
                     int _x = (_keycc.Width - _picsize.Width) / 2;
                     int _y = (_keycc.Height - _picsize.Height) / 2;
                     Bitmap _pic = _key.Image as Bitmap;
-                    _pic = _pic.GetTransparentBackgroundImage();
+                    _pic = GraphicsTool.GetTransparentBackgroundImage(_pic);
                     p.DrawImage(_pic, new PointF(_x, _y));
                 }
             }

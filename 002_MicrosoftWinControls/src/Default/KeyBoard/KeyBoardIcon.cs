@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Microsoft.Common;
-using Microsoft.WinControls.Tween;
 using Microsoft.WinControls.Base;
-using Microsoft.WinControls.Utility;
 using Microsoft.WinControls.Common;
 using Microsoft.WinControls.Default.Numeric;
 

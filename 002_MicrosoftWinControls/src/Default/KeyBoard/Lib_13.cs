@@ -4,11 +4,8 @@ using System.Drawing.Imaging;
 using Microsoft.WinControls.Common;
 using Microsoft.WinControls.ComModel;
 using Microsoft.Common;
-using Microsoft.WinControls.Default.AutoGridOption;
-using Microsoft.WinControls.Default.AutoGridGroup;
 using Microsoft.WinControls.Default.Device;
 using Microsoft.WinControls.Base;
-using Microsoft.WinControls.Default.KeyBoard.Buttons;
 using Microsoft.WinControls.Default.KeyBoard;
 
 namespace Microsoft.WinControls.Default.KeyBoard

@@ -120,6 +120,11 @@ namespace Microsoft.WinControls.Default.ListView {
         /// number it differently.
         /// </summary>
         Numeric_Add_Sub = 2,
+
+        /// <summary>
+        /// 换行
+        /// </summary>
+        NewLine = 3,
     }
 
     /// <summary>

@@ -11,11 +11,9 @@ using Microsoft.Common;
 using Microsoft.WinControls.Base;
 using Microsoft.WinControls.Default.Buttons;
 using Microsoft.WinControls.Default.ListView;
-using Microsoft.WinControls.Configuration;
 using Microsoft.WinControls.ComModel;
 using Microsoft.WinControls.Common;
 using Microsoft.WinControls.Properties;
-using Microsoft.WinControls.Default.Panels;
 
 namespace Microsoft.WinControls.Default.ListView
 {

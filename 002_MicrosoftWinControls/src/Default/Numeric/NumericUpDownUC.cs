@@ -1082,7 +1082,7 @@ namespace Microsoft.WinControls.Default.Numeric
         /// </summary>
         private void InitializeComponent()
         {
-            this.icc = new Microsoft.WinControls.Base.PanelEx();
+            this.icc = new Microsoft.WinControls.Default.PanelEx();
             this.NumericBox = new Microsoft.WinControls.Base.SysNumericUpDown();
             this.icc.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.NumericBox)).BeginInit();
@@ -1099,7 +1099,7 @@ namespace Microsoft.WinControls.Default.Numeric
             this.icc.BorderColor = System.Drawing.Color.White;
             this.icc.BottomBorderIndent = 0;
             this.icc.Controls.Add(this.NumericBox);
-            this.icc.CustomBoderStyle = Microsoft.WinControls.Common.CustomBorderStyle.None;
+            this.icc.CustomBoderStyle = Microsoft.WinControls.Default.CustomBorderStyle.None;
             this.icc.Location = new System.Drawing.Point(0, 0);
             this.icc.Margin = new System.Windows.Forms.Padding(0);
             this.icc.Name = "icc";

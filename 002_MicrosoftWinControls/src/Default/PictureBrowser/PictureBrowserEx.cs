@@ -394,7 +394,7 @@ namespace Microsoft.WinControls.Default.PictureBrowser
             {
                 DataTable dt = result as DataTable;
                 DataRow dr = dt.NewRow();
-                if (this.PictureSaveMethod == PictureSaveMethod.Path)
+                if (this.PictureSaveMethod == PictureSaveMethod.File)
                 {
                     dr[ImageMember] = _item.Data.FileName;
                 }
@@ -411,7 +411,7 @@ namespace Microsoft.WinControls.Default.PictureBrowser
                 // convert to a generic list of the element type.
                 List<object> list = Entity.ConvertObjectToList<object>(result);
                 object obj = Assemble.CreateInstance(list.GetType().GetGenericArguments()[0]);
-                if (this.PictureSaveMethod == PictureSaveMethod.Path)
+                if (this.PictureSaveMethod == PictureSaveMethod.File)
                 {
                     Entity.SetProperty(obj, ImageMember, _item.Data.FileName);
                 }

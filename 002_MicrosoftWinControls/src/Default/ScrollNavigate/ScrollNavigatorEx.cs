@@ -453,7 +453,7 @@ private void icc_SizeChanged(object sender, EventArgs e)
         /// </summary>
         private void item_click(object sender, EventArgs e)
         {
-            // The item is stored before selecting so the popup can later link to it in Normal
+            // The item is stored before selecting so the popup can later link to it in Arrow
             // style.
             this.m_curItem = sender as ScrollItemBase;
             this.SetCurrentItem(this.m_curItem);
@@ -864,9 +864,9 @@ private void icc_SizeChanged(object sender, EventArgs e)
             popupForm.FaceExtensionData = popupProperties;
             popupForm.AfterSelect = popupForm_afterSelect;
             popupForm.AfterDeactivate = this.AfterDeactivate;
-            if (DisplayStyle == DisplayStyle.Normal)
+            if (DisplayStyle == DisplayStyle.Arrow)
             {
-                // In Normal style the popup anchors to the item selected last. That is null until
+                // In Arrow style the popup anchors to the item selected last. That is null until
                 // an item has been clicked.
                 popupProperties.LinkControl = curScrollItem;
             }
@@ -1051,7 +1051,7 @@ private void icc_SizeChanged(object sender, EventArgs e)
             }
             switch (m_diplayStyle)
             {
-                case DisplayStyle.Normal:
+                case DisplayStyle.Arrow:
                     btnPrevious.Visible = true;
                     btnNext.Visible = true;
                     btnDropDown.Visible = false;

@@ -101,7 +101,7 @@ namespace Microsoft.WinControls.Default.SelectControl
             // example, the Enter that opened the popup arriving 40 ms after activation is dropped.
             // Each key resets the clock, so a held key repeating every 30 ms is dropped after the
             // first press.
-            TimeSpan ts = DateTime.Now - m_lastEnterTime;
+            System.TimeSpan ts = DateTime.Now - m_lastEnterTime;
             m_lastEnterTime = DateTime.Now;
             if (ts.TotalMilliseconds < 100)
             {

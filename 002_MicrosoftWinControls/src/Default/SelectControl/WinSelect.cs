@@ -1135,13 +1135,13 @@ namespace Microsoft.WinControls.Default.SelectControl
         /// </summary>
         private void SetPopupFormLocation()
         {
-            // ControlRelated places the filter list under the control without a border; other
+            // DropdownList places the filter list under the control without a border; other
             // modes give it a sizable window with minimize and maximize boxes.
             if (FilterForm == null) {
                 return;
             }
 
-            if (DialogPresentPosition == DialogPresentPosition.ControlRelated) {
+            if (DialogPresentPosition == DialogPresentPosition.DropdownList) {
                 FilterForm.StartPosition = FormStartPosition.Manual;
                 FilterForm.FormBorderStyle = FormBorderStyle.None;
                 FilterForm.Location = UIAssistor.GetPopupFormPosition(this, PopupForm);
@@ -1296,8 +1296,8 @@ namespace Microsoft.WinControls.Default.SelectControl
             f.MinimizeBox = false;
 
             // Typing and manual calls always anchor the form under the control, borderless. A
-            // button click centres it on screen unless the position mode is ControlRelated.
-            if (_action == "textChanged" || _action == "manual-call" || DialogPresentPosition == DialogPresentPosition.ControlRelated) {
+            // button click centres it on screen unless the position mode is DropdownList.
+            if (_action == "textChanged" || _action == "manual-call" || DialogPresentPosition == DialogPresentPosition.DropdownList) {
                 f.StartPosition = FormStartPosition.Manual;
                 f.Location = UIAssistor.GetPopupFormPosition(this, f);
                 f.FormBorderStyle = FormBorderStyle.None;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Common;
-using Microsoft.WinControls.AppFace.Config;
-using Microsoft.WinControls.AppFace.Language;
 using Microsoft.WinControls.Designers.Common;
 
 namespace Microsoft.WinControls.Designers.CacheDao.Print {

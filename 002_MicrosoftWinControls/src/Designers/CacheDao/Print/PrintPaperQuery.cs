@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Common;
 using Microsoft.WinControls.Designers.Common;
-using Microsoft.WinControls.AppFace.Environment;
 
 namespace Microsoft.WinControls.Designers.CacheDao.Print {
     /// <summary>

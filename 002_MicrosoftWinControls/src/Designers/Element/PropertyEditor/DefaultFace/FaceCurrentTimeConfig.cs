@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
 using Microsoft.WinControls.Designers.Common;
-using Microsoft.WinControls.Designers.Element.PropertyEditor.Common;
 using Microsoft.WinControls.Designers.Element.PropertyEditor.FieldFace;
 using Microsoft.WinControls.Designers.PropertyGrid;
 using System.Drawing;
 using Microsoft.WinControls.Common;
-using Microsoft.WinControls.Designers.Element.PropertyEditor.Type;
 
 namespace Microsoft.WinControls.Designers.Element.PropertyEditor.DefaultFace
 {

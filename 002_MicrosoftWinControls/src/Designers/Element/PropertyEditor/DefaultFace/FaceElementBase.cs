@@ -1,7 +1,5 @@
 using Microsoft.WinControls.Designers.Common;
-using Microsoft.WinControls.Designers.Element.PropertyEditor.Common;
 using Microsoft.WinControls.Designers.Element.PropertyEditor.FieldFace;
-using Microsoft.WinControls.Designers.Element.PropertyEditor.Type;
 using Microsoft.WinControls.Designers.PropertyGrid;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Microsoft.WinControls.Designers.Common;
-using Microsoft.WinControls.Designers.Element.PropertyEditor.Common;
 using Microsoft.WinControls.Designers.PropertyGrid;
 using System;
 using System.Collections.Generic;

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using Microsoft.WinControls.Common;
 using Microsoft.WinControls.Designers.Common;
-using Microsoft.WinControls.Designers.Element.PropertyEditor.Common;
-using Microsoft.WinControls.Designers.Element.PropertyEditor.Type;
 using Microsoft.WinControls.Designers.PropertyGrid;
 
 namespace Microsoft.WinControls.Designers.Element.PropertyEditor.DefaultFace
