@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Linq;
 
 namespace Microsoft.Common
 {
@@ -67,15 +66,17 @@ namespace Microsoft.Common
         /// <param name="_trans">事务</param>
         public static int Update(DataRow _row, string _filter, DbTransaction _trans)
         {
-            List<DbParameter> _parameters = new List<DbParameter>();
-            List<string> _sets = new List<string>();
-            foreach (DataColumn _column in _row.Table.Columns)
+            using (DbCommand _cmd = CreateCommand(null, null, null, _trans))
             {
-                _sets.Add(_column.ColumnName + "=" + AddParameter(_trans, _parameters, _row[_column]));
+                List<string> _sets = new List<string>();
+                foreach (DataColumn _column in _row.Table.Columns)
+                {
+                    _sets.Add(_column.ColumnName + "=" + AddParameter(_cmd, _row[_column]));
+                }
+                _cmd.CommandText = "update " + _row.Table.TableName + " set " + string.Join(",", _sets)
+                    + (string.IsNullOrEmpty(_filter) ? "" : " where " + _filter);
+                return _cmd.ExecuteNonQuery();
             }
-            string _sql = "update " + _row.Table.TableName + " set " + string.Join(",", _sets)
-                + (string.IsNullOrEmpty(_filter) ? "" : " where " + _filter);
-            return Execute(_sql, _parameters, _trans);
         }
 
         /// <summary>
@@ -125,16 +126,18 @@ namespace Microsoft.Common
         /// </summary>
         internal static int InsertRow(DataRow _row, DbTransaction _trans)
         {
-            List<DbParameter> _parameters = new List<DbParameter>();
-            List<string> _columns = new List<string>();
-            List<string> _values = new List<string>();
-            foreach (DataColumn _column in _row.Table.Columns)
+            using (DbCommand _cmd = CreateCommand(null, null, null, _trans))
             {
-                _columns.Add(_column.ColumnName);
-                _values.Add(AddParameter(_trans, _parameters, _row[_column]));
+                List<string> _columns = new List<string>();
+                List<string> _values = new List<string>();
+                foreach (DataColumn _column in _row.Table.Columns)
+                {
+                    _columns.Add(_column.ColumnName);
+                    _values.Add(AddParameter(_cmd, _row[_column]));
+                }
+                _cmd.CommandText = "insert into " + _row.Table.TableName + "(" + string.Join(",", _columns) + ") values(" + string.Join(",", _values) + ")";
+                return _cmd.ExecuteNonQuery();
             }
-            string _sql = "insert into " + _row.Table.TableName + "(" + string.Join(",", _columns) + ") values(" + string.Join(",", _values) + ")";
-            return Execute(_sql, _parameters, _trans);
         }
 
         /// <summary>
@@ -201,14 +204,14 @@ namespace Microsoft.Common
         }
 
         /// <summary>
-        /// 新建以序号命名的参数，返回参数名
+        /// 在命令上新建以序号命名的参数，返回参数名
         /// </summary>
-        private static string AddParameter(DbTransaction _trans, List<DbParameter> _parameters, object _value)
+        private static string AddParameter(DbCommand _cmd, object _value)
         {
-            DbParameter _parameter = DbProviderFactories.GetFactory(_trans.Connection).CreateParameter();
-            _parameter.ParameterName = "@p" + _parameters.Count;
+            DbParameter _parameter = _cmd.CreateParameter();
+            _parameter.ParameterName = "@p" + _cmd.Parameters.Count;
             _parameter.Value = _value ?? DBNull.Value;
-            _parameters.Add(_parameter);
+            _cmd.Parameters.Add(_parameter);
             return _parameter.ParameterName;
         }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Newtonsoft.Json;
 
@@ -20,9 +21,16 @@ namespace Microsoft.Common
                 BinaryFormatter _formatter = new BinaryFormatter();
                 using (MemoryStream _stream = new MemoryStream())
                 {
-                    _formatter.Serialize(_stream, _source);
-                    _stream.Position = 0;
-                    return _formatter.Deserialize(_stream);
+                    try
+                    {
+                        _formatter.Serialize(_stream, _source);
+                        _stream.Position = 0;
+                        return _formatter.Deserialize(_stream);
+                    }
+                    catch (SerializationException)
+                    {
+                        // A serializable list of items that are not: copied as JSON below.
+                    }
                 }
             }
             return JsonConvert.DeserializeObject(JsonConvert.SerializeObject(_source), _source.GetType());
