@@ -150,13 +150,14 @@ namespace Microsoft.WinControls.Designers.Common
         //动态修改只读属性
         private void SetPropertyReadOnly(object obj, string propertyName, bool readOnly)
         {
-            // Flips the private isReadOnly field of the ReadOnlyAttribute on the property, so the
-            // grid shows the change without a new type; the property must carry a
-            // ReadOnlyAttribute, otherwise the indexer returns an attribute without that field or
-            // null.
+            // Flips the private field of the ReadOnlyAttribute on the property (isReadOnly in .NET
+            // Framework, the IsReadOnly backing field in Mono), so the grid shows the change without
+            // a new type; the property must carry a ReadOnlyAttribute, otherwise the indexer
+            // returns an attribute without that field or null.
             Type descriptor = typeof(ReadOnlyAttribute);
             AttributeCollection attrCollection = TypeDescriptor.GetProperties(obj)[propertyName].Attributes;
-            descriptor.GetField("isReadOnly", System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrCollection[descriptor], readOnly);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            (descriptor.GetField("isReadOnly", flags) ?? descriptor.GetField("<IsReadOnly>k__BackingField", flags)).SetValue(attrCollection[descriptor], readOnly);
         }
         #endregion
         private object GetFaceData_Paper(Paper _paper)
@@ -211,7 +212,7 @@ namespace Microsoft.WinControls.Designers.Common
                     break;
 
                 case DesignerElementType.Field:
-                    if (dec.PresentType == Element.PropertyEditor.DefaultFace.DesignerElementPresentType.文本)
+                    if (dec.PresentType == Element.PropertyEditor.DefaultFace.DesignerElementPresentType.默认)
                     {
                         faceEleBase = new Element.PropertyEditor.FieldFace.FieldLabelConfig();
                     }

@@ -25,6 +25,7 @@ namespace Microsoft.WinControls.Designers.Common
         /// <summary>
         /// 加载进来的背景图片
         /// </summary>
+        [Newtonsoft.Json.JsonConverter(typeof(ImageJsonConverter))]
         public Image Image
         {
             get { return m_image; }

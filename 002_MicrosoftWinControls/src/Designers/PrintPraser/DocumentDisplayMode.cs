@@ -6,7 +6,7 @@ namespace Microsoft.WinControls.Designers.PrintPraser {
         /// <summary>
         /// 标准浏览模式
         /// </summary>
-        Browser = 0,
+        Design = 0,
         /// <summary>
         /// 打印预览模式
         /// </summary>

@@ -592,7 +592,7 @@ namespace Microsoft.WinControls.Designers.PrintPraser
 					DrawElement_Picture(_g, _data, _bounds, _e);
 					break;
 				case DesignerElementType.Label:
-					if (_e.PresentType == DesignerElementPresentType.标签)
+					if (_e.PresentType == DesignerElementPresentType.默认)
 					{
 						DrawElement_Label(_g, _data, _bounds, _e);
 					}
@@ -606,7 +606,7 @@ namespace Microsoft.WinControls.Designers.PrintPraser
 					}
 					break;
 				case DesignerElementType.Field:
-					if (_e.PresentType == DesignerElementPresentType.标签)
+					if (_e.PresentType == DesignerElementPresentType.默认)
 					{
 						DrawElement_FieldLabel(_g, _data, _bounds, _e);
 					}
@@ -704,9 +704,9 @@ namespace Microsoft.WinControls.Designers.PrintPraser
 
 			string decimalPlaceS = "";
 			//设置小数保留位数
-			if (NumericTool.IsNumeric(s, true) && _e.DecimalPlace > 0 && !string.IsNullOrEmpty(s))
+			if (Microsoft.Common.NumericTool.IsNumeric(s, true) && _e.DecimalPlace > 0 && !string.IsNullOrEmpty(s))
 			{
-				s = NumericTool.Format(decimal.Parse(s), _e.DecimalPlace, false, false);
+				s = Microsoft.Common.NumericTool.Format(decimal.Parse(s), _e.DecimalPlace, false, false);
 				if (_e.DecimalFontSize != _e.Font.Size)
 				{
 					decimalPlaceS = s.ToString().Substring(s.IndexOf(".") + 1);

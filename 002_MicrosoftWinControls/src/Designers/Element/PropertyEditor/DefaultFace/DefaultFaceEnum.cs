@@ -4,7 +4,7 @@ namespace Microsoft.WinControls.Designers.Element.PropertyEditor.DefaultFace {
     /// </summary>
     public enum EnumBoolSize {
         手工调整 = 1,
-        自动计算 = 0,
+        自动调整 = 0,
     }
 
     /// <summary>
