@@ -1,0 +1,82 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.AjaxJsonEx;
+using Microsoft.WinControls.Designers;
+using Microsoft.WinControls.Designers.CacheDao.Label;
+using Microsoft.WinControls.Designers.Common;
+using Microsoft.WinControls.Designers.Element.PropertyEditor.DefaultFace;
+using Xunit;
+
+namespace Enterprise.Tests.WinControls.Designers
+{
+    // W30: a template laid out in the designer, saved through LabelDao and read back.
+    [Collection("WinForms")]
+    public class LabelDesignerTests : TempDatabase
+    {
+        // A toolbox item dragged onto the paper: the events a drop raises, in their order.
+        static void DropTool(Control paper, DesignerElementType type, string field, string text, DesignerElementPresentType present, Point at)
+        {
+            FieldElementConfigData tool = new FieldElementConfigData { DesignerType = type, FieldName = field, DisplayName = text, PresentType = present };
+            DataObject data = new DataObject();
+            data.SetData(typeof(ToolStripItem), new ToolStripButton { Tag = tool });
+            Point screen = paper.PointToScreen(at);
+            DragEventArgs e = new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.None);
+            foreach (string name in new[] { "OnDragEnter", "OnDragOver", "OnDragDrop" })
+            {
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(paper, new object[] { e });
+            }
+        }
+
+        [Fact]
+        public void PlacesMovesAndAlignsElementsThenSavesATemplateThatReadsBackEqual()
+        {
+            using (Form form = new Form { Width = 800, Height = 500 })
+            {
+                LabelDesigner designer = new LabelDesigner { Dock = DockStyle.Fill };
+                form.Controls.Add(designer);
+                form.Show();
+                designer.InitFace();
+                Control paper = designer.paper;
+                DropTool(paper, DesignerElementType.Label, null, "单价", DesignerElementPresentType.默认, new Point(8, 8));
+                DropTool(paper, DesignerElementType.Field, "GoodsName", "品名", DesignerElementPresentType.默认, new Point(8, 32));
+                DropTool(paper, DesignerElementType.Field, "BarCode", "条码", DesignerElementPresentType.条码, new Point(8, 60));
+                DropTool(paper, DesignerElementType.Field, "BarCode", "二维码", DesignerElementPresentType.二维码, new Point(176, 60));
+                DropTool(paper, DesignerElementType.Picture, null, null, DesignerElementPresentType.默认, new Point(200, 8));
+                DropTool(paper, DesignerElementType.CurrentTime, null, null, DesignerElementPresentType.默认, new Point(90, 8));
+
+                // The element dropped last is the one selected: the arrow keys move it.
+                DesignerElementConfig time = designer.GetSelectedElements().Single().Config;
+                Assert.Equal(DesignerElementType.CurrentTime, time.ElementType);
+                designer.ProcessKeys(Keys.Right);
+                designer.ProcessKeys(Keys.Right);
+                designer.ProcessKeys(Keys.Down);
+                Assert.Equal(new Point(92, 9), new Point(time.Left, time.Top));
+
+                // As the property editor does: change an element's settings, then refresh the designer.
+                DesignerElementConfig picture = designer.GetData().ElementList.Single(c => c.ElementType == DesignerElementType.Picture);
+                picture.Image = new Bitmap(20, 20);
+                picture.Width = 20;
+                designer.RefreshFace();
+
+                // Ctrl+A selects all; the tops line up with the first selected.
+                designer.ProcessKeys(Keys.A | Keys.Control);
+                designer.SetAlign("top");
+                PaperData data = designer.GetData();
+                Assert.Equal(6, data.ElementList.Count);
+                Assert.All(data.ElementList, c => Assert.Equal(data.ElementList[0].Top, c.Top));
+
+                LabelData label = new LabelData { LabelName = "价签", PaperData = data };
+                Assert.Null(new LabelDao().Insert(label).ErrMessage);
+                LabelData read = new LabelDao().SelectById(new LabelQuery { LabelId = label.LabelId }).Data;
+
+                Assert.Equal(JsonTool.Serialize(data), JsonTool.Serialize(read.PaperData));
+                designer.ShowData(read.PaperData);
+                Assert.False(designer.IsModify);
+                Assert.Equal(new[] { "BarCode", "BarCode", "GoodsName" }, designer.GetData().ElementList.Where(c => c.FieldName != null).Select(c => c.FieldName).OrderBy(n => n));
+            }
+        }
+    }
+}
