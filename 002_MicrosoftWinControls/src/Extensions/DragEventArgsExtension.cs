@@ -13,9 +13,10 @@ namespace Microsoft.WinControls.Extensions
         /// </summary>
         public static Object GetSource(this DragEventArgs _args)
         {
-            // Reads the first entry of the Hashtable at innerData.data and returns its "data"
-            // property. If the path does not resolve to a Hashtable, GetFirst is called on null.
-            return Entity.GetProperty((Entity.GetComplexProperty(_args.Data, "innerData.data") as Hashtable).GetFirst(),"data");       
+            // Reads the first entry of the Hashtable at innerData.data (.NET Framework's data
+            // object) and returns its "data" property; Mono's data object keeps its entries in a
+            // list instead, whose first entry's "data" is read when the Hashtable is not there.
+            return Entity.GetProperty((Entity.GetComplexProperty(_args.Data, "innerData.data") as Hashtable).GetFirst(),"data") ?? Entity.GetComplexProperty(_args.Data, "entries.data");
         }
         /// <summary>
         /// 拖动的数据对象在列表上显示NODE的时候都是TAG的属性，但是数据来自TAG属性，而不是DATA属性

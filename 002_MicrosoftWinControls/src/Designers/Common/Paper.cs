@@ -225,6 +225,15 @@ namespace Microsoft.WinControls.Designers.Common
             }
         }
 
+        /// <summary>
+        /// 拖动元素或定位点时纸张不可用，也不接收拖放，拖放落到工作区上
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            this.AllowDrop = this.Enabled;
+        }
+
         #endregion
 
         #region 从工具箱放入元素
@@ -262,7 +271,7 @@ namespace Microsoft.WinControls.Designers.Common
         }
 
         /// <summary>
-        /// 工具箱的项放下：在十字线处按项的配置新建元素并选中
+        /// 工具箱的项放下：在十字线处（不出纸张）按项的配置新建元素并选中
         /// </summary>
         protected override void OnDragDrop(DragEventArgs e)
         {
@@ -280,8 +289,8 @@ namespace Microsoft.WinControls.Designers.Common
             _config.AutoSize = _field.AutoSize;
             _config.FieldName = _field.FieldName;
             _config.Text = _field.DisplayName;
-            _config.Left = _p.X;
-            _config.Top = _p.Y;
+            _config.Left = Math.Max(0, Math.Min(_p.X, this.Width - _config.Width));
+            _config.Top = Math.Max(0, Math.Min(_p.Y, this.Height - _config.Height));
             DesignerElementBase _element = this.AddElement(_config);
             this.SyncToFace();
             m_designer.HideCrossPointer();

@@ -140,8 +140,8 @@ namespace Microsoft.WinControls.Designers.PropertyGrid
 				}
 			}
 			// Only swallowed keys get their result cleared; the device context is taken and
-			// released in pairs.
-			if (process)
+			// released in pairs, on Windows only (Mono has no user32 to take it from).
+			if (process && System.Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				IntPtr hDC = GetWindowDC(_msg.HWnd);
 				if (hDC.ToInt32() != 0)
