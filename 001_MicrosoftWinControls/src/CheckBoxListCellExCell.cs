@@ -145,7 +145,8 @@ namespace Microsoft.WinControls
         /// </summary>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell would put its own text box in place of this cell's editor
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
             DataGridViewEx _gridView = this.DataGridView as DataGridViewEx;
             DataGridViewCheckBoxListColumnEx _column = this.OwningColumn as DataGridViewCheckBoxListColumnEx;

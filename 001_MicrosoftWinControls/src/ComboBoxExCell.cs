@@ -107,8 +107,8 @@ namespace Microsoft.WinControls
                     if (tmp == null) tmp = "";
                     Entity.SetComplexProperty(_currentTarget, _col.DisplayMember, tmp);
                 }
-                // The value is written only when the text changed and only when no value came from
-                // the selected item.
+                // The value is written only when the text changed: the selected item's value, or
+                // the value of the item found by its text.
                 if (!string.IsNullOrEmpty(_col.ValueMember) && !_cmb.Text.Equals(oldValue))
                 {
                     object selectedItem = _cmb.SelectedItem;
@@ -135,9 +135,9 @@ namespace Microsoft.WinControls
                                 oVal = Entity.GetProperty(cmbItem, _cmb.ValueMember);
                             }
                         }
-                        // Writes null when no item matches the text.
-                        Entity.SetComplexProperty(_currentTarget, _col.ValueMember, oVal);
                     }
+                    // Writes null when no item matches the text.
+                    Entity.SetComplexProperty(_currentTarget, _col.ValueMember, oVal);
                 }
             }
             else
@@ -172,7 +172,8 @@ namespace Microsoft.WinControls
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell would put its own text box in place of this cell's editor
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
             DataGridViewEx _dg = DataGridView as DataGridViewEx;
             DatGridViewComboBoxColumnEx _dc = OwningColumn as DatGridViewComboBoxColumnEx;

@@ -312,7 +312,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
            
             // 绘制过滤图标
             if (DataGridViewColumnExtension.GetFilter(column) != null) {
-                string strFilterValue = column.HeaderCell.Tag==null?"":(string)column.HeaderCell.Tag;
+                string strFilterValue = column.HeaderCell.Tag==null?"":column.HeaderCell.Tag as string;
                 Bitmap img = Resources.arrow_filter;
                 img = GraphicsTool.GetTransparentBackgroundImage(img);
                 SizeF _textSize = g.MeasureString(strText, _dg.ColumnHeadersDefaultCellStyle.Font);
@@ -1346,18 +1346,22 @@ namespace Microsoft.WinControls.Default.DataGrid{
                 // The row height is set while painting. In details view it is the drawn height
                 // plus padding, but at least MinRowHeight. For example, 50 + 5 + 5 = 60 > 40 gives
                 // 60 plus offsets.
+                int _rowHeight;
                 if (_dg.ViewMode == GridViewMode.Default) {
                     int _drawHeight = oy + cellpadding.Top+cellpadding.Bottom;
                     if (_drawHeight > _dg.MinRowHeight) {
-                        row.Height = _drawHeight + _cellOffsetHeight;
+                        _rowHeight = _drawHeight + _cellOffsetHeight;
                     } else {
-                        row.Height = _dg.MinRowHeight + _cellOffsetHeight;
+                        _rowHeight = _dg.MinRowHeight + _cellOffsetHeight;
                     }
                 }
                 else {
                     // In list view, the height is fixed by the item parameters plus offsets.
-                    row.Height = _listViewItemParameters.Height + _cellOffsetHeight;
+                    _rowHeight = _listViewItemParameters.Height + _cellOffsetHeight;
                 }
+                // A height under the row's minimum is refused, as Windows does; Mono would clamp it
+                // and repaint the grid without end.
+                if (_rowHeight >= row.MinimumHeight) row.Height = _rowHeight;
                 // The stored height excludes the current-row extra, so the row can return to its
                 // normal height when it stops being current.
                 if (DataGridViewRowExtension.GetHeight(row) != row.Height - _currentRowOffsetHeight) {

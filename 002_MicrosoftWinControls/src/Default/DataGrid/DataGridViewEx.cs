@@ -398,7 +398,8 @@ namespace Microsoft.WinControls.Default.DataGrid
         { 
             get
             {
-                if (this.FirstDisplayedCell == null) return -1;
+                // Mono keeps FirstDisplayedCell only as set; the first displayed row stands in (-1 when none, as on Windows)
+                if (this.FirstDisplayedCell == null) return this.Rows.GetFirstRow(DataGridViewElementStates.Displayed);
                 return FirstDisplayedCell.RowIndex;
             }
         }
@@ -991,7 +992,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             if (ds is BindingSource) (ds as BindingSource).Clear();
             else if (ds is DataTable) (ds as DataTable).Rows.Clear();
             else if (ds is DataView) (ds as DataView).Table.Rows.Clear();
-            else Entity.ConvertObjectToList<object>(this.DataSource).Clear();
+            else Entity.ConvertObjectToList<object>(ds).Clear();
             this.DataSource = ds;
         }
 

@@ -61,7 +61,8 @@ namespace Microsoft.WinControls.Default.DataGrid
         /// <param name="dataGridViewCellStyle"></param>
         public override void InitializeEditingControl(int rowIndex,object initialFormattedValue,DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell would put its own text box in place of this cell's editor
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
             // The grid has already created the editor from EditType, so this cast relies on
             // EditType staying DateTimePickerCellEditingControl.

@@ -158,15 +158,15 @@ namespace Microsoft.WinControls.Default.DataGrid
         }
 
         /// <summary>
-        /// Marks the cell dirty so the grid commits the value. It assumes the editor is attached to
-        /// a grid; otherwise EditingControlDataGridView is null and this throws.
+        /// Marks the cell dirty so the grid commits the value. Mono attaches the grid only after
+        /// InitializeEditingControl has set the first value, which is then not reported.
         /// </summary>
         protected override void OnValueChanged(EventArgs eventargs)
         {
             // Notify the DataGridView that the contents of the cell
             // have changed.
             valueChanged = true;
-            this.EditingControlDataGridView.NotifyCurrentCellDirty(true);
+            if (this.EditingControlDataGridView != null) this.EditingControlDataGridView.NotifyCurrentCellDirty(true);
             base.OnValueChanged(eventargs);
         }
     }

@@ -80,7 +80,8 @@ namespace Microsoft.WinControls.Default.DataGrid
 		{
 			// Saved before base runs so the callback uses this row.
 			m_rowIndex = rowIndex;
-			base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+			// Mono's text box cell would put its own text box in place of this cell's editor
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
 			// Requires the grid to be DataGridViewEx; any other grid makes _dgv null and the
 			// access below throws.
