@@ -33,7 +33,9 @@ namespace Microsoft.Common
                     }
                 }
             }
-            return JsonConvert.DeserializeObject(JsonConvert.SerializeObject(_source), _source.GetType());
+            // Type names go along where the declared type says less, so a List<object> keeps its items' types
+            JsonSerializerSettings _settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+            return JsonConvert.DeserializeObject(JsonConvert.SerializeObject(_source, _settings), _source.GetType(), _settings);
         }
     }
 }

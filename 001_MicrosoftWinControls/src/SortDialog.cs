@@ -234,6 +234,8 @@ namespace Microsoft.WinControls
             // ConfigList must be set before the dialog loads; each FieldName must be non null.
             m_sortView = CreateSortTable().DefaultView;
             m_sortView.AllowNew = false;
+            // CreateStyle makes the columns; Mono would add the generated ones back beside them
+            dgList.AutoGenerateColumns = false;
             dgList.DataSource = m_sortView;
             CreateStyle();
 		}

@@ -201,7 +201,7 @@ namespace Microsoft.WinControls.Base
         {
             // dwmapi.dll exists only from major version 6 onward, so older systems report no
             // composition without calling it.
-            if (System.Environment.OSVersion.Version.Major >= 6)
+            if (System.Environment.OSVersion.Platform == PlatformID.Win32NT && System.Environment.OSVersion.Version.Major >= 6)
             {
                 int enabled = 0;
                 // The return code is ignored. On failure, enabled stays 0 and the result is false.

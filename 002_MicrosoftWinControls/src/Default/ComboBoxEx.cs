@@ -105,6 +105,8 @@ namespace Microsoft.WinControls.Default
             // the message out of any later handling.
             if (m.Msg == 0x000F)
             {
+                // Mono has no user32 window DC to test: the arrow is drawn straight away there
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT) { this.DrawIcon(); return; }
                 IntPtr hdc = GetWindowDC(m.HWnd);
                 // A zero DC means the window could not be drawn on, so the arrow is left undrawn.
                 if (hdc.ToInt32() != 0)

@@ -304,7 +304,7 @@ namespace Microsoft.WinControls.Default
             CreateDateTimePicker(size);
             CreateDropIcon(size, iconWidth);
 
-            this.dtp.Value = this.Value;
+            if (this.dtp != null) this.dtp.Value = this.Value;
         }
 
         /// <summary>

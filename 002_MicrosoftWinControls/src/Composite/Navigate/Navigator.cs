@@ -67,7 +67,7 @@ namespace Microsoft.WinControls.Composite.Navigate
                 {
                     // Only expands the blocks configured to start expanded. Blocks that are
                     // already expanded are never collapsed here.
-                    blk.lblTitle.IsCollapsed = false;
+                    blk.SetStatus(false);
                 }
             }
             // Expanding changes block heights, so the fill block has to be resized afterwards.
