@@ -2116,8 +2116,9 @@ namespace Microsoft.WinControls.Default.DataGrid
                 if (!_isBatch) ResetDataSource(list);
             }
             // Recomputes the visible window using the parent's height. When the backward pass
-            // scrolled, the row above the old current row becomes current.
-            if (ResetVisibleRange(this.Parent.Height, -1, false, true))
+            // scrolled, the row above the old current row becomes current. Mono's binding throws
+            // on a current row past a list shortened in a batch, so there the rebind does this.
+            if ((!_isBatch || Environment.OSVersion.Platform == PlatformID.Win32NT) && ResetVisibleRange(this.Parent.Height, -1, false, true))
             {
                 if (rix > 0 && rix - 1 < this.Rows.Count)
                 {
@@ -3302,6 +3303,8 @@ namespace Microsoft.WinControls.Default.DataGrid
         void ResetDataSource(object _source)
         {
             this.DataSource = null;
+            // Mono keeps the old position for a list changed in place; a new context forgets it
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) this.BindingContext = new BindingContext();
             this.DataSource = _source;
         }
 
