@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.WinControls.ComModel;
+using Microsoft.WinControls.Default.DataGrid;
+using Xunit;
+
+namespace Enterprise.Tests.WinControls.Grids
+{
+    // W1 and W2: the extended grid with its drawing and extensions, and its header filter popup.
+    [Collection("WinForms")]
+    public class GridTests
+    {
+        [Serializable]
+        public class Good
+        {
+            public string Id { get; set; }
+            public string Name { get; set; }
+            public string Kind { get; set; }
+            public string Checked { get; set; }
+        }
+
+        public class Option
+        {
+            public string Text { get; set; }
+            public string Value { get; set; }
+        }
+
+        // The header click a user makes on a filtered column.
+        class Grid : DataGridViewEx
+        {
+            public void ClickHeader(int column)
+            {
+                OnColumnHeaderMouseClick(new DataGridViewCellMouseEventArgs(column, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            }
+        }
+
+        static Grid NewGrid(List<Good> goods)
+        {
+            var grid = new Grid { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, CheckColumnName = "Checked", PrimaryKeyField = "Id" };
+            grid.Columns.Add(new DataGridViewCheckBoxColumn { Name = "Checked", DataPropertyName = "Checked", TrueValue = "1", FalseValue = "0" });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Name", DataPropertyName = "Name", HeaderText = "名称", Width = 120 });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Kind", DataPropertyName = "Kind", HeaderText = "类别", Width = 120 });
+            grid.SetBindSource(goods);
+            return grid;
+        }
+
+        static List<Good> Goods(int count)
+        {
+            return Enumerable.Range(0, count).Select(i => new Good { Id = "g" + i, Name = "商品" + i, Kind = i % 2 == 0 ? "f" : "v", Checked = "0" }).ToList();
+        }
+
+        [Fact]
+        public void Grid_draws_its_rows_and_hands_back_the_checked_enabled_ones()
+        {
+            var goods = Goods(5);
+            var grid = NewGrid(goods);
+            using (Ui.Show(grid))
+            {
+                grid.SetRowEnable(2, false);
+                grid.SetCheckedStatus(true);
+                grid.SwitchCellCheckStatus(4);
+                grid.SetRowColor(1, Color.Black, Color.Yellow);
+                Ui.Pump();
+
+                Assert.Equal(5, grid.RowCount);
+                Assert.Equal(new[] { "商品0", "商品1", "商品3" }, grid.GetCheckedList<Good>().Select(g => g.Name));
+                Assert.Equal("g0,g1,g3", grid.GetCheckedIds());
+                var cell = grid.GetCellDisplayRectangle(1, 1, false);
+                Assert.Equal(Color.Yellow.ToArgb(), Ui.PixelAt(grid, new Point(cell.Right - 5, cell.Top + cell.Height / 2)).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void Grid_pages_down_to_the_first_row_past_the_page_and_not_past_the_last_row()
+        {
+            var grid = NewGrid(Goods(30));
+            using (Ui.Show(grid))
+            {
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                var last = grid.EndVisibleRowIndex;
+                grid.PageDown();
+                Assert.True(last > 0);
+                Assert.Equal(last + 1, grid.CurrentCell.RowIndex);
+
+                grid.CurrentCell = grid.Rows[29].Cells[1];
+                grid.PageDown();
+                Assert.Equal(29, grid.CurrentCell.RowIndex);
+            }
+        }
+
+        [Fact]
+        public void Filter_popup_lists_the_options_and_hands_the_clicked_one_to_the_grid()
+        {
+            var grid = NewGrid(Goods(3));
+            var options = new List<Option> { new Option { Text = "全部", Value = "" }, new Option { Text = "水果", Value = "f" }, new Option { Text = "蔬菜", Value = "v" } };
+            grid.Columns["Kind"].SetFilter(new ColumnFilterConfig { PanelType = ColumnFilterPanelType.ListSelectOne, DataSource = options, DisplayMember = "Text", LineHeight = 30 });
+            DataGridViewColumn filtered = null;
+            object chosen = null;
+            grid.AfterFilterConfirm = (column, value) => { filtered = column; chosen = value; };
+            using (Ui.Show(grid))
+            {
+                grid.ClickHeader(2);
+                Ui.Pump();
+                var popup = (FrmColumnFilter)grid.Columns["Kind"].HeaderCell.Tag;
+                Assert.True(popup.Visible);
+                var labels = Ui.All<Label>(popup).ToList();
+                Assert.Equal(new[] { "全部", "水果", "蔬菜" }, labels.Select(l => l.Text).OrderBy(t => options.FindIndex(o => o.Text == t)));
+
+                Ui.Click(labels.First(l => l.Text == "水果"));
+                Ui.Pump();
+
+                Assert.False(popup.Visible);
+                Assert.Equal("Kind", filtered.Name);
+                Assert.Equal("f", ((Option)chosen).Value);
+            }
+        }
+
+        [Fact]
+        public void Filter_on_a_time_range_returns_the_chosen_span_and_a_second_header_click_hides_it()
+        {
+            var grid = NewGrid(Goods(3));
+            grid.Columns["Kind"].SetFilter(new ColumnFilterConfig { PanelType = ColumnFilterPanelType.TimeSpan, Width = 400, Height = 240 });
+            DateTimeSpan span = null;
+            grid.AfterFilterConfirm = (column, value) => span = (DateTimeSpan)value;
+            using (Ui.Show(grid))
+            {
+                grid.ClickHeader(2);
+                Ui.Pump();
+                var popup = (FrmColumnFilter)grid.Columns["Kind"].HeaderCell.Tag;
+                var from = (Microsoft.WinControls.Default.DateTimePickerEx)Ui.Find(popup, "timeFrom");
+                var to = (Microsoft.WinControls.Default.DateTimePickerEx)Ui.Find(popup, "timeTo");
+
+                ((Button)Ui.Find(popup, "btnCancel")).PerformClick();
+                Assert.Equal(DateTime.Today, from.Value);
+                Assert.Equal(DateTime.Today, to.Value);
+
+                from.Value = DateTime.Today.AddHours(2);
+                to.Value = DateTime.Today.AddHours(5);
+                ((Button)Ui.Find(popup, "btnConfirm")).PerformClick();
+                Ui.Pump();
+                Assert.Equal(DateTime.Today.AddHours(2), span.From);
+                Assert.Equal(DateTime.Today.AddHours(5), span.To);
+                Assert.False(popup.Visible);
+
+                grid.ClickHeader(2);
+                Ui.Pump();
+                Assert.True(popup.Visible);
+                grid.ClickHeader(2);
+                Assert.False(popup.Visible);
+            }
+        }
+    }
+}

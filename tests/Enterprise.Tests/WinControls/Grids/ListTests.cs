@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Common;
+using Microsoft.WinControls;
+using Microsoft.WinControls.Default.CheckedSet;
+using Microsoft.WinControls.Default.ListView;
+using Xunit;
+
+namespace Enterprise.Tests.WinControls.Grids
+{
+    // W5 to W7: the paged card view, the editable item list and the sort dialog.
+    [Collection("WinForms")]
+    public class ListTests
+    {
+        [Serializable]
+        public class Good
+        {
+            public string Name { get; set; }
+            public decimal Price { get; set; }
+        }
+
+        static List<Good> Goods(int count)
+        {
+            return Enumerable.Range(0, count).Select(i => new Good { Name = "商品" + i, Price = i * 2 }).ToList();
+        }
+
+        static ListViewEx NewCards()
+        {
+            var cards = new ListViewEx { Size = new Size(800, 500) };
+            var item = cards.Views.PictureView.ItemConfig;
+            item.Width = 150;
+            item.Height = 80;
+            item.Space = 6;
+            item.ContentItems.Add(new ContentItemConfig { DisplayMember = "Name" });
+            item.ContentItems.Add(new ContentItemConfig { DisplayMember = "Price", Prefix = "￥" });
+            return cards;
+        }
+
+        [Fact]
+        public void Card_view_shows_a_card_per_row_and_reports_clicks_and_the_next_page()
+        {
+            var cards = NewCards();
+            var goods = Goods(8);
+            object clicked = null;
+            var pages = new List<int>();
+            cards.ItemClick = (s, e) => clicked = ((DefaultViewItem)s).Data;
+            cards.PageChanged = (s, index) => pages.Add(index);
+            using (Ui.Show(cards, 820, 540))
+            {
+                cards.ShowData(new PaginationResult<List<Good>> { Data = goods, RecNum = 60, PageIndex = 0 });
+                Ui.Pump();
+                var shown = Ui.All<DefaultViewItem>(cards).ToList();
+                Ui.MouseDown(shown[2]);
+                cards.SkipPage(PageDiction.Down);
+
+                Assert.Equal(goods, shown.Select(c => c.Data));
+                Assert.Same(goods[2], clicked);
+                Assert.Equal(new[] { 1 }, pages);
+            }
+        }
+
+        [Fact]
+        public void Card_view_does_not_page_past_its_first_or_last_page()
+        {
+            var cards = NewCards();
+            var pages = new List<int>();
+            cards.PageChanged = (s, index) => pages.Add(index);
+            using (Ui.Show(cards, 820, 540))
+            {
+                cards.ShowData(new PaginationResult<List<Good>> { Data = Goods(8), RecNum = 60, PageIndex = 0 });
+                cards.SkipPage(PageDiction.Up);
+                cards.ShowData(new PaginationResult<List<Good>> { Data = Goods(8), RecNum = 60, PageIndex = cards.PageCount - 1 });
+                cards.SkipPage(PageDiction.Down);
+
+                Assert.True(cards.PageCount > 1);
+                Assert.Empty(pages);
+            }
+        }
+
+        [Fact]
+        public void Item_list_adds_and_removes_rows_in_its_source_and_follows_the_current_one()
+        {
+            var set = new CheckedSetEx { Size = new Size(400, 450) };
+            var config = set.Views.DefaultView.ItemConfig;
+            config.Height = 50;
+            config.ContentItems.Add(new ContentItemConfig { DisplayMember = "Name" });
+            var goods = Goods(12);
+            using (Ui.Show(set, 420, 480))
+            {
+                set.ShowData(goods);
+                set.Skip("down");
+                Assert.Equal(12, set.Count);
+                Assert.Same(goods[1], set.CurrentItem.Data);
+
+                var added = new Good { Name = "新" };
+                set.AddItem(added);
+                Assert.Same(added, goods[12]);
+                Assert.Same(added, set.CurrentItem.Data);
+
+                set.RemoveItem();
+                Assert.Equal(12, goods.Count);
+                Assert.DoesNotContain(added, goods);
+            }
+        }
+
+        [Fact]
+        public void Sort_dialog_turns_the_numbered_fields_into_sort_strings()
+        {
+            var dialog = new SortDialog
+            {
+                ConfigList = new List<SortData>
+                {
+                    new SortData { FieldName = "t.Name", FieldCaption = "名称" },
+                    new SortData { FieldName = "t.Price", FieldCaption = "价格" },
+                    new SortData { FieldName = "Code", FieldCaption = "编码" }
+                }
+            };
+            var columns = 0;
+            dialog.Shown += (s, e) =>
+            {
+                try
+                {
+                    var list = (DataGridView)Ui.Find(dialog, "dgList");
+                    columns = list.Columns.Count;
+                    list.CurrentCell = list.Rows[1].Cells[1];
+                    Ui.Raise(list, "OnDoubleClick", EventArgs.Empty);
+                    list.CurrentCell = list.Rows[0].Cells[1];
+                    Ui.Raise(list, "OnDoubleClick", EventArgs.Empty);
+                    list.CurrentCell = list.Rows[1].Cells[2];
+                    Ui.Click(list);
+                    ((Button)Ui.Find(dialog, "btnConfirm")).PerformClick();
+                }
+                finally
+                {
+                    if (dialog.DialogResult == DialogResult.None) dialog.Close();
+                }
+            };
+
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            Ui.Pump(0);
+            Assert.Equal(5, columns);
+            Assert.Equal("Price DESC,Name ASC", dialog.FrontSortString);
+            Assert.Equal("t.Price DESC,t.Name ASC", dialog.BackSortString);
+            dialog.Dispose();
+        }
+    }
+}

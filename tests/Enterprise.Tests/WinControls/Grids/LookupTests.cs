@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.WinControls.Default;
+using Microsoft.WinControls.Default.SelectControl;
+using Xunit;
+
+namespace Enterprise.Tests.WinControls.Grids
+{
+    // W8, W12 and W14: the drop-down lookup with its search, the styled combo boxes and the date picker.
+    [Collection("WinForms")]
+    public class LookupTests
+    {
+        public class Good
+        {
+            public string Code { get; set; }
+            public string Name { get; set; }
+        }
+
+        static readonly List<Good> Goods = new List<Good>
+        {
+            new Good { Code = "A1", Name = "苹果" }, new Good { Code = "A2", Name = "香蕉" }, new Good { Code = "B1", Name = "菠萝" }
+        };
+
+        static WinSelect NewLookup(List<string> searches)
+        {
+            var lookup = new WinSelect { Location = new Point(20, 20), Size = new Size(200, 30), ReadOnly = false, NoFoundPrompt = "没有找到" };
+            lookup.SearchHandler = (control, dialog, text) =>
+            {
+                searches.Add(text);
+                ((FrmDropDownListOne)dialog).ShowData(Goods.Where(g => g.Code.Contains(text) || g.Name.Contains(text)).ToList());
+            };
+            lookup.AfterSelect = (sender, data) =>
+            {
+                var good = data as Good;
+                if (good != null) sender.SetData("dialog", good.Name, good.Code, null, true);
+            };
+            return lookup;
+        }
+
+        static void Type(WinSelect lookup, string text)
+        {
+            lookup.TextBox.Focus();
+            Ui.Pump(100);
+            lookup.TextBox.Text = text;
+            Ui.Pump(700);
+        }
+
+        [Fact]
+        public void Lookup_search_fills_the_drop_down_and_the_chosen_row_becomes_text_and_value()
+        {
+            var searches = new List<string>();
+            var lookup = NewLookup(searches);
+            using (Ui.Show(lookup))
+            {
+                Type(lookup, "A");
+                var list = (FrmDropDownListOne)lookup.PopupForm;
+                Assert.Equal(new[] { "A" }, searches);
+                Assert.True(list.Visible);
+                var grid = Ui.All<DataGridView>(list).First();
+                Assert.Equal(new[] { "苹果", "香蕉" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Good)r.DataBoundItem).Name));
+
+                list.ProcessKey(Keys.Down);
+                list.ProcessKey(Keys.Return);
+                Ui.Pump(300);
+
+                Assert.False(list.Visible);
+                Assert.Equal("香蕉", lookup.Text);
+                Assert.Equal("A2", lookup.Value);
+                Assert.Equal(new[] { "A" }, searches);
+            }
+        }
+
+        [Fact]
+        public void Lookup_search_that_finds_nothing_shows_the_not_found_prompt()
+        {
+            var lookup = NewLookup(new List<string>());
+            using (Ui.Show(lookup))
+            {
+                Type(lookup, "Z");
+                var list = (FrmDropDownListOne)lookup.PopupForm;
+                var grid = Ui.All<DataGridView>(list).First();
+
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.True(Ui.Find(list, "pnlNoFoundPrompt").Visible);
+                Assert.Equal("没有找到", Ui.Find(list, "lblNoFoundPrompt").Text);
+
+                list.ProcessKey(Keys.Return);
+                Assert.Equal("Z", lookup.Text);
+                Assert.Null(lookup.Value);
+            }
+        }
+
+        [Fact]
+        public void Combo_boxes_show_their_options_and_the_chosen_one()
+        {
+            var options = new List<Good> { new Good { Code = "1", Name = "现金" }, new Good { Code = "2", Name = "微信" }, new Good { Code = "-999999", Name = "其他" } };
+            var combo = new ComboBoxEx { Location = new Point(10, 10), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Name", ValueMember = "Code", DataSource = options };
+            var styled = new ComboBoxUC { Location = new Point(10, 60), Width = 220, Height = 33 };
+            styled.comboBox.Items.Clear();
+            styled.comboBox.DisplayMember = "Name";
+            styled.comboBox.ValueMember = "Code";
+            styled.comboBox.DataSource = options.ToList();
+            var panel = new Panel { Dock = DockStyle.Fill };
+            panel.Controls.Add(combo);
+            panel.Controls.Add(styled);
+            using (Ui.Show(panel))
+            {
+                combo.SelectedValue = "2";
+                styled.comboBox.SelectedIndex = 2;
+                combo.DroppedDown = true;
+                Ui.Pump();
+                combo.DroppedDown = false;
+
+                Assert.Equal("微信", combo.Text);
+                Assert.Equal("2", combo.GetOptionSummary(combo.SelectedItem).Value);
+                Assert.Equal("其他", styled.comboBox.Text);
+                Assert.Equal(styled.Width - 8, styled.comboBox.Parent.Width);
+            }
+        }
+
+        [Fact]
+        public void Date_picker_takes_the_day_clicked_in_its_calendar()
+        {
+            var picker = new DateTimePickerEx { Location = new Point(10, 10), Size = new Size(220, 33), ReadOnly = true, Format = "yyyy-MM-dd", Value = new DateTime(2024, 3, 15) };
+            using (Ui.Show(picker, 600, 500))
+            {
+                picker.InitFace();
+                var icon = picker.Controls.Cast<Control>().Single(c => c.Dock == DockStyle.Right);
+                Ui.MouseDown(icon);
+                Ui.Pump(300);
+                var calendar = Application.OpenForms.OfType<CalendarEx>().Single(c => c.DateTimePickerEx == picker);
+                Assert.True(calendar.Visible);
+                Assert.Equal("15", Ui.All<Label>(calendar).Single(l => "1".Equals(l.Tag) && l.Name.StartsWith("c")).Text);
+
+                Ui.Click(Ui.Find(calendar, "c35"));
+                Ui.Pump();
+
+                Assert.Equal(new DateTime(2024, 3, 14), picker.Value);
+                Assert.Equal("2024-03-14", Ui.All<TextBox>(picker).Single().Text);
+                Assert.False(calendar.Visible);
+                calendar.Dispose();
+            }
+        }
+    }
+}

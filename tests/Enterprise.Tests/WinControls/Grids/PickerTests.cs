@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Common;
+using Microsoft.WinControls.Common;
+using Microsoft.WinControls.Composite.BaseBlock;
+using Microsoft.WinControls.Composite.Common;
+using Microsoft.WinControls.Composite.Navigate;
+using Microsoft.WinControls.Composite.RichSelect;
+using Microsoft.WinControls.Default;
+using Microsoft.WinControls.Default.CheckBoxList;
+using Microsoft.WinControls.Default.GroupSelect;
+using Xunit;
+
+namespace Enterprise.Tests.WinControls.Grids
+{
+    // W9 to W11: the filter navigator, the two-list picker, the grouped picker and the check-box lists.
+    [Collection("WinForms")]
+    public class PickerTests
+    {
+        public class Option
+        {
+            public string Id { get; set; }
+            public string Name { get; set; }
+            public string ParentId { get; set; }
+            public string On { get; set; }
+        }
+
+        public class Group
+        {
+            public string Name { get; set; }
+            public List<Option> Items { get; set; }
+        }
+
+        static List<Option> Options(params string[] names)
+        {
+            return names.Select((n, i) => new Option { Id = (i + 1).ToString(), Name = n, On = "0" }).ToList();
+        }
+
+        [Fact]
+        public void Navigator_opens_its_blocks_and_reports_the_checked_options_as_filters()
+        {
+            var navigator = new Navigator { Dock = DockStyle.Fill };
+            var changes = 0;
+            navigator.AfterSelectChanged = (s, e) => changes++;
+            var places = Options("北京", "上海");
+            using (Ui.Show(navigator, 300, 600))
+            {
+                navigator.AddBlock(new BlockConfig { Title = "产地", BlockType = BlockType.Option, DisplayMember = "Name", ValueMember = "Id", DefaultItemHeight = 25, IsInitExpanded = true }, places);
+                navigator.AddBlock(new BlockConfig { Title = "分类", BlockType = BlockType.Tree, IsMutilSelect = true, PrimaryMember = "Id", DisplayMember = "Name", ValueMember = "Id", ParentMember = "ParentId", RootValue = "0", TreeItemHeight = 22 },
+                    new List<Option> { new Option { Id = "a", Name = "水果", ParentId = "0" }, new Option { Id = "b", Name = "苹果", ParentId = "a" } });
+                navigator.InitEcStatus();
+                Ui.Pump();
+                var blocks = Ui.All<BlockBase>(navigator).ToList();
+                Assert.True(blocks.Single(b => b is OptionBlock).Height > 25 * places.Count);
+                Assert.Equal(blocks.Single(b => b is TreeBlock).bannerHead.Height, blocks.Single(b => b is TreeBlock).Height);
+
+                Ui.Click(Ui.All<CheckBoxEx>(navigator).Single(c => c.Text == "北京"));
+
+                Assert.Equal(1, changes);
+                var filter = (FilterItemData)navigator.GetFilter().Single();
+                Assert.Equal("产地", ((BlockConfig)filter.Config).Title);
+                Assert.Same(places[0], ((List<object>)filter.Data).Single());
+                Assert.Equal("■产地（北京）", navigator.GetFilterSummary());
+            }
+        }
+
+        [Fact]
+        public void Two_list_picker_moves_the_selected_rows_down_and_back()
+        {
+            var picker = new RichSelect { Dock = DockStyle.Fill };
+            var goods = Options("苹果", "香蕉", "菠萝").Cast<object>().ToList();
+            using (Ui.Show(picker, 900, 620))
+            {
+                foreach (var grid in new[] { picker.List.Grid, picker.CheckedList.Grid })
+                {
+                    grid.AutoGenerateColumns = false;
+                    grid.PrimaryKeyField = "Id";
+                    grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Name", DataPropertyName = "Name" });
+                }
+                picker.List.ShowData(new PaginationResult<List<object>> { Data = goods, RecNum = 3, PageSize = 10, PageCount = 1 });
+                Ui.Pump();
+                picker.List.Grid.Rows[0].Selected = true;
+                picker.List.Grid.Rows[2].Selected = true;
+                picker.List.SetEnabled();
+                Ui.Raise(picker.List.toolbar, "OnItemClicked", new ToolStripItemClickedEventArgs(picker.List.toolbar.Items["tbbAdd"]));
+                Ui.Pump();
+
+                var chosen = picker.CheckedList.Grid.Rows.Cast<DataGridViewRow>().Select(r => ((Option)r.DataBoundItem).Name);
+                Assert.Equal(new[] { "苹果", "菠萝" }, chosen);
+                Assert.Equal(new[] { false, true, false }, Enumerable.Range(0, 3).Select(i => picker.List.Grid.GetRowEnable(i)));
+
+                picker.CheckedList.Grid.ClearSelection();
+                picker.CheckedList.Grid.Rows[0].Selected = true;
+                Ui.Raise(picker.CheckedList.toolbar, "OnItemClicked", new ToolStripItemClickedEventArgs(picker.CheckedList.toolbar.Items["tbbRemove"]));
+                Ui.Pump();
+
+                Assert.Equal(new[] { "菠萝" }, chosen);
+                Assert.True(picker.List.Grid.GetRowEnable(0));
+            }
+        }
+
+        [Fact]
+        public void Grouped_picker_keeps_one_choice_in_a_single_group_and_all_in_a_multiple_one()
+        {
+            var picker = new GroupSelectEx { Width = 500 };
+            var groups = new List<Group>
+            {
+                new Group { Name = "辣度", Items = Options("微辣", "中辣", "特辣") },
+                new Group { Name = "加料", Items = Options("加蛋", "加肉") }
+            };
+            picker.GetGroupConfigHandler = g =>
+            {
+                var config = new GroupConfig { ItemDataSourceMember = "Items", IsOnlySelectOne = ((Group)g).Name == "辣度" };
+                config.HeaderStyle.DisplayMember = "Name";
+                config.ItemStyle.DisplayMember = "Name";
+                config.ItemStyle.ValueMember = "Id";
+                config.ItemStyle.Width = 90;
+                config.ItemStyle.Height = 40;
+                config.ChildItems.Add(new RichLabelItem { DisplayMember = "Name" });
+                return config;
+            };
+            var host = new Panel { Dock = DockStyle.Fill };
+            host.Controls.Add(picker);
+            using (Ui.Show(host, 520, 300))
+            {
+                picker.ShowData(groups);
+                Ui.Pump();
+                var items = Ui.All<CheckBoxEx>(picker).ToList();
+                foreach (var name in new[] { "微辣", "特辣", "加蛋", "加肉" })
+                {
+                    Ui.Click(items.Single(i => i.Text == name));
+                }
+
+                Assert.Equal(2, Ui.All<Microsoft.WinControls.Default.GroupSelect.Group>(picker).Count());
+                Assert.Equal(new[] { "特辣", "加蛋", "加肉" }, picker.GetCheckedItems<Option>().Select(o => o.Name).OrderBy(n => n == "特辣" ? 0 : 1));
+            }
+        }
+
+        [Fact]
+        public void Check_box_list_starts_from_the_data_and_writes_each_check_back()
+        {
+            var places = Options("北京", "上海", "广州");
+            places[0].On = "1";
+            var list = new CheckBoxListEx { Dock = DockStyle.Fill, ArrangeMode = ArrangeMode.Horizontal, DisplayMember = "Name", ValueMember = "Id", StatusMember = "On", DataSource = places };
+            var single = new CheckBoxEx { Text = "记住", Dock = DockStyle.Bottom };
+            var icon = new CheckIconEx { Dock = DockStyle.Bottom };
+            var host = new Panel { Dock = DockStyle.Fill };
+            host.Controls.AddRange(new Control[] { list, single, icon });
+            var checks = 0;
+            list.AfterChecked = (s, e) => checks++;
+            using (Ui.Show(host))
+            {
+                list.Create();
+                Assert.Equal("1", list.GetValue());
+
+                Ui.Click(list.Items[2]);
+                Ui.Click(single);
+                Ui.Click(icon);
+
+                Assert.Equal("1,3", list.GetValue());
+                Assert.Equal("北京,广州", list.GetText());
+                Assert.Equal("1", places[2].On);
+                Assert.Equal(1, checks);
+                Assert.True(single.Checked);
+                Assert.False(icon.Value);
+            }
+        }
+
+        [Theory]
+        [InlineData(false, false, new[] { 0, 2 }, "1,3")]
+        [InlineData(true, false, new[] { 0, 2 }, "3")]
+        [InlineData(true, false, new[] { 0, 0 }, "1")]
+        [InlineData(true, true, new[] { 0, 0 }, "")]
+        public void Check_box_list_keeps_one_or_many_checks(bool onlyOne, bool allowEmpty, int[] clicks, string value)
+        {
+            var list = new CheckBoxListEx { Dock = DockStyle.Fill, DisplayMember = "Name", ValueMember = "Id", IsOnlySelectOne = onlyOne, IsAllowEmpty = allowEmpty, DataSource = Options("北京", "上海", "广州") };
+            using (Ui.Show(list))
+            {
+                list.Create();
+                foreach (var i in clicks)
+                {
+                    Ui.Click(list.Items[i]);
+                }
+
+                Assert.Equal(value, list.GetValue());
+            }
+        }
+    }
+}
