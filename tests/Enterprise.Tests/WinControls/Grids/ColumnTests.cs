@@ -28,12 +28,6 @@ namespace Enterprise.Tests.WinControls.Grids
             public string SupplierName { get; set; }
         }
 
-        public class Option
-        {
-            public string Id { get; set; }
-            public string Name { get; set; }
-        }
-
         static T Edit<T>(DataGridViewEx grid, int row, string column) where T : Control
         {
             grid.CurrentCell = grid.Rows[row].Cells[column];
@@ -45,8 +39,8 @@ namespace Enterprise.Tests.WinControls.Grids
         [Fact]
         public void Edited_cells_write_their_choice_back_to_the_row()
         {
-            var pays = new List<Option> { new Option { Id = "1", Name = "现金" }, new Option { Id = "2", Name = "微信" } };
-            var tags = new List<Option> { new Option { Id = "a", Name = "热" }, new Option { Id = "b", Name = "冷" }, new Option { Id = "c", Name = "辣" } };
+            var pays = Row.Named("现金", "微信");
+            var tags = Row.Named("热", "冷", "辣");
             var grid = new DataGridViewEx { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, ColumnHeadersHeight = 50 };
             var goods = new DataGridViewCrossColumn { HeaderText = "商品" };
             goods.Columns.Add(new DataGridViewTextBoxColumnEx { Name = "Name", DataPropertyName = "Name", HeaderText = "名称" });
@@ -86,7 +80,7 @@ namespace Enterprise.Tests.WinControls.Grids
 
                 Assert.Equal(new[] { "微信", "2" }, new[] { lines[0].PayName, lines[0].PayId });
                 Assert.Equal(new DateTime(2024, 5, 6), lines[1].Date);
-                Assert.Equal(new[] { "热,辣", "a,c" }, new[] { lines[0].TagNames, lines[0].TagIds });
+                Assert.Equal(new[] { "热,辣", "1,3" }, new[] { lines[0].TagNames, lines[0].TagIds });
                 Assert.Equal(new[] { "甲供应", "S1" }, new[] { lines[1].SupplierName, lines[1].SupplierId });
                 Assert.Equal(grid.RowTemplate.Height, grid.Rows[0].Height);
             }

@@ -13,21 +13,6 @@ namespace Enterprise.Tests.WinControls.Grids
     [Collection("WinForms")]
     public class GridTests
     {
-        [Serializable]
-        public class Good
-        {
-            public string Id { get; set; }
-            public string Name { get; set; }
-            public string Kind { get; set; }
-            public string Checked { get; set; }
-        }
-
-        public class Option
-        {
-            public string Text { get; set; }
-            public string Value { get; set; }
-        }
-
         // The header click a user makes on a filtered column.
         class Grid : DataGridViewEx
         {
@@ -37,19 +22,19 @@ namespace Enterprise.Tests.WinControls.Grids
             }
         }
 
-        static Grid NewGrid(List<Good> goods)
+        static Grid NewGrid(List<Row> goods)
         {
-            var grid = new Grid { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, CheckColumnName = "Checked", PrimaryKeyField = "Id" };
-            grid.Columns.Add(new DataGridViewCheckBoxColumn { Name = "Checked", DataPropertyName = "Checked", TrueValue = "1", FalseValue = "0" });
+            var grid = new Grid { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, CheckColumnName = "On", PrimaryKeyField = "Id" };
+            grid.Columns.Add(new DataGridViewCheckBoxColumn { Name = "On", DataPropertyName = "On", TrueValue = "1", FalseValue = "0" });
             grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Name", DataPropertyName = "Name", HeaderText = "名称", Width = 120 });
             grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Kind", DataPropertyName = "Kind", HeaderText = "类别", Width = 120 });
             grid.SetBindSource(goods);
             return grid;
         }
 
-        static List<Good> Goods(int count)
+        static List<Row> Goods(int count)
         {
-            return Enumerable.Range(0, count).Select(i => new Good { Id = "g" + i, Name = "商品" + i, Kind = i % 2 == 0 ? "f" : "v", Checked = "0" }).ToList();
+            return Enumerable.Range(0, count).Select(i => new Row { Id = "g" + i, Name = "商品" + i, Kind = i % 2 == 0 ? "f" : "v", On = "0" }).ToList();
         }
 
         [Fact]
@@ -66,7 +51,7 @@ namespace Enterprise.Tests.WinControls.Grids
                 Ui.Pump();
 
                 Assert.Equal(5, grid.RowCount);
-                Assert.Equal(new[] { "商品0", "商品1", "商品3" }, grid.GetCheckedList<Good>().Select(g => g.Name));
+                Assert.Equal(new[] { "商品0", "商品1", "商品3" }, grid.GetCheckedList<Row>().Select(g => g.Name));
                 Assert.Equal("g0,g1,g3", grid.GetCheckedIds());
                 var cell = grid.GetCellDisplayRectangle(1, 1, false);
                 Assert.Equal(Color.Yellow.ToArgb(), Ui.PixelAt(grid, new Point(cell.Right - 5, cell.Top + cell.Height / 2)).ToArgb());
@@ -95,8 +80,8 @@ namespace Enterprise.Tests.WinControls.Grids
         public void Filter_popup_lists_the_options_and_hands_the_clicked_one_to_the_grid()
         {
             var grid = NewGrid(Goods(3));
-            var options = new List<Option> { new Option { Text = "全部", Value = "" }, new Option { Text = "水果", Value = "f" }, new Option { Text = "蔬菜", Value = "v" } };
-            grid.Columns["Kind"].SetFilter(new ColumnFilterConfig { PanelType = ColumnFilterPanelType.ListSelectOne, DataSource = options, DisplayMember = "Text", LineHeight = 30 });
+            var options = Row.Named("全部", "水果", "蔬菜");
+            grid.Columns["Kind"].SetFilter(new ColumnFilterConfig { PanelType = ColumnFilterPanelType.ListSelectOne, DataSource = options, DisplayMember = "Name", LineHeight = 30 });
             DataGridViewColumn filtered = null;
             object chosen = null;
             grid.AfterFilterConfirm = (column, value) => { filtered = column; chosen = value; };
@@ -107,14 +92,14 @@ namespace Enterprise.Tests.WinControls.Grids
                 var popup = (FrmColumnFilter)grid.Columns["Kind"].HeaderCell.Tag;
                 Assert.True(popup.Visible);
                 var labels = Ui.All<Label>(popup).ToList();
-                Assert.Equal(new[] { "全部", "水果", "蔬菜" }, labels.Select(l => l.Text).OrderBy(t => options.FindIndex(o => o.Text == t)));
+                Assert.Equal(new[] { "全部", "水果", "蔬菜" }, labels.Select(l => l.Text).OrderBy(t => options.FindIndex(o => o.Name == t)));
 
                 Ui.Click(labels.First(l => l.Text == "水果"));
                 Ui.Pump();
 
                 Assert.False(popup.Visible);
                 Assert.Equal("Kind", filtered.Name);
-                Assert.Equal("f", ((Option)chosen).Value);
+                Assert.Same(options[1], chosen);
             }
         }
 

@@ -15,16 +15,9 @@ namespace Enterprise.Tests.WinControls.Grids
     [Collection("WinForms")]
     public class ListTests
     {
-        [Serializable]
-        public class Good
+        static List<Row> Goods(int count)
         {
-            public string Name { get; set; }
-            public decimal Price { get; set; }
-        }
-
-        static List<Good> Goods(int count)
-        {
-            return Enumerable.Range(0, count).Select(i => new Good { Name = "商品" + i, Price = i * 2 }).ToList();
+            return Enumerable.Range(0, count).Select(i => new Row { Name = "商品" + i, Price = i * 2 }).ToList();
         }
 
         static ListViewEx NewCards()
@@ -50,7 +43,7 @@ namespace Enterprise.Tests.WinControls.Grids
             cards.PageChanged = (s, index) => pages.Add(index);
             using (Ui.Show(cards, 820, 540))
             {
-                cards.ShowData(new PaginationResult<List<Good>> { Data = goods, RecNum = 60, PageIndex = 0 });
+                cards.ShowData(new PaginationResult<List<Row>> { Data = goods, RecNum = 60, PageIndex = 0 });
                 Ui.Pump();
                 var shown = Ui.All<DefaultViewItem>(cards).ToList();
                 Ui.MouseDown(shown[2]);
@@ -70,9 +63,9 @@ namespace Enterprise.Tests.WinControls.Grids
             cards.PageChanged = (s, index) => pages.Add(index);
             using (Ui.Show(cards, 820, 540))
             {
-                cards.ShowData(new PaginationResult<List<Good>> { Data = Goods(8), RecNum = 60, PageIndex = 0 });
+                cards.ShowData(new PaginationResult<List<Row>> { Data = Goods(8), RecNum = 60, PageIndex = 0 });
                 cards.SkipPage(PageDiction.Up);
-                cards.ShowData(new PaginationResult<List<Good>> { Data = Goods(8), RecNum = 60, PageIndex = cards.PageCount - 1 });
+                cards.ShowData(new PaginationResult<List<Row>> { Data = Goods(8), RecNum = 60, PageIndex = cards.PageCount - 1 });
                 cards.SkipPage(PageDiction.Down);
 
                 Assert.True(cards.PageCount > 1);
@@ -95,7 +88,7 @@ namespace Enterprise.Tests.WinControls.Grids
                 Assert.Equal(12, set.Count);
                 Assert.Same(goods[1], set.CurrentItem.Data);
 
-                var added = new Good { Name = "新" };
+                var added = new Row { Name = "新" };
                 set.AddItem(added);
                 Assert.Same(added, goods[12]);
                 Assert.Same(added, set.CurrentItem.Data);

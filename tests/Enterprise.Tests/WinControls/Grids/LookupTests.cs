@@ -13,15 +13,9 @@ namespace Enterprise.Tests.WinControls.Grids
     [Collection("WinForms")]
     public class LookupTests
     {
-        public class Good
+        static readonly List<Row> Goods = new List<Row>
         {
-            public string Code { get; set; }
-            public string Name { get; set; }
-        }
-
-        static readonly List<Good> Goods = new List<Good>
-        {
-            new Good { Code = "A1", Name = "苹果" }, new Good { Code = "A2", Name = "香蕉" }, new Good { Code = "B1", Name = "菠萝" }
+            new Row { Id = "A1", Name = "苹果" }, new Row { Id = "A2", Name = "香蕉" }, new Row { Id = "B1", Name = "菠萝" }
         };
 
         static WinSelect NewLookup(List<string> searches)
@@ -30,12 +24,12 @@ namespace Enterprise.Tests.WinControls.Grids
             lookup.SearchHandler = (control, dialog, text) =>
             {
                 searches.Add(text);
-                ((FrmDropDownListOne)dialog).ShowData(Goods.Where(g => g.Code.Contains(text) || g.Name.Contains(text)).ToList());
+                ((FrmDropDownListOne)dialog).ShowData(Goods.Where(g => g.Id.Contains(text) || g.Name.Contains(text)).ToList());
             };
             lookup.AfterSelect = (sender, data) =>
             {
-                var good = data as Good;
-                if (good != null) sender.SetData("dialog", good.Name, good.Code, null, true);
+                var good = data as Row;
+                if (good != null) sender.SetData("dialog", good.Name, good.Id, null, true);
             };
             return lookup;
         }
@@ -60,7 +54,7 @@ namespace Enterprise.Tests.WinControls.Grids
                 Assert.Equal(new[] { "A" }, searches);
                 Assert.True(list.Visible);
                 var grid = Ui.All<DataGridView>(list).First();
-                Assert.Equal(new[] { "苹果", "香蕉" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Good)r.DataBoundItem).Name));
+                Assert.Equal(new[] { "苹果", "香蕉" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Row)r.DataBoundItem).Name));
 
                 list.ProcessKey(Keys.Down);
                 list.ProcessKey(Keys.Return);
@@ -96,12 +90,13 @@ namespace Enterprise.Tests.WinControls.Grids
         [Fact]
         public void Combo_boxes_show_their_options_and_the_chosen_one()
         {
-            var options = new List<Good> { new Good { Code = "1", Name = "现金" }, new Good { Code = "2", Name = "微信" }, new Good { Code = "-999999", Name = "其他" } };
-            var combo = new ComboBoxEx { Location = new Point(10, 10), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Name", ValueMember = "Code", DataSource = options };
+            var options = Row.Named("现金", "微信", "其他");
+            options[2].Id = "-999999";
+            var combo = new ComboBoxEx { Location = new Point(10, 10), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Name", ValueMember = "Id", DataSource = options };
             var styled = new ComboBoxUC { Location = new Point(10, 60), Width = 220, Height = 33 };
             styled.comboBox.Items.Clear();
             styled.comboBox.DisplayMember = "Name";
-            styled.comboBox.ValueMember = "Code";
+            styled.comboBox.ValueMember = "Id";
             styled.comboBox.DataSource = options.ToList();
             var panel = new Panel { Dock = DockStyle.Fill };
             panel.Controls.Add(combo);

@@ -20,23 +20,10 @@ namespace Enterprise.Tests.WinControls.Grids
     [Collection("WinForms")]
     public class PickerTests
     {
-        public class Option
-        {
-            public string Id { get; set; }
-            public string Name { get; set; }
-            public string ParentId { get; set; }
-            public string On { get; set; }
-        }
-
         public class Group
         {
             public string Name { get; set; }
-            public List<Option> Items { get; set; }
-        }
-
-        static List<Option> Options(params string[] names)
-        {
-            return names.Select((n, i) => new Option { Id = (i + 1).ToString(), Name = n, On = "0" }).ToList();
+            public List<Row> Items { get; set; }
         }
 
         [Fact]
@@ -45,12 +32,12 @@ namespace Enterprise.Tests.WinControls.Grids
             var navigator = new Navigator { Dock = DockStyle.Fill };
             var changes = 0;
             navigator.AfterSelectChanged = (s, e) => changes++;
-            var places = Options("北京", "上海");
+            var places = Row.Named("北京", "上海");
             using (Ui.Show(navigator, 300, 600))
             {
                 navigator.AddBlock(new BlockConfig { Title = "产地", BlockType = BlockType.Option, DisplayMember = "Name", ValueMember = "Id", DefaultItemHeight = 25, IsInitExpanded = true }, places);
                 navigator.AddBlock(new BlockConfig { Title = "分类", BlockType = BlockType.Tree, IsMutilSelect = true, PrimaryMember = "Id", DisplayMember = "Name", ValueMember = "Id", ParentMember = "ParentId", RootValue = "0", TreeItemHeight = 22 },
-                    new List<Option> { new Option { Id = "a", Name = "水果", ParentId = "0" }, new Option { Id = "b", Name = "苹果", ParentId = "a" } });
+                    new List<Row> { new Row { Id = "a", Name = "水果", ParentId = "0" }, new Row { Id = "b", Name = "苹果", ParentId = "a" } });
                 navigator.InitEcStatus();
                 Ui.Pump();
                 var blocks = Ui.All<BlockBase>(navigator).ToList();
@@ -71,7 +58,7 @@ namespace Enterprise.Tests.WinControls.Grids
         public void Two_list_picker_moves_the_selected_rows_down_and_back()
         {
             var picker = new RichSelect { Dock = DockStyle.Fill };
-            var goods = Options("苹果", "香蕉", "菠萝").Cast<object>().ToList();
+            var goods = Row.Named("苹果", "香蕉", "菠萝").Cast<object>().ToList();
             using (Ui.Show(picker, 900, 620))
             {
                 foreach (var grid in new[] { picker.List.Grid, picker.CheckedList.Grid })
@@ -88,7 +75,7 @@ namespace Enterprise.Tests.WinControls.Grids
                 Ui.Raise(picker.List.toolbar, "OnItemClicked", new ToolStripItemClickedEventArgs(picker.List.toolbar.Items["tbbAdd"]));
                 Ui.Pump();
 
-                var chosen = picker.CheckedList.Grid.Rows.Cast<DataGridViewRow>().Select(r => ((Option)r.DataBoundItem).Name);
+                var chosen = picker.CheckedList.Grid.Rows.Cast<DataGridViewRow>().Select(r => ((Row)r.DataBoundItem).Name);
                 Assert.Equal(new[] { "苹果", "菠萝" }, chosen);
                 Assert.Equal(new[] { false, true, false }, Enumerable.Range(0, 3).Select(i => picker.List.Grid.GetRowEnable(i)));
 
@@ -108,8 +95,8 @@ namespace Enterprise.Tests.WinControls.Grids
             var picker = new GroupSelectEx { Width = 500 };
             var groups = new List<Group>
             {
-                new Group { Name = "辣度", Items = Options("微辣", "中辣", "特辣") },
-                new Group { Name = "加料", Items = Options("加蛋", "加肉") }
+                new Group { Name = "辣度", Items = Row.Named("微辣", "中辣", "特辣") },
+                new Group { Name = "加料", Items = Row.Named("加蛋", "加肉") }
             };
             picker.GetGroupConfigHandler = g =>
             {
@@ -135,14 +122,14 @@ namespace Enterprise.Tests.WinControls.Grids
                 }
 
                 Assert.Equal(2, Ui.All<Microsoft.WinControls.Default.GroupSelect.Group>(picker).Count());
-                Assert.Equal(new[] { "特辣", "加蛋", "加肉" }, picker.GetCheckedItems<Option>().Select(o => o.Name).OrderBy(n => n == "特辣" ? 0 : 1));
+                Assert.Equal(new[] { "特辣", "加蛋", "加肉" }, picker.GetCheckedItems<Row>().Select(o => o.Name).OrderBy(n => n == "特辣" ? 0 : 1));
             }
         }
 
         [Fact]
         public void Check_box_list_starts_from_the_data_and_writes_each_check_back()
         {
-            var places = Options("北京", "上海", "广州");
+            var places = Row.Named("北京", "上海", "广州");
             places[0].On = "1";
             var list = new CheckBoxListEx { Dock = DockStyle.Fill, ArrangeMode = ArrangeMode.Horizontal, DisplayMember = "Name", ValueMember = "Id", StatusMember = "On", DataSource = places };
             var single = new CheckBoxEx { Text = "记住", Dock = DockStyle.Bottom };
@@ -176,7 +163,7 @@ namespace Enterprise.Tests.WinControls.Grids
         [InlineData(true, true, new[] { 0, 0 }, "")]
         public void Check_box_list_keeps_one_or_many_checks(bool onlyOne, bool allowEmpty, int[] clicks, string value)
         {
-            var list = new CheckBoxListEx { Dock = DockStyle.Fill, DisplayMember = "Name", ValueMember = "Id", IsOnlySelectOne = onlyOne, IsAllowEmpty = allowEmpty, DataSource = Options("北京", "上海", "广州") };
+            var list = new CheckBoxListEx { Dock = DockStyle.Fill, DisplayMember = "Name", ValueMember = "Id", IsOnlySelectOne = onlyOne, IsAllowEmpty = allowEmpty, DataSource = Row.Named("北京", "上海", "广州") };
             using (Ui.Show(list))
             {
                 list.Create();

@@ -12,13 +12,6 @@ namespace Enterprise.Tests.WinControls.Grids
     [Collection("WinForms")]
     public class TreeTests
     {
-        public class Category
-        {
-            public string Id { get; set; }
-            public string Name { get; set; }
-            public string ParentId { get; set; }
-        }
-
         public class Node
         {
             public string Name { get; set; }
@@ -48,19 +41,16 @@ namespace Enterprise.Tests.WinControls.Grids
         {
             var tree = new Tree { Dock = DockStyle.Fill, PrimaryMember = "Id", DisplayMember = "Name", ParentMember = "ParentId", RootValue = "0", CheckBoxes = true, DrawMode = TreeViewDrawMode.OwnerDrawText, ItemHeight = 24 };
             tree.AfterCheck += (s, e) => TreeTool.CheckNode(e.Node);
-            tree.Create(new List<Category>
-            {
-                new Category { Id = "1", Name = "水果", ParentId = "0" }, new Category { Id = "2", Name = "苹果", ParentId = "1" },
-                new Category { Id = "3", Name = "香蕉", ParentId = "1" }, new Category { Id = "4", Name = "蔬菜", ParentId = "0" },
-                new Category { Id = "5", Name = "白菜", ParentId = "4" }
-            });
+            var rows = Row.Named("水果", "苹果", "香蕉", "蔬菜", "白菜");
+            foreach (var row in rows) row.ParentId = row.Name == "苹果" || row.Name == "香蕉" ? "1" : row.Name == "白菜" ? "4" : "0";
+            tree.Create(rows);
             tree.ExpandAll();
             return tree;
         }
 
         static string Checked(TreeViewEx tree)
         {
-            return string.Join(",", tree.GetCheckedList().Cast<Category>().Select(c => c.Name));
+            return string.Join(",", tree.GetCheckedList().Cast<Row>().Select(c => c.Name));
         }
 
         [Fact]
