@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Common;
+using Microsoft.WinControls;
+using Microsoft.WinControls.Default;
+using Microsoft.WinControls.Default.DataGrid;
+using Microsoft.WinControls.Default.SelectControl;
+
+namespace WinControlsDemo
+{
+    public class Good
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string Kind { get; set; }
+        public decimal Price { get; set; }
+    }
+
+    public class Category
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public string ParentId { get; set; }
+    }
+
+    // One form, its controls stacked top to bottom: a lookup, a paged grid and a tree.
+    public class DemoForm : Form
+    {
+        const int PageSize = 20;
+        static readonly string[] Kinds = { "水果", "蔬菜", "饮料" };
+
+        readonly List<Good> goods = Enumerable.Range(1, 95)
+            .Select(i => new Good { Code = "G" + i.ToString("000"), Name = Kinds[i % 3] + i, Kind = Kinds[i % 3], Price = i * 1.5m })
+            .ToList();
+
+        readonly FlowLayoutPanel body = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true, Padding = new Padding(8) };
+        readonly WinSelect lookup = new WinSelect { Size = new Size(300, 30), ReadOnly = false, Prompt = "输入编码或名称查找", NoFoundPrompt = "没有找到" };
+        readonly DataGridViewEx grid = new DataGridViewEx { Size = new Size(600, 300), AutoGenerateColumns = false, AllowUserToAddRows = false, RowHeadersVisible = false };
+        readonly PageBar pageBar = new PageBar { Size = new Size(600, 30) };
+        readonly TreeViewEx tree = new TreeViewEx { Size = new Size(600, 150), PrimaryMember = "Id", DisplayMember = "Name", ParentMember = "ParentId", RootValue = "0" };
+
+        public DemoForm()
+        {
+            Text = "WinControls";
+            ClientSize = new Size(640, 600);
+
+            lookup.SearchHandler = (control, dialog, text) =>
+                ((FrmDropDownListOne)dialog).ShowData(goods.Where(g => g.Code.Contains(text) || g.Name.Contains(text)).ToList());
+            lookup.AfterSelect = (sender, data) =>
+            {
+                var good = data as Good;
+                if (good != null) sender.SetData("dialog", good.Name, good.Code, null, true);
+            };
+
+            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Code", HeaderText = "编码" });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Name", HeaderText = "名称", Width = 200 });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Kind", HeaderText = "类别" });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Price", HeaderText = "价格" });
+            pageBar.PageChanged = (s, e) => ShowPage(pageBar.PageIndex);
+
+            var categories = Kinds.Select((k, i) => new Category { Id = "k" + i, Name = k, ParentId = "0" }).ToList();
+            categories.AddRange(goods.Take(6).Select(g => new Category { Id = g.Code, Name = g.Name, ParentId = "k" + Array.IndexOf(Kinds, g.Kind) }));
+            tree.Create(categories);
+            tree.ExpandAll();
+
+            body.Controls.Add(new Label { Text = "查找商品", AutoSize = true });
+            body.Controls.AddRange(new Control[] { lookup, grid, pageBar, tree });
+            Controls.Add(body);
+            ShowPage(0);
+        }
+
+        void ShowPage(int index)
+        {
+            grid.SetBindSource(goods.Skip(index * PageSize).Take(PageSize).ToList());
+            pageBar.ShowData(new PaginationResult<List<object>>
+            {
+                PageIndex = index,
+                PageSize = PageSize,
+                RecNum = goods.Count,
+                PageCount = (goods.Count + PageSize - 1) / PageSize
+            });
+        }
+    }
+}
