@@ -34,12 +34,13 @@ namespace Enterprise.Tests.WinControls.Grids
             return lookup;
         }
 
-        static void Type(WinSelect lookup, string text)
+        static void Type(WinSelect lookup, string text, List<string> searches)
         {
             lookup.TextBox.Focus();
             Ui.Pump(100);
             lookup.TextBox.Text = text;
-            Ui.Pump(700);
+            Ui.Pump(5000, () => searches.Count > 0);
+            Ui.Pump();
         }
 
         [Fact]
@@ -49,7 +50,7 @@ namespace Enterprise.Tests.WinControls.Grids
             var lookup = NewLookup(searches);
             using (Ui.Show(lookup))
             {
-                Type(lookup, "A");
+                Type(lookup, "A", searches);
                 var list = (FrmDropDownListOne)lookup.PopupForm;
                 Assert.Equal(new[] { "A" }, searches);
                 Assert.True(list.Visible);
@@ -70,10 +71,11 @@ namespace Enterprise.Tests.WinControls.Grids
         [Fact]
         public void Lookup_search_that_finds_nothing_shows_the_not_found_prompt()
         {
-            var lookup = NewLookup(new List<string>());
+            var searches = new List<string>();
+            var lookup = NewLookup(searches);
             using (Ui.Show(lookup))
             {
-                Type(lookup, "Z");
+                Type(lookup, "Z", searches);
                 var list = (FrmDropDownListOne)lookup.PopupForm;
                 var grid = Ui.All<DataGridView>(list).First();
 

@@ -27,10 +27,11 @@ namespace Enterprise.Tests.WinControls.Grids
             return form;
         }
 
-        public static void Pump(int milliseconds = 200)
+        // Lets the messages run for the time given, or until the condition holds.
+        public static void Pump(int milliseconds = 200, Func<bool> until = null)
         {
             var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
+            while (DateTime.Now < end && (until == null || !until()))
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
