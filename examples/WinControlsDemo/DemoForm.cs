@@ -8,6 +8,10 @@ using Microsoft.WinControls;
 using Microsoft.WinControls.Default;
 using Microsoft.WinControls.Default.DataGrid;
 using Microsoft.WinControls.Default.SelectControl;
+using Microsoft.WinControls.Designers;
+using Microsoft.WinControls.Designers.CacheDao.Label;
+using Microsoft.WinControls.Designers.Common;
+using Microsoft.WinControls.AppFace.Environment;
 
 namespace WinControlsDemo
 {
@@ -26,7 +30,8 @@ namespace WinControlsDemo
         public string ParentId { get; set; }
     }
 
-    // One form, its controls stacked top to bottom: a lookup, a paged grid and a tree.
+    // One form, its controls stacked top to bottom: a lookup, a paged grid, a tree and a button that
+    // opens the label designer.
     public class DemoForm : Form
     {
         const int PageSize = 20;
@@ -68,6 +73,9 @@ namespace WinControlsDemo
 
             body.Controls.Add(new Label { Text = "查找商品", AutoSize = true });
             body.Controls.AddRange(new Control[] { lookup, grid, pageBar, tree });
+            var designerButton = new Button { Text = "标签设计", AutoSize = true };
+            designerButton.Click += (s, e) => OpenDesigner();
+            body.Controls.Add(designerButton);
             Controls.Add(body);
             ShowPage(0);
         }
@@ -82,6 +90,37 @@ namespace WinControlsDemo
                 RecNum = goods.Count,
                 PageCount = (goods.Count + PageSize - 1) / PageSize
             });
+        }
+
+        // The label designer on a form of its own: a toolbox strip whose items are dragged onto the
+        // paper, the property editor beside it, and a save through LabelDao (Data/Print.db beside
+        // the demo). The demo signs in as user 1, as a calling program does after its own sign-in.
+        void OpenDesigner()
+        {
+            AppCache.LoginData = new LoginData { UserId = 1, UserName = "demo", TenantId = 1, BranchId = 1 };
+            var form = new Form { Text = "标签设计", Size = new Size(1000, 600), KeyPreview = true };
+            var designer = new LabelDesigner { Dock = DockStyle.Fill };
+            var editor = new PropertyEditor { Dock = DockStyle.Right, Width = 260 };
+            var tools = new ToolStrip();
+            foreach (DesignerElementType type in new[] { DesignerElementType.Label, DesignerElementType.Field, DesignerElementType.Picture, DesignerElementType.CurrentTime })
+            {
+                var tool = new ToolStripButton(type.ToString()) { Tag = new FieldElementConfigData { DesignerType = type, DisplayName = type.ToString(), FieldName = type == DesignerElementType.Field ? "Name" : null } };
+                tool.MouseDown += (s, e) =>
+                {
+                    var data = new DataObject();
+                    data.SetData(typeof(ToolStripItem), tool);
+                    tools.DoDragDrop(data, DragDropEffects.Copy);
+                };
+                tools.Items.Add(tool);
+            }
+            tools.Items.Add(new ToolStripButton("保存", null, (s, e) =>
+                MessageBox.Show(new LabelDao().Insert(new LabelData { LabelName = "标签" + DateTime.Now.Ticks, PaperData = designer.GetData() }).ErrMessage ?? "已保存")));
+            designer.AfterDataChanged = (s, e) => editor.RefreshData(designer.GetSelectedObjects());
+            editor.PropertyChanged = (s, e) => designer.RefreshFace();
+            form.Controls.AddRange(new Control[] { designer, editor, tools });
+            form.KeyDown += (s, e) => designer.ProcessKeys(e.KeyData);
+            form.Shown += (s, e) => designer.InitFace();
+            form.Show();
         }
     }
 }
