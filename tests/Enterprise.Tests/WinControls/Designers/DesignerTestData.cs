@@ -52,33 +52,18 @@ namespace Enterprise.Tests.WinControls.Designers
         }
     }
 
-    // Mono's PrintDocument.Print and its PreviewPrintController both ask CUPS for an installed
-    // printer first (InvalidPrinterException without one), so this runs the pages the way a
-    // preview controller does: begin, then each page onto a white 100 dpi image until no more pages.
-    public class PreviewDocument : LabelPrintDocument
+    // No paper comes out here: a print preview controller takes the pages as 100 dpi images.
+    // Under Mono it needs a printer installed through CUPS (the README says how).
+    static class Preview
     {
-        public List<Bitmap> PrintToImages()
+        public static List<Bitmap> PrintToImages(LabelPrintDocument document)
         {
-            // The paper is in millimetres, a page image in hundredths of an inch as on a printer.
-            int width = (int)(Config.PaperSetupData.Width * 100 / 25.4m);
-            int height = (int)(Config.PaperSetupData.Height * 100 / 25.4m);
+            PreviewPrintController controller = new PreviewPrintController();
+            document.PrintController = controller;
+            document.Print();
             List<Bitmap> pages = new List<Bitmap>();
-            OnBeginPrint(new PrintEventArgs());
-            PrintPageEventArgs e;
-            do
-            {
-                Bitmap page = new Bitmap(width, height);
-                page.SetResolution(100, 100);
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    g.Clear(Color.White);
-                    Rectangle bounds = new Rectangle(0, 0, width, height);
-                    e = new PrintPageEventArgs(g, bounds, bounds, null);
-                    OnPrintPage(e);
-                }
-                pages.Add(page);
-            } while (e.HasMorePages && !e.Cancel);
-            OnEndPrint(new PrintEventArgs());
+            foreach (PreviewPageInfo page in controller.GetPreviewPageInfo())
+                pages.Add(new Bitmap(page.Image));
             return pages;
         }
     }

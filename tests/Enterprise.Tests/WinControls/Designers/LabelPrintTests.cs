@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using Microsoft.WinControls.Designers.CacheDao.Label;
 using Microsoft.WinControls.Designers.CacheDao.Print;
+using Microsoft.WinControls.Designers.PrintPraser;
 using Xunit;
 using ZXing;
 
@@ -14,7 +15,7 @@ namespace Enterprise.Tests.WinControls.Designers
     [Collection("WinForms")]
     public class LabelPrintTests : TempDatabase
     {
-        static PreviewDocument CreateDocument(int rowCount, int colCount, DataTable data)
+        static LabelPrintDocument CreateDocument(int rowCount, int colCount, DataTable data)
         {
             LabelData label = new LabelData { LabelName = "价签", PaperData = DesignerTestData.PriceTag() };
             Assert.Null(new LabelDao().Insert(label).ErrMessage);
@@ -29,7 +30,7 @@ namespace Enterprise.Tests.WinControls.Designers
             setup.LabelSetupData.ColSpace = 2;
             Assert.Null(new PrintSetupDao().Insert(setup).ErrMessage);
 
-            PreviewDocument document = new PreviewDocument();
+            LabelPrintDocument document = new LabelPrintDocument();
             document.Config = new PrintSetupDao().SelectById(new PrintSetupQuery { SetupId = setup.SetupId }).Data;
             document.Data = data;
             return document;
@@ -75,9 +76,9 @@ namespace Enterprise.Tests.WinControls.Designers
         [Fact]
         public void PrintsTheRowsAsLabelsWithTextAndCodesThatReadBack()
         {
-            PreviewDocument document = CreateDocument(2, 2, Goods(5));
+            LabelPrintDocument document = CreateDocument(2, 2, Goods(5));
 
-            List<Bitmap> pages = document.PrintToImages();
+            List<Bitmap> pages = Preview.PrintToImages(document);
 
             Assert.Equal(2, pages.Count);
             string[] cells = { "0,0,0", "0,0,1", "0,1,0", "0,1,1", "1,0,0" };
@@ -103,9 +104,9 @@ namespace Enterprise.Tests.WinControls.Designers
         [InlineData(3, 1, 2, 2, 2)]
         public void FillsRowsAndColumnsPerPage(int rowCount, int colCount, int goods, int printCount, int pageCount)
         {
-            PreviewDocument document = CreateDocument(rowCount, colCount, Goods(goods, printCount));
+            LabelPrintDocument document = CreateDocument(rowCount, colCount, Goods(goods, printCount));
 
-            List<Bitmap> pages = document.PrintToImages();
+            List<Bitmap> pages = Preview.PrintToImages(document);
 
             Assert.Equal(pageCount, pages.Count);
             List<string> printed = new List<string>();
