@@ -793,7 +793,7 @@ namespace DorteLor
                 if (!string.IsNullOrEmpty(retinfo.code))
                 {
                     if (EvmetorPayUtil.ContainsSpecMsg(retinfo.msg)
-                        && (GParam._curPayCliOperType == PayCliOperType.pay))
+                        && (GParam._curPayCliOperType == PayClientOperType.Common))
                     {
                         return false;
                     }
