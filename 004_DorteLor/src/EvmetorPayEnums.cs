@@ -7,7 +7,6 @@ namespace DorteLor
     {
         WAIT_BUYER_PAY,
         TRADE_SUCCESS,
-        SUCCESS,
         NOTPAY,
         PAYERROR,
         TRADE_CLOSED,
@@ -19,7 +18,6 @@ namespace DorteLor
     /// </summary>
     public enum MyTradeType
     {
-        pay,
         trans,
         refund,
         precreate,

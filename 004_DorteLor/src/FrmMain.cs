@@ -317,7 +317,7 @@ namespace DorteLor
                 // then raised again, found by its title, because the wait window may have been in
                 // front.
                 this.TopMost = false;
-                FrmWaitEvmetor waitFrm = new FrmWaitEvmetor(payinfo, this._copyPay, MyTradeType.pay, RT);
+                FrmWaitEvmetor waitFrm = new FrmWaitEvmetor(payinfo, this._copyPay, MyTradeType.trans, RT);
                 waitFrm.TopMost = true;
                 waitFrm.ShowDialog();
                 txtBarCode.Clear();
@@ -329,7 +329,7 @@ namespace DorteLor
                 SINativeMethods.SetForegroundWindow(fHwnd);
                 // On failure without a manual cancel the form stays open with the barcode box
                 // cleared, so the cashier can scan again.
-                if (waitFrm.trade_status == EvmetorPayTradeStatus.SUCCESS)
+                if (waitFrm.trade_status == EvmetorPayTradeStatus.TRADE_SUCCESS)
                 {
                     _isCancel = false;
                     EnvExit();
@@ -374,7 +374,7 @@ namespace DorteLor
                 waitFrm.TopMost = true;
                 waitFrm.ShowDialog();
                 this.TopMost = true;
-                if (waitFrm.trade_status == EvmetorPayTradeStatus.SUCCESS)
+                if (waitFrm.trade_status == EvmetorPayTradeStatus.TRADE_SUCCESS)
                 {
                     GLog.WLog("退货成功！赋值给产品级返回单据---");
                     //产品级单据赋值
@@ -518,7 +518,7 @@ namespace DorteLor
                 waitFrm.ShowDialog();
                 this.TopMost = true;//--
                 //交易成功就直接退出了
-                if (waitFrm.trade_status == EvmetorPayTradeStatus.SUCCESS)
+                if (waitFrm.trade_status == EvmetorPayTradeStatus.TRADE_SUCCESS)
                 {
                     payinfo.out_trade_no = pay0.out_trade_no;//这两个参数只在这个时候才用得到
                     payinfo.OrgTradeTime = pay0.OrgTradeTime;
@@ -1256,7 +1256,7 @@ namespace DorteLor
                                 payqueryFrm.TopMost = true;
                                 payqueryFrm.ShowDialog();
                                 this.TopMost = true;
-                                if (payqueryFrm.trade_status == EvmetorPayTradeStatus.SUCCESS)
+                                if (payqueryFrm.trade_status == EvmetorPayTradeStatus.TRADE_SUCCESS)
                                 {
                                     _isCancel = false;
                                     EnvExit();

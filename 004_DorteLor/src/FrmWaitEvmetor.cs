@@ -661,6 +661,7 @@ namespace DorteLor
             GLog.WLog("点击了退出");
             if (btnOK.Visible)
             {
+                this.ManualCancel = true;
                 //第二次查询交易: 由于涉及其它线程很多文档操作，先用一个异步进程查询.
                 btnExit.Enabled = false;
                 lblMsg.Text = "正在确认交易状态，请稍等……";

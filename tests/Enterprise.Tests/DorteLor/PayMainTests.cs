@@ -68,7 +68,10 @@ namespace Enterprise.Tests.DorteLor
         {
             using (var bmp = (Bitmap)Image.FromFile(imageFile))
             {
-                return new BarcodeReader().Decode(bmp).Text;
+                var reader = new BarcodeReader();
+                reader.Options.PureBarcode = true;
+                reader.Options.PossibleFormats = new List<BarcodeFormat> { BarcodeFormat.QR_CODE };
+                return reader.Decode(bmp).Text;
             }
         }
 

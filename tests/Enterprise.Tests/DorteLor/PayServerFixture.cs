@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
-using System.Threading;
 using Xunit;
 using global::DorteLor;
 
@@ -21,27 +19,20 @@ namespace Enterprise.Tests.DorteLor
                 RedirectStandardOutput = true
             };
             server = Process.Start(psi);
-            server.BeginOutputReadLine();
-            for (var i = 0; i < 100; i++)
+            // The server says on its first line that it listens.
+            var started = server.StandardOutput.ReadLineAsync();
+            if (!started.Wait(10000) || started.Result == null || !started.Result.StartsWith("PayServer on"))
             {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", GParam._evmetorPayPort))
-                    {
-                        return;
-                    }
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
+                Dispose();
+                throw new InvalidOperationException("PayServer did not start (is its port taken?)");
             }
-            throw new InvalidOperationException("PayServer did not start");
+            server.StandardOutput.ReadToEndAsync(); // keeps the pipe drained
         }
 
         public void Dispose()
         {
-            server.Kill();
+            if (!server.HasExited)
+                server.Kill();
             server.WaitForExit();
         }
     }
