@@ -1,0 +1,137 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Enterprise.Tests.WinControls.Inputs
+{
+    // Drives windows as a user does under Xvfb: a real message loop runs between the steps, and
+    // the mouse and keys come from the X server through xdotool.
+    static class Ui
+    {
+        static int s_clicks;
+
+        // Runs the message loop for a while, dialog keys (Tab, Enter) included.
+        public static void Pump(int ms)
+        {
+            var context = new ApplicationContext();
+            var timer = new Timer { Interval = Math.Max(1, ms) };
+            timer.Tick += (s, e) => { timer.Dispose(); context.ExitThread(); };
+            timer.Start();
+            Application.Run(context);
+        }
+
+        public static bool Until(Func<bool> done, int ms = 3000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!done())
+            {
+                if (DateTime.Now > end) return false;
+                Pump(20);
+            }
+            return true;
+        }
+
+        // A plain host form at the screen's top-left, shown and holding the keyboard focus.
+        public static Form Host(int width = 600, int height = 420)
+        {
+            var form = new Form
+            {
+                StartPosition = FormStartPosition.Manual,
+                Location = new Point(0, 0),
+                Size = new Size(width, height)
+            };
+            return Show(form);
+        }
+
+        public static Form Show(Form form)
+        {
+            form.Show();
+            Pump(200);
+            X("windowfocus --sync " + form.Handle.ToInt64());
+            return form;
+        }
+
+        public static void X(string args)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+            {
+                while (!p.HasExited) Pump(10);
+            }
+            Pump(150);
+        }
+
+        // Clicks one pixel apart each time, so two quick clicks on different keys are never taken
+        // for a double click.
+        public static void Click(Control c, int x, int y)
+        {
+            var p = c.PointToScreen(new Point(x + s_clicks++ % 2, y));
+            X("mousemove " + p.X + " " + p.Y + " click 1");
+        }
+
+        public static void Click(Control c)
+        {
+            Click(c, c.Width / 2, c.Height / 2);
+        }
+
+        public static void Drag(Control c, Point from, Point to)
+        {
+            var a = c.PointToScreen(from);
+            var b = c.PointToScreen(to);
+            X("mousemove " + a.X + " " + a.Y + " mousedown 1 sleep 0.1 mousemove " + (a.X + 2) + " " + a.Y
+                + " sleep 0.1 mousemove " + b.X + " " + b.Y + " sleep 0.1 mouseup 1");
+        }
+
+        public static void Type(string text)
+        {
+            X("type --delay 30 \"" + text + "\"");
+        }
+
+        public static void Key(string key)
+        {
+            X("key " + key);
+        }
+
+        // Acts on the next window titled so, from inside the modal loop that shows it.
+        public static void OnDialog(string title, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Text == title && f.Visible)
+                    {
+                        timer.Dispose();
+                        act(f);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && match((T)c)) return (T)c;
+                var found = Find(c, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        public static void Press(Control parent, string text)
+        {
+            Find<Button>(parent, b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        public static Bitmap Draw(Control c)
+        {
+            var bitmap = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(bitmap, new Rectangle(0, 0, c.Width, c.Height));
+            return bitmap;
+        }
+    }
+}
