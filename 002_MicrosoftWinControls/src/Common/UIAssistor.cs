@@ -702,7 +702,9 @@ namespace Microsoft.WinControls.Common
                 if (_objectValue != null && _objectValue is EventHandlerList)
                 {
                     EventHandlerList _events = (EventHandlerList)_objectValue;
-                    FieldInfo _field = _eventType.GetField(_eventName, BindingFlags.Static | BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.NonPublic);
+                    // Mono names the same keys the other way round ("ClickEvent" for "EventClick").
+                    FieldInfo _field = _eventType.GetField(_eventName, BindingFlags.Static | BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.NonPublic)
+                        ?? _eventType.GetField(_eventName.Replace("Event", "") + "Event", BindingFlags.Static | BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.NonPublic);
                     if (_field == null)
                     {
                         return null; //要注册的事件不存在！

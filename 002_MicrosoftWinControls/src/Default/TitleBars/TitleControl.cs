@@ -203,6 +203,9 @@ namespace Microsoft.WinControls.Default.TitleBars
 
         private void btnDownDrop_MouseLeave(object sender, EventArgs e)
         {
+            // Mono rebuilds a window whose border changes and then reports a leave while the
+            // pointer is still over it; only a real leave clears the border.
+            if (sender != null && btnDownDrop.ClientRectangle.Contains(btnDownDrop.PointToClient(MousePosition))) return;
             btnDownDrop.BorderStyle = BorderStyle.None;
             // Pumps messages between the two resets so the border change is painted even if a move
             // event set it again.
@@ -247,7 +250,7 @@ namespace Microsoft.WinControls.Default.TitleBars
         private void btnClose_MouseEnter(object sender, EventArgs e)
         {
             btnClose.BorderStyle = BorderStyle.FixedSingle;
-            this.btnClose_MouseLeave(null, null);
+            this.btnDownDrop_MouseLeave(null, null);
         }
 
         private void btnClose_MouseMove(object sender, MouseEventArgs e)
@@ -257,6 +260,7 @@ namespace Microsoft.WinControls.Default.TitleBars
 
         private void btnClose_MouseLeave(object sender, EventArgs e)
         {
+            if (sender != null && btnClose.ClientRectangle.Contains(btnClose.PointToClient(MousePosition))) return;
             btnClose.BorderStyle = BorderStyle.None;
             Application.DoEvents();
             btnClose.BorderStyle = BorderStyle.None;

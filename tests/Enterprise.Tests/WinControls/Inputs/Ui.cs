@@ -11,25 +11,29 @@ namespace Enterprise.Tests.WinControls.Inputs
     {
         static int s_clicks;
 
-        // Runs the message loop for a while, dialog keys (Tab, Enter) included.
-        public static void Pump(int ms)
+        // Runs the message loop, dialog keys (Tab, Enter) included, until done holds. The end is
+        // asked for again on every tick, since a nested loop (a drag, a dialog) may take a request.
+        static void RunUntil(Func<bool> done)
         {
             var context = new ApplicationContext();
-            var timer = new Timer { Interval = Math.Max(1, ms) };
-            timer.Tick += (s, e) => { timer.Dispose(); context.ExitThread(); };
+            var timer = new Timer { Interval = 10 };
+            timer.Tick += (s, e) => { if (done()) context.ExitThread(); };
             timer.Start();
             Application.Run(context);
+            timer.Dispose();
+        }
+
+        public static void Pump(int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            RunUntil(() => DateTime.Now >= end);
         }
 
         public static bool Until(Func<bool> done, int ms = 3000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done())
-            {
-                if (DateTime.Now > end) return false;
-                Pump(20);
-            }
-            return true;
+            RunUntil(() => done() || DateTime.Now >= end);
+            return done();
         }
 
         // A plain host form at the screen's top-left, shown and holding the keyboard focus.
@@ -56,17 +60,24 @@ namespace Enterprise.Tests.WinControls.Inputs
         {
             using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
             {
-                while (!p.HasExited) Pump(10);
+                // The loop runs on a while after xdotool ends, so the last events are handled
+                // inside it and not cut short.
+                var end = DateTime.MaxValue;
+                RunUntil(() =>
+                {
+                    if (end == DateTime.MaxValue && p.HasExited) end = DateTime.Now.AddMilliseconds(150);
+                    return DateTime.Now >= end;
+                });
             }
-            Pump(150);
         }
 
-        // Clicks one pixel apart each time, so two quick clicks on different keys are never taken
-        // for a double click.
+        // Moves there first, as a hand does, and clicks one pixel apart each time, so two quick
+        // clicks on different keys are never taken for a double click.
         public static void Click(Control c, int x, int y)
         {
             var p = c.PointToScreen(new Point(x + s_clicks++ % 2, y));
-            X("mousemove " + p.X + " " + p.Y + " click 1");
+            X("mousemove " + p.X + " " + p.Y);
+            X("click 1");
         }
 
         public static void Click(Control c)
@@ -78,8 +89,9 @@ namespace Enterprise.Tests.WinControls.Inputs
         {
             var a = c.PointToScreen(from);
             var b = c.PointToScreen(to);
-            X("mousemove " + a.X + " " + a.Y + " mousedown 1 sleep 0.1 mousemove " + (a.X + 2) + " " + a.Y
-                + " sleep 0.1 mousemove " + b.X + " " + b.Y + " sleep 0.1 mouseup 1");
+            X("mousemove " + a.X + " " + a.Y);
+            X("mousedown 1 sleep 0.2 mousemove " + (a.X + 5) + " " + a.Y
+                + " sleep 0.2 mousemove " + b.X + " " + b.Y + " sleep 0.3 mouseup 1");
         }
 
         public static void Type(string text)
