@@ -41,6 +41,9 @@ namespace Microsoft.WinControls.Default.MenuBars
                 MenuIcon icon = obj as MenuIcon;
                 Controls.Add(icon);
                 icon.Dock = DockStyle.Left;
+                // A bar shown after InitFace already has the handler from it, so it is not added
+                // twice.
+                icon.Click -= IconClick;
                 icon.Click += IconClick; 
                 icon.BringToFront(); 
             }
