@@ -30,6 +30,11 @@ namespace Microsoft.WinControls.Base
         public SysNumericUpDown()
         {
             this.PreviousValue = this.Value;
+            // Mono's NumericUpDown does not pass its text box's key-up on, so Enter would not move on.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (Control _box in this.Controls) if (_box is TextBox) _box.KeyUp += (s, e) => this.OnKeyUp(e);
+            }
         }
 
         /// <summary>

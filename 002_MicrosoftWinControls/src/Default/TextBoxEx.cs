@@ -337,7 +337,11 @@ namespace Microsoft.WinControls.Default
         /// </summary>
         public void HideInputCursor()
         {
-            HideCaret(this.Handle);
+            // user32 is there only on Windows; Mono offers no call to hide the caret.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                HideCaret(this.Handle);
+            }
         }
         /// <summary>
         /// 设置Text
