@@ -199,8 +199,8 @@ namespace Microsoft.WinControls.Base
 
         private bool GetShadowEnabledStatus()
         {
-            // dwmapi.dll exists only from major version 6 onward, so older systems report no
-            // composition without calling it.
+            // dwmapi.dll exists only on Windows from major version 6 onward, so older systems and
+            // other platforms (Mono on Linux reports a higher version too) report no composition.
             if (System.Environment.OSVersion.Platform == PlatformID.Win32NT && System.Environment.OSVersion.Version.Major >= 6)
             {
                 int enabled = 0;

@@ -9,7 +9,7 @@ namespace Enterprise.Tests.WinControls.Inputs
     // the mouse and keys come from the X server through xdotool.
     static class Ui
     {
-        static int s_clicks;
+        static Point s_last;
 
         // Runs the message loop, dialog keys (Tab, Enter) included, until done holds. The end is
         // asked for again on every tick, since a nested loop (a drag, a dialog) may take a request.
@@ -71,11 +71,14 @@ namespace Enterprise.Tests.WinControls.Inputs
             }
         }
 
-        // Moves there first, as a hand does, and clicks one pixel apart each time, so two quick
-        // clicks on different keys are never taken for a double click.
+        // Moves there first, as a hand does. Mono takes two quick clicks at the same point of two
+        // windows for a double click, so a click never lands where the last one did.
         public static void Click(Control c, int x, int y)
         {
-            var p = c.PointToScreen(new Point(x + s_clicks++ % 2, y));
+            var at = new Point(x, y);
+            if (at == s_last) at.X++;
+            s_last = at;
+            var p = c.PointToScreen(at);
             X("mousemove " + p.X + " " + p.Y);
             X("click 1");
         }
