@@ -107,15 +107,16 @@ namespace Enterprise.Tests.WinControls.Inputs
             X("key " + key);
         }
 
-        // Acts on the next window titled so, from inside the modal loop that shows it.
-        public static void OnDialog(string title, Action<Form> act)
+        // Acts on the next window of that type (Mono's dialogs are forms of their own), from
+        // inside the modal loop that shows it.
+        public static void OnDialog(string type, Action<Form> act)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.Text == title && f.Visible)
+                    if (f.GetType().Name == type && f.Visible)
                     {
                         timer.Dispose();
                         act(f);
