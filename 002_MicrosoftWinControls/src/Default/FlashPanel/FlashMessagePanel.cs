@@ -279,7 +279,10 @@ namespace Microsoft.WinControls.Default.FlashPanel
             this.CloseButton.Left=this.Width-CloseButton.Width-2;
 
             //宽高
-            SizeF size= this.CreateGraphics().MeasureString(this.lblMessage.Text,this.Font);
+            // Before the panel is shown a bitmap measures the text: CreateGraphics would make the
+            // handle early, and Mono then never raises Load, which hides the panel.
+            Graphics measure=this.IsHandleCreated?this.CreateGraphics():Graphics.FromImage(new Bitmap(1,1));
+            SizeF size= measure.MeasureString(this.lblMessage.Text,this.Font);
             int fw=(int)size.Width;
             int iw=this.IsShowIcon?icon.Width:0;
             int cw=this.IsShowClose?CloseButton.Width:0;
