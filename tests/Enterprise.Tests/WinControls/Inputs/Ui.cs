@@ -108,10 +108,11 @@ namespace Enterprise.Tests.WinControls.Inputs
         }
 
         // Acts on the next window of that type (Mono's dialogs are forms of their own), from
-        // inside the modal loop that shows it.
+        // inside the modal loop that shows it, once it has stood for a moment as it would before
+        // a person (Mono's file dialog still reads its folder's thumbnails at first).
         public static void OnDialog(string type, Action<Form> act)
         {
-            var timer = new Timer { Interval = 100 };
+            var timer = new Timer { Interval = 500 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
