@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Enterprise.Tests.WinControls.Inputs
@@ -53,7 +54,30 @@ namespace Enterprise.Tests.WinControls.Inputs
             form.Show();
             Pump(200);
             X("windowfocus --sync " + form.Handle.ToInt64());
+            Activate(form);
             return form;
+        }
+
+        [DllImport("libX11")]
+        static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")]
+        static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11")]
+        static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11")]
+        static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
+        [DllImport("libX11")]
+        static extern int XCloseDisplay(IntPtr display);
+
+        // Xvfb runs no window manager; this does its part of naming the active window (the root's
+        // _NET_ACTIVE_WINDOW, of type WINDOW), which Mono turns into Activated and Deactivate.
+        public static void Activate(Form form)
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            var window = form.Handle;
+            XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
+            XCloseDisplay(display);
+            Pump(300);
         }
 
         public static void X(string args)
@@ -92,7 +116,7 @@ namespace Enterprise.Tests.WinControls.Inputs
         {
             var a = c.PointToScreen(from);
             var b = c.PointToScreen(to);
-            X("mousemove " + a.X + " " + a.Y);
+            X("mousemove " + a.X + " " + a.Y + " sleep 0.3");
             X("mousedown 1 sleep 0.2 mousemove " + (a.X + 5) + " " + a.Y
                 + " sleep 0.2 mousemove " + b.X + " " + b.Y + " sleep 0.3 mouseup 1");
         }
@@ -120,6 +144,7 @@ namespace Enterprise.Tests.WinControls.Inputs
                     if (f.GetType().Name == type && f.Visible)
                     {
                         timer.Dispose();
+                        Activate(f);
                         act(f);
                         return;
                     }
