@@ -308,7 +308,9 @@ namespace Microsoft.WinControls.WebBrowserEx {
             }
         }
 
-        private Color m_backColor = Color.Transparent;
+        // Empty keeps the form's own colour: a form takes no transparent colour, so Transparent
+        // made InitFace throw.
+        private Color m_backColor = Color.Empty;
         public Color BackColor {
             get {
                 return this.m_backColor;
