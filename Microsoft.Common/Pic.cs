@@ -65,7 +65,12 @@ namespace Microsoft.Common
             using (Graphics _g = Graphics.FromImage(_bitmap))
             {
                 _g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                _g.DrawImage(_source, new Rectangle(0, 0, _width, _height));
+                // 边缘按镜像取样，否则缩放后四边会混入透明色
+                using (ImageAttributes _attributes = new ImageAttributes())
+                {
+                    _attributes.SetWrapMode(WrapMode.TileFlipXY);
+                    _g.DrawImage(_source, new Rectangle(0, 0, _width, _height), 0, 0, _source.Width, _source.Height, GraphicsUnit.Pixel, _attributes);
+                }
             }
             return _bitmap;
         }

@@ -73,11 +73,7 @@ namespace Enterprise.Tests.WinControls.Inputs
                 Assert.Equal(new Size(120, 90), original.Picture.Size);
                 original.Dispose();
 
-                Ui.OnDialog("DialogForm", dialog =>
-                {
-                    Ui.Find<ComboBox>(dialog, c => c.Text == "").Text = Path.Combine(m_folder, "green.png");
-                    Ui.Press(dialog, "Open");
-                });
+                Ui.OnDialog("DialogForm", dialog => Ui.ChooseFile(dialog, Path.Combine(m_folder, "green.png")));
                 Ui.Click(gallery.Controls[0].Controls["btnAdd"]);
                 Assert.Equal(2, rows.Rows.Count);
                 Assert.Same(rows.Rows[1], added);

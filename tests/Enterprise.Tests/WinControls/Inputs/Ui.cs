@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -162,6 +164,16 @@ namespace Enterprise.Tests.WinControls.Inputs
                 if (found != null) return found;
             }
             return null;
+        }
+
+        // Mono's file dialog: the file name box is the upper of its two plain combo boxes (the
+        // lower one holds the file types).
+        public static void ChooseFile(Form dialog, string path, string button = "Open")
+        {
+            var boxes = new List<ComboBox>();
+            Find<ComboBox>(dialog, c => { if (c.GetType() == typeof(ComboBox)) boxes.Add(c); return false; });
+            boxes.OrderBy(c => c.Top).First().Text = path;
+            Press(dialog, button);
         }
 
         public static void Press(Control parent, string text)
