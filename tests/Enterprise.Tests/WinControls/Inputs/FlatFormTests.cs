@@ -48,6 +48,9 @@ namespace Enterprise.Tests.WinControls.Inputs
                 {
                     var content = d.Controls["contentPanel"];
                     Assert.True(content.Visible);
+                    // Mono under Xvfb at times loses the first press in a dialog just shown; a
+                    // user's first click into it goes first.
+                    Ui.Click(content, 60, 60);
                     Ui.Drag(content, new Point(100, 100), new Point(130, 120));
                     moved = d.Location;
                     Ui.Click(content.Controls["btnClose"]);
@@ -70,6 +73,7 @@ namespace Enterprise.Tests.WinControls.Inputs
                 {
                     var buttons = d.Controls["baseHeadPanel"].Controls["buttonsPanel"].Controls["icc"];
                     shown = string.Join(",", buttons.Controls.Cast<Control>().Where(b => b.Visible).Select(b => b.Name));
+                    Ui.Click(d.Controls["baseHeadPanel"], 60, 20);
                     Ui.Drag(d.Controls["baseHeadPanel"], new Point(100, 20), new Point(120, 40));
                     moved = d.Location;
                     Ui.Click(buttons.Controls["btnClose"]);
