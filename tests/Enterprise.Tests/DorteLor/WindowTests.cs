@@ -103,6 +103,12 @@ namespace Enterprise.Tests.DorteLor
         static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
         [DllImport("libX11.so.6")]
         static extern int XSync(IntPtr display, bool discard);
+        [DllImport("libX11.so.6")]
+        static extern int XDeleteProperty(IntPtr display, IntPtr window, IntPtr property);
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
 
         static IntPtr display;
 
@@ -115,6 +121,9 @@ namespace Enterprise.Tests.DorteLor
                 return true;
             if (display == IntPtr.Zero)
                 display = XOpenDisplay(null);
+            // An active window that another test named for Mono, standing in for a window
+            // manager, would outweigh the keyboard given here.
+            XDeleteProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false));
             XSetInputFocus(display, f == null ? (IntPtr)1 : f.Handle, 1, IntPtr.Zero);
             XSync(display, false);
             return Form.ActiveForm == f;
