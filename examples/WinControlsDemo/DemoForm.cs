@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using Microsoft.Common;
 using Microsoft.WinControls;
 using Microsoft.WinControls.Default;
+using Microsoft.WinControls.Default.Buttons;
+using Microsoft.WinControls.Default.KeyBoard;
+using Microsoft.WinControls.Default.TitleBars;
 using Microsoft.WinControls.Default.DataGrid;
 using Microsoft.WinControls.Default.SelectControl;
 using Microsoft.WinControls.Designers;
@@ -30,8 +33,8 @@ namespace WinControlsDemo
         public string ParentId { get; set; }
     }
 
-    // One form, its controls stacked top to bottom: a lookup, a paged grid, a tree and a button that
-    // opens the label designer.
+    // One form, its controls stacked top to bottom: tabs, an amount box with its on-screen keyboard
+    // and a button, a lookup, a paged grid, a tree and a button that opens the label designer.
     public class DemoForm : Form
     {
         const int PageSize = 20;
@@ -45,12 +48,15 @@ namespace WinControlsDemo
         readonly WinSelect lookup = new WinSelect { Size = new Size(300, 30), ReadOnly = false, Prompt = "输入编码或名称查找", NoFoundPrompt = "没有找到" };
         readonly DataGridViewEx grid = new DataGridViewEx { Size = new Size(600, 300), AutoGenerateColumns = false, AllowUserToAddRows = false, RowHeadersVisible = false };
         readonly PageBar pageBar = new PageBar { Size = new Size(600, 30) };
+        readonly TitleControl tabs = new TitleControl { Size = new Size(600, 32) };
+        readonly TextBoxUC amount = new TextBoxUC { Width = 420, IsOnlyInputNumeric = true, DecimalPlaces = 2, Tail = "元" };
+        readonly ButtonEx pay = new ButtonEx { Size = new Size(100, 36), Text = "结账" };
         readonly TreeViewEx tree = new TreeViewEx { Size = new Size(600, 150), PrimaryMember = "Id", DisplayMember = "Name", ParentMember = "ParentId", RootValue = "0" };
 
         public DemoForm()
         {
             Text = "WinControls";
-            ClientSize = new Size(640, 600);
+            ClientSize = new Size(640, 700);
 
             lookup.SearchHandler = (control, dialog, text) =>
                 ((FrmDropDownListOne)dialog).ShowData(goods.Where(g => g.Code.Contains(text) || g.Name.Contains(text)).ToList());
@@ -70,6 +76,15 @@ namespace WinControlsDemo
             categories.AddRange(goods.Take(6).Select(g => new Category { Id = g.Code, Name = g.Name, ParentId = "k" + Array.IndexOf(Kinds, g.Kind) }));
             tree.Create(categories);
             tree.ExpandAll();
+
+            tabs.Items.Add(new TitleData { Text = "收银" });
+            tabs.Items.Add(new TitleData { Text = "会员" });
+            // The keyboard's styled confirm key is blank placeholder art, so the plain one is used.
+            var keys = new KeyBoardIcon { KeyBoardType = KeyBoarType.Numeric, KeyConfirmStyle = KeyBoardStyle.None, TabStop = false, LinkControl = amount };
+            pay.Click += (s, e) => MessageBox.Show("实收 " + amount.Value.ToString("0.00"));
+            var payRow = new FlowLayoutPanel { AutoSize = true };
+            payRow.Controls.AddRange(new Control[] { amount, keys, pay });
+            body.Controls.AddRange(new Control[] { tabs, payRow });
 
             body.Controls.Add(new Label { Text = "查找商品", AutoSize = true });
             body.Controls.AddRange(new Control[] { lookup, grid, pageBar, tree });
