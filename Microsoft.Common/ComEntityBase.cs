@@ -9,8 +9,7 @@ namespace Microsoft.Common
     /// 数据库操作基础类（ADO.NET），值都以参数传入
     /// </summary>
     /// <remarks>
-    /// A method given a transaction runs on the transaction's connection; a connection that is
-    /// closed is opened and left open for its owner to dispose.
+    /// A method runs on the open connection it is given, or else on its transaction's connection.
     /// </remarks>
     public static class ComEntityBase
     {
@@ -22,8 +21,7 @@ namespace Microsoft.Common
         /// <param name="_conn">数据库连接</param>
         public static DataPage Select(string _sql, List<DbParameter> _parameters, DbConnection _conn)
         {
-            DataTable _table = Query(_sql, _parameters, _conn, null);
-            return new DataPage() { Table = _table, RecNum = _table.Rows.Count, PageSize = _table.Rows.Count, PageCount = 1 };
+            return new DataPage() { Table = Query(_sql, _parameters, _conn, null) };
         }
 
         /// <summary>
@@ -55,7 +53,10 @@ namespace Microsoft.Common
         public static int Delete(string _tableName, string _filter, DbTransaction _trans)
         {
             string _sql = "delete from " + _tableName + (string.IsNullOrEmpty(_filter) ? "" : " where " + _filter);
-            return Execute(_sql, null, _trans);
+            using (DbCommand _cmd = CreateCommand(_sql, null, null, _trans))
+            {
+                return _cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>
@@ -147,55 +148,28 @@ namespace Microsoft.Common
         {
             DataTable _table = new DataTable();
             using (DbCommand _cmd = CreateCommand(_sql, _parameters, _conn, _trans))
+            using (DbDataReader _reader = _cmd.ExecuteReader())
             {
-                try
+                for (int i = 0; i < _reader.FieldCount; i++)
                 {
-                    using (DbDataReader _reader = _cmd.ExecuteReader())
-                    {
-                        for (int i = 0; i < _reader.FieldCount; i++)
-                        {
-                            _table.Columns.Add(_reader.GetName(i), _reader.GetFieldType(i));
-                        }
-                        object[] _values = new object[_reader.FieldCount];
-                        while (_reader.Read())
-                        {
-                            _reader.GetValues(_values);
-                            _table.Rows.Add(_values);
-                        }
-                    }
+                    _table.Columns.Add(_reader.GetName(i), _reader.GetFieldType(i));
                 }
-                finally
+                object[] _values = new object[_reader.FieldCount];
+                while (_reader.Read())
                 {
-                    // Frees the caller's parameters for the next command that uses them.
-                    _cmd.Parameters.Clear();
+                    _reader.GetValues(_values);
+                    _table.Rows.Add(_values);
                 }
             }
             _table.AcceptChanges();
             return _table;
         }
 
-        internal static int Execute(string _sql, List<DbParameter> _parameters, DbTransaction _trans)
+        private static DbCommand CreateCommand(string _sql, List<DbParameter> _parameters, DbConnection _conn, DbTransaction _trans)
         {
-            using (DbCommand _cmd = CreateCommand(_sql, _parameters, null, _trans))
-            {
-                try
-                {
-                    return _cmd.ExecuteNonQuery();
-                }
-                finally
-                {
-                    _cmd.Parameters.Clear();
-                }
-            }
-        }
-
-        internal static DbCommand CreateCommand(string _sql, List<DbParameter> _parameters, DbConnection _conn, DbTransaction _trans)
-        {
-            DbConnection _connection = _conn ?? _trans.Connection;
-            if (_connection.State != ConnectionState.Open) _connection.Open();
-            DbCommand _cmd = _connection.CreateCommand();
+            DbCommand _cmd = (_conn ?? _trans.Connection).CreateCommand();
             _cmd.CommandText = _sql;
-            if (_trans != null && _trans.Connection == _connection) _cmd.Transaction = _trans;
+            _cmd.Transaction = _trans;
             if (_parameters != null)
             {
                 foreach (DbParameter _parameter in _parameters) _cmd.Parameters.Add(_parameter);

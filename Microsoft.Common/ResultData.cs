@@ -87,7 +87,7 @@ namespace Microsoft.Common
         /// </summary>
         public DataRow Row
         {
-            get { return Table != null && Table.Rows.Count > 0 ? Table.Rows[0] : null; }
+            get { return Table.Rows.Count > 0 ? Table.Rows[0] : null; }
         }
 
         /// <summary>
