@@ -156,7 +156,7 @@ namespace Microsoft.Common
         #region 列表转换
 
         /// <summary>
-        /// 把数据源转换为列表：List直接返回；DataTable取行；其他集合逐项取出；单个对象成为只有一项的列表；null为空列表
+        /// 把数据源转换为列表：List直接返回；DataTable取行；其他集合逐项取出（不是T的项略过）；单个对象成为只有一项的列表；null为空列表
         /// </summary>
         public static List<T> ConvertObjectToList<T>(object _source)
         {
@@ -165,9 +165,7 @@ namespace Microsoft.Common
             _list = new List<T>();
             foreach (object _item in GetItems(_source))
             {
-                object _value;
                 if (_item is T) _list.Add((T)_item);
-                else if (TryConvert(_item, typeof(T), out _value)) _list.Add((T)_value);
             }
             return _list;
         }
@@ -459,19 +457,6 @@ namespace Microsoft.Common
             if (_property != null) _property.SetValue(_data, _target, null);
             else ((FieldInfo)_member).SetValue(_data, _target);
             return true;
-        }
-
-        /// <summary>
-        /// 获取属性或字段的类型，找不到时返回null
-        /// </summary>
-        internal static Type GetMemberType(object _data, string _name)
-        {
-            if (_data == null) return null;
-            MemberInfo _member = FindMember(_data.GetType(), _name, false);
-            PropertyInfo _property = _member as PropertyInfo;
-            if (_property != null) return _property.PropertyType;
-            FieldInfo _field = _member as FieldInfo;
-            return _field != null ? _field.FieldType : null;
         }
 
         /// <summary>

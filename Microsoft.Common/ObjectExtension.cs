@@ -14,7 +14,6 @@ namespace Microsoft.Common
         /// </summary>
         public static int GetCount(object _source)
         {
-            if (_source == null) return 0;
             ICollection _collection = Entity.GetItems(_source) as ICollection;
             if (_collection != null) return _collection.Count;
             int _count = 0;

@@ -15,7 +15,7 @@ namespace Microsoft.Common
         /// </summary>
         public static void SetValue(DataRow _row, string _columnName, object _value)
         {
-            if (_row == null || !_row.Table.Columns.Contains(_columnName)) return;
+            if (!_row.Table.Columns.Contains(_columnName)) return;
             _row[_columnName] = _value ?? DBNull.Value;
         }
 
@@ -59,7 +59,6 @@ namespace Microsoft.Common
             HashSet<string> _exclude = ParseFields(_exFields);
             foreach (DataRow _row in _table.Rows)
             {
-                if (_row.RowState == DataRowState.Deleted) continue;
                 _list.Add(ConvertRow<T>(_row, _map, _exclude, _collapseConfig));
             }
             return _list;
@@ -84,15 +83,8 @@ namespace Microsoft.Common
                     Entity.SetProperty(_data, _collapse.PropertyName, null);
                     continue;
                 }
+                // Only the columns named in the nested mapping go into the child object, which the entity holds already.
                 object _child = Entity.GetProperty(_data, _collapse.PropertyName);
-                if (_child == null)
-                {
-                    Type _type = Entity.GetMemberType(_data, _collapse.PropertyName);
-                    if (_type == null) continue;
-                    _child = Activator.CreateInstance(_type);
-                    Entity.SetProperty(_data, _collapse.PropertyName, _child);
-                }
-                // Only the columns named in the nested mapping go into the child object.
                 foreach (KeyValuePair<string, string> _pair in ParseMapping(_collapse.Mapping))
                 {
                     if (_row.Table.Columns.Contains(_pair.Key)) Entity.SetProperty(_child, _pair.Value, _row[_pair.Key]);

@@ -16,18 +16,12 @@ namespace Microsoft.Common.Extensoin
         }
 
         /// <summary>
-        /// 获取第一项：字典为第一项的值，集合为第一项，空集合或null为null
+        /// 获取字典第一项的值，空字典或null为null
         /// </summary>
-        public static object GetFirst(this object _source)
+        public static object GetFirst(this IDictionary _source)
         {
-            IDictionary _dic = _source as IDictionary;
-            if (_dic != null)
-            {
-                foreach (DictionaryEntry _entry in _dic) return _entry.Value;
-                return null;
-            }
             if (_source == null) return null;
-            foreach (object _item in Entity.GetItems(_source)) return _item;
+            foreach (DictionaryEntry _entry in _source) return _entry.Value;
             return null;
         }
     }

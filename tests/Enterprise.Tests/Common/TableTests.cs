@@ -26,7 +26,8 @@ namespace Enterprise.Tests.Common
             public string SetupName { get; set; }
             public int Copies { get; set; }
             public Margin Content { get; set; }
-            public PaperSetup PaperSetupData { get; set; }
+            // Like the print setup, the nested object is made with its owner.
+            public PaperSetup PaperSetupData { get; set; } = new PaperSetup();
         }
 
         static DataTable NewTable()
