@@ -34,15 +34,6 @@ namespace BarcodeLib
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
 
-        public Barcode()
-        {
-            Width = 300;
-            Height = 150;
-            RotateFlipType = RotateFlipType.RotateNoneFlipNone;
-            BackColor = Color.White;
-            ForeColor = Color.Black;
-        }
-
         /// <summary>
         /// 按类型把内容编成条码图象
         /// </summary>
