@@ -12,7 +12,7 @@ namespace DorteLor
     /// </summary>
     public static class DllChecker
     {
-        public static string KeyFileName = "EvmetorPayAmtKey.xml";
+        private const string KeyFileName = "EvmetorPayAmtKey.xml";
 
         public static string RSADecrypt(string enc)
         {

@@ -33,13 +33,10 @@ namespace DorteLor
             {
                 softdog_id = softdog_id.Substring(0, 8);
             }
-            StringBuilder ranNum = new StringBuilder();
-            lock (ran)
+            string ranNum = string.Empty;
+            for (int i = 1; i <= GParam.RandomNoLen; i++)
             {
-                for (int i = 1; i <= GParam.RandomNoLen; i++)
-                {
-                    ranNum.Append(ran.Next(9));
-                }
+                ranNum += ran.Next(9);
             }
             return softdog_id + payinfo.branch_no + payinfo.flow_no + ranNum;
         }

@@ -17,7 +17,7 @@ namespace DorteLor
             PropertyInfo[] props = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
             foreach (PropertyInfo p in props)
             {
-                dt.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
+                dt.Columns.Add(p.Name, p.PropertyType);
             }
             foreach (T item in list)
             {

@@ -53,13 +53,7 @@ namespace DorteLor
         /// </summary>
         public static string GED(Exception ex)
         {
-            StringBuilder sb = new StringBuilder();
-            for (Exception e = ex; e != null; e = e.InnerException)
-            {
-                sb.AppendLine(e.GetType().Name + ": " + e.Message);
-                sb.AppendLine(e.StackTrace);
-            }
-            return sb.ToString();
+            return ex.ToString();
         }
 
         public static void ShowOK_top(string msg)
