@@ -34,12 +34,11 @@ namespace PayServer
             folder = AppDomain.CurrentDomain.BaseDirectory;
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/sisspay/");
-            listener.Prefixes.Add("http://127.0.0.1:18110/api/");
             // The client calls the merchant server by the name merchant.example, which the hosts
             // file points at 127.0.0.1.
             listener.Prefixes.Add("http://merchant.example:18110/api/");
             listener.Start();
-            Console.WriteLine("PayServer on 127.0.0.1:" + port + " (/sisspay/) and 127.0.0.1:18110 (/api/mchinfo)");
+            Console.WriteLine("PayServer on 127.0.0.1:" + port + " (/sisspay/) and merchant.example:18110 (/api/mchinfo)");
             while (true)
             {
                 HttpListenerContext ctx = listener.GetContext();
