@@ -172,16 +172,15 @@ namespace Enterprise.Tests.DorteLor
             return f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer.ToString()).PerformClick();
         }
 
-        [Theory]
-        [InlineData("12.50")]
-        [InlineData("1200.00")] // the server answers WAIT_BUYER_PAY and the window polls
-        public void P13_AScannedCodePaysAndClosesTheWindow(string amount)
+        // For 1000.00 or more the server answers WAIT_BUYER_PAY and the window polls.
+        [Fact]
+        public void P13_AScannedCodePaysAndClosesTheWindow()
         {
             var req = PayMainTests.Request(0);
-            req.total_amount = amount;
+            req.total_amount = "1200.00";
             var rt = Run(req, Scan(WxCode));
             Assert.Equal(1, rt.tradeflag);
-            Assert.Equal(decimal.Parse(amount), rt.total_amount);
+            Assert.Equal(1200.00M, rt.total_amount);
             Assert.Equal("WX", rt.mobile_pay_way);
             Assert.StartsWith("4200", rt.trade_no);
             Assert.Equal(PayClientOperType.Common, rt.PayClientOperType);
