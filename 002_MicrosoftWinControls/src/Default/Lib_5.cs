@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -14,11 +13,8 @@ namespace Microsoft.WinControls.Default
     /// </summary>
     public class MaskForm : Form
     {
-        private Form m_dialog;
-
         public MaskForm(Control _referControl, Form _dialog, Color _maskColor, double _opacity)
         {
-            m_dialog = _dialog;
             this.FormBorderStyle = FormBorderStyle.None;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;
@@ -26,18 +22,6 @@ namespace Microsoft.WinControls.Default
             this.Opacity = _opacity;
             // 没有参照控件时遮住整个屏幕
             this.Bounds = _referControl == null ? Screen.PrimaryScreen.Bounds : _referControl.RectangleToScreen(_referControl.ClientRectangle);
-        }
-
-        /// <summary>
-        /// 点到遮罩时把对话框提到前面
-        /// </summary>
-        protected override void OnActivated(EventArgs e)
-        {
-            base.OnActivated(e);
-            if (m_dialog != null && m_dialog.Visible)
-            {
-                m_dialog.Activate();
-            }
         }
     }
 
