@@ -24,10 +24,5 @@ namespace Microsoft.WinControls.Default.MenuBars
         {
             this.List.Add(_item);
         }
-
-        public void Remove(MenuIcon _item)
-        {
-            this.List.Remove(_item);
-        }
     }
 }
