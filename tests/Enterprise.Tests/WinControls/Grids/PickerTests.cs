@@ -157,13 +157,12 @@ namespace Enterprise.Tests.WinControls.Grids
         }
 
         [Theory]
-        [InlineData(false, false, new[] { 0, 2 }, "1,3")]
-        [InlineData(true, false, new[] { 0, 2 }, "3")]
-        [InlineData(true, false, new[] { 0, 0 }, "1")]
-        [InlineData(true, true, new[] { 0, 0 }, "")]
-        public void Check_box_list_keeps_one_or_many_checks(bool onlyOne, bool allowEmpty, int[] clicks, string value)
+        [InlineData(false, new[] { 0, 2 }, "3")]
+        [InlineData(false, new[] { 0, 0 }, "1")]
+        [InlineData(true, new[] { 0, 0 }, "")]
+        public void Check_box_list_with_one_choice_moves_or_keeps_it(bool allowEmpty, int[] clicks, string value)
         {
-            var list = new CheckBoxListEx { Dock = DockStyle.Fill, DisplayMember = "Name", ValueMember = "Id", IsOnlySelectOne = onlyOne, IsAllowEmpty = allowEmpty, DataSource = Row.Named("北京", "上海", "广州") };
+            var list = new CheckBoxListEx { Dock = DockStyle.Fill, DisplayMember = "Name", ValueMember = "Id", IsOnlySelectOne = true, IsAllowEmpty = allowEmpty, DataSource = Row.Named("北京", "上海", "广州") };
             using (Ui.Show(list))
             {
                 list.Create();

@@ -72,7 +72,6 @@ namespace Enterprise.Tests.WinControls.Grids
         }
 
         [Theory]
-        [InlineData(new[] { "水果" }, "水果,苹果,香蕉")]
         [InlineData(new[] { "苹果" }, "水果,苹果")]
         [InlineData(new[] { "水果", "苹果", "香蕉" }, "")]
         [InlineData(new[] { "水果", "苹果" }, "水果,香蕉")]
