@@ -136,12 +136,10 @@ namespace Microsoft.WinControls.Designers.Common
             {
                 foreach (string _direction in this.AnchorDirections)
                 {
-                    AnchorData _data = new AnchorData() { Dictrection = _direction };
-                    _data.Cursor = _direction == "right" ? Cursors.SizeWE : (_direction == "bottom" ? Cursors.SizeNS : Cursors.SizeNWSE);
-                    DesignerAnchor _anchor = new DesignerAnchor(_data);
+                    DesignerAnchor _anchor = new DesignerAnchor(new AnchorData() { Dictrection = _direction });
                     _anchor.Designer = m_designer;
                     _anchor.LinkElement = this;
-                    _anchor.Cursor = _data.Cursor;
+                    _anchor.Cursor = _direction == "right" ? Cursors.SizeWE : (_direction == "bottom" ? Cursors.SizeNS : Cursors.SizeNWSE);
                     m_anchors.Add(_anchor);
                     _workArea.Controls.Add(_anchor);
                 }
@@ -210,10 +208,6 @@ namespace Microsoft.WinControls.Designers.Common
         /// </summary>
         public bool IsValidatePosition(Point _screenPoint)
         {
-            if (this.Parent == null)
-            {
-                return false;
-            }
             Point _p = this.Parent.PointToClient(_screenPoint);
             return _p.X >= 0 && _p.Y >= 0
                 && _p.X + this.Width <= this.Parent.ClientSize.Width
@@ -221,21 +215,11 @@ namespace Microsoft.WinControls.Designers.Common
         }
 
         /// <summary>
-        /// 把元素左上角移到该屏幕坐标
+        /// 把元素左上角移到该屏幕坐标，定位点与配置由设计器随后同步
         /// </summary>
         public void SetPosition(Point _screenPoint)
         {
-            if (this.Parent == null)
-            {
-                return;
-            }
             this.Location = this.Parent.PointToClient(_screenPoint);
-            if (m_config != null)
-            {
-                m_config.Left = this.Left;
-                m_config.Top = this.Top;
-            }
-            this.RefreshAnchors();
         }
 
         #endregion

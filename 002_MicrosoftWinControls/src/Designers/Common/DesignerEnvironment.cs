@@ -16,7 +16,6 @@ namespace Microsoft.WinControls.Designers.Common
         public static int PixelScale
         {
             get { return m_pixelScale; }
-            set { m_pixelScale = value; }
         }
 
         /// <summary>
@@ -30,7 +29,6 @@ namespace Microsoft.WinControls.Designers.Common
         public static int PaperOfffset
         {
             get { return m_paperOffset; }
-            set { m_paperOffset = value; }
         }
     }
 }

@@ -96,11 +96,10 @@ namespace Microsoft.WinControls.Designers.Common
         }
 
         /// <summary>
-        /// 显示数据：按元素列表创建元素
+        /// 显示数据：按元素列表创建元素（原有的元素由调用者先删除）
         /// </summary>
         public void ShowData(PaperData _paperData)
         {
-            this.DeleteItems();
             m_paperData = _paperData ?? new PaperData();
             foreach (DesignerElementConfig _config in m_paperData.ElementList)
             {
@@ -165,22 +164,16 @@ namespace Microsoft.WinControls.Designers.Common
             {
                 m_selected.Remove(_element);
             }
-            else if (_isAppend || m_selected.Contains(_element))
+            else if (_isAppend)
             {
-                if (!m_selected.Contains(_element))
-                {
-                    m_selected.Add(_element);
-                }
+                m_selected.Add(_element);
             }
-            else
+            else if (!m_selected.Contains(_element))
             {
                 m_selected.Clear();
                 m_selected.Add(_element);
             }
-            this.IsFocused = false;
-            this.HideAnchors();
-            this.RefreshSelection();
-            this.RaiseDataChanged();
+            this.AfterSelectElements();
         }
 
         /// <summary>
@@ -189,10 +182,7 @@ namespace Microsoft.WinControls.Designers.Common
         public void SelectAll()
         {
             m_selected = this.GetElements();
-            this.IsFocused = false;
-            this.HideAnchors();
-            this.RefreshSelection();
-            this.RaiseDataChanged();
+            this.AfterSelectElements();
         }
 
         /// <summary>
@@ -334,10 +324,7 @@ namespace Microsoft.WinControls.Designers.Common
                 m_selected.Add(this.AddElement(_config));
             }
             this.SyncToFace();
-            this.IsFocused = false;
-            this.HideAnchors();
-            this.RefreshSelection();
-            this.RaiseDataChanged();
+            this.AfterSelectElements();
         }
 
         /// <summary>
@@ -387,14 +374,11 @@ namespace Microsoft.WinControls.Designers.Common
         }
 
         /// <summary>
-        /// 设置纸张大小（像素）
+        /// 设置纸张大小（像素），定位点与数据由调用者随后同步
         /// </summary>
         public void ResetSize(int _width, int _height)
         {
             this.Size = new Size(Math.Max(10, _width), Math.Max(10, _height));
-            m_paperData.Width = this.Width;
-            m_paperData.Height = this.Height;
-            this.ResetAnchors();
         }
 
         /// <summary>
@@ -545,6 +529,17 @@ namespace Microsoft.WinControls.Designers.Common
                 this.Controls.Remove(_element);
                 _element.Dispose();
             }
+        }
+
+        /// <summary>
+        /// 选中了元素：纸张不再选中，显示选中状态
+        /// </summary>
+        private void AfterSelectElements()
+        {
+            this.IsFocused = false;
+            this.HideAnchors();
+            this.RefreshSelection();
+            this.RaiseDataChanged();
         }
 
         /// <summary>
