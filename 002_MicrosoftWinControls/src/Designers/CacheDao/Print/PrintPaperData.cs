@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Common;
+using Microsoft.WinControls.AppFace.Config;
 using Microsoft.WinControls.Designers.Common;
 
 namespace Microsoft.WinControls.Designers.CacheDao.Print {

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Common;
 using Microsoft.WinControls.Designers.Common;
+using Microsoft.WinControls.AppFace.Environment;
 
 namespace Microsoft.WinControls.Designers.CacheDao.Print {
     /// <summary>
