@@ -15,8 +15,6 @@ namespace Microsoft.WinControls.AppFace.Database
         /// </summary>
         private const string m_schemaName = "Microsoft.WinControls.AppFace.Database.PrintDatabase.sql";
 
-        private static readonly object m_lock = new object();
-
         /// <summary>
         /// 写数据共用的连接及其文件
         /// </summary>
@@ -36,20 +34,17 @@ namespace Microsoft.WinControls.AppFace.Database
         /// </summary>
         public static SQLiteTransaction GetSQLiteTransactionSQL()
         {
-            lock (m_lock)
+            string _file = GetDatabaseFile();
+            if (m_sharedConnection == null || m_sharedFile != _file)
             {
-                string _file = GetDatabaseFile();
-                if (m_sharedConnection == null || m_sharedFile != _file)
+                if (m_sharedConnection != null)
                 {
-                    if (m_sharedConnection != null)
-                    {
-                        m_sharedConnection.Dispose();
-                    }
-                    m_sharedConnection = Open(_file);
-                    m_sharedFile = _file;
+                    m_sharedConnection.Dispose();
                 }
-                return m_sharedConnection.BeginTransaction();
+                m_sharedConnection = Open(_file);
+                m_sharedFile = _file;
             }
+            return m_sharedConnection.BeginTransaction();
         }
 
         /// <summary>
@@ -58,12 +53,9 @@ namespace Microsoft.WinControls.AppFace.Database
         private static string GetDatabaseFile()
         {
             string _file = Path.GetFullPath(SysConfig.DatabaseFile);
-            lock (m_lock)
+            if (!File.Exists(_file))
             {
-                if (!File.Exists(_file))
-                {
-                    CreateDatabase(_file);
-                }
+                CreateDatabase(_file);
             }
             return _file;
         }

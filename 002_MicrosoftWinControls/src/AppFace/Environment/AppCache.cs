@@ -16,7 +16,7 @@ namespace Microsoft.WinControls.AppFace.Environment
         public static LoginData LoginData
         {
             get { return m_loginData; }
-            set { m_loginData = value ?? new LoginData(); }
+            set { m_loginData = value; }
         }
     }
 }

@@ -1,11 +1,8 @@
-using System;
-
 namespace Microsoft.WinControls.AppFace.Environment
 {
     /// <summary>
     /// 登录信息：调用程序在自己的登录之后设置，数据操作用它记录租户、公司和操作人
     /// </summary>
-    [Serializable]
     public class LoginData
     {
         /// <summary>
