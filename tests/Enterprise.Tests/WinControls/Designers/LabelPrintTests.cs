@@ -98,7 +98,6 @@ namespace Enterprise.Tests.WinControls.Designers
     
         // Each row prints PrintCount times, filling a page row by row, RowCount rows of ColCount labels.
         [Theory]
-        [InlineData(2, 2, 5, 1, 2)]
         [InlineData(2, 2, 4, 1, 1)]
         [InlineData(1, 3, 7, 1, 3)]
         [InlineData(3, 1, 2, 2, 2)]

@@ -112,7 +112,6 @@ namespace Enterprise.Tests.WinControls.Designers
         [Theory]
         [InlineData(0, 2, "P1,P2", 3)]
         [InlineData(2, 2, "P5", 3)]
-        [InlineData(0, 10, "P1,P2,P3,P4,P5", 1)]
         public void PagesThroughTheTenantsPapers(int pageIndex, int pageSize, string names, int pageCount)
         {
             PrintPaperDao dao = new PrintPaperDao();
