@@ -93,6 +93,13 @@ namespace Microsoft.WinControls.Designers.Common
             this.Location = new Point(DesignerEnvironment.PaperOfffset, DesignerEnvironment.PaperOfffset);
             m_paperData = _paperData ?? new PaperData();
             this.SyncToFace();
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // Mono 把停住的拖放交给指针下最里层接收拖放的控件，指针停在十字线上时是工作区
+                this.Parent.DragEnter += (s, e) => this.OnWorkAreaDrag(e, this.OnDragEnter);
+                this.Parent.DragOver += (s, e) => this.OnWorkAreaDrag(e, this.OnDragOver);
+                this.Parent.DragDrop += (s, e) => this.OnWorkAreaDrag(e, this.OnDragDrop);
+            }
         }
 
         /// <summary>
@@ -285,6 +292,24 @@ namespace Microsoft.WinControls.Designers.Common
             this.SyncToFace();
             m_designer.HideCrossPointer();
             this.SelectElement(_element, false);
+        }
+
+        /// <summary>
+        /// 工作区收到的工具箱的项：指针在纸张上时按拖到纸张上处理，否则不接收
+        /// </summary>
+        private void OnWorkAreaDrag(DragEventArgs e, Action<DragEventArgs> _handle)
+        {
+            if (GetToolItemConfig(e) == null)
+            {
+                return;
+            }
+            if (this.ClientRectangle.Contains(this.PointToClient(new Point(e.X, e.Y))))
+            {
+                _handle(e);
+                return;
+            }
+            e.Effect = DragDropEffects.None;
+            this.OnDragLeave(e);
         }
 
         private static FieldElementConfigData GetToolItemConfig(DragEventArgs e)

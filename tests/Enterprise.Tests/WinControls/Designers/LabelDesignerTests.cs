@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
+using Enterprise.Tests.WinControls.Inputs;
 using Microsoft.AjaxJsonEx;
 using Microsoft.WinControls.Designers;
 using Microsoft.WinControls.Designers.CacheDao.Label;
@@ -16,40 +16,43 @@ namespace Enterprise.Tests.WinControls.Designers
     [Collection("WinForms")]
     public class LabelDesignerTests : TempDatabase
     {
-        // A toolbox item dragged onto the paper: the events a drop raises, in their order.
-        static void DropTool(Control paper, DesignerElementType type, string field, string text, DesignerElementPresentType present, Point at)
+        // A toolbox item, as a caller's toolbox makes one, dragged through the X server onto the
+        // paper; the pointer rests a moment before the button is released.
+        static void DropTool(ToolStrip tools, Control paper, DesignerElementType type, string field, string text, DesignerElementPresentType present, Point at)
         {
-            FieldElementConfigData tool = new FieldElementConfigData { DesignerType = type, FieldName = field, DisplayName = text, PresentType = present };
-            DataObject data = new DataObject();
-            data.SetData(typeof(ToolStripItem), new ToolStripButton { Tag = tool });
-            Point screen = paper.PointToScreen(at);
-            DragEventArgs e = new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.None);
-            foreach (string name in new[] { "OnDragEnter", "OnDragOver", "OnDragDrop" })
+            ToolStripButton button = new ToolStripButton(type.ToString()) { Tag = new FieldElementConfigData { DesignerType = type, FieldName = field, DisplayName = text, PresentType = present } };
+            button.MouseDown += (s, e) =>
             {
-                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(paper, new object[] { e });
-            }
+                DataObject data = new DataObject();
+                data.SetData(typeof(ToolStripItem), button);
+                tools.DoDragDrop(data, DragDropEffects.Copy);
+            };
+            tools.Items.Add(button);
+            Ui.Drag(tools, new Point(button.Bounds.X + button.Width / 2, tools.Height / 2), tools.PointToClient(paper.PointToScreen(at)));
         }
 
         [Fact]
         public void PlacesMovesAndAlignsElementsThenSavesATemplateThatReadsBackEqual()
         {
-            using (Form form = new Form { Width = 800, Height = 500 })
+            using (Form form = Ui.Host(800, 500))
             {
                 LabelDesigner designer = new LabelDesigner { Dock = DockStyle.Fill };
-                form.Controls.Add(designer);
-                form.Show();
+                ToolStrip tools = new ToolStrip();
+                form.Controls.AddRange(new Control[] { designer, tools });
                 designer.InitFace();
                 Control paper = designer.paper;
-                DropTool(paper, DesignerElementType.Label, null, "单价", DesignerElementPresentType.默认, new Point(8, 8));
-                DropTool(paper, DesignerElementType.Field, "GoodsName", "品名", DesignerElementPresentType.默认, new Point(8, 32));
-                DropTool(paper, DesignerElementType.Field, "BarCode", "条码", DesignerElementPresentType.条码, new Point(8, 60));
-                DropTool(paper, DesignerElementType.Field, "BarCode", "二维码", DesignerElementPresentType.二维码, new Point(176, 60));
-                DropTool(paper, DesignerElementType.Picture, null, null, DesignerElementPresentType.默认, new Point(200, 8));
-                DropTool(paper, DesignerElementType.CurrentTime, null, null, DesignerElementPresentType.默认, new Point(90, 8));
+                DropTool(tools, paper, DesignerElementType.Label, null, "单价", DesignerElementPresentType.默认, new Point(8, 8));
+                DropTool(tools, paper, DesignerElementType.Field, "GoodsName", "品名", DesignerElementPresentType.默认, new Point(8, 32));
+                DropTool(tools, paper, DesignerElementType.Field, "BarCode", "条码", DesignerElementPresentType.条码, new Point(8, 60));
+                DropTool(tools, paper, DesignerElementType.Field, "BarCode", "二维码", DesignerElementPresentType.二维码, new Point(176, 60));
+                DropTool(tools, paper, DesignerElementType.Picture, null, null, DesignerElementPresentType.默认, new Point(200, 8));
+                DropTool(tools, paper, DesignerElementType.CurrentTime, null, null, DesignerElementPresentType.默认, new Point(90, 8));
+                Assert.Equal(6, designer.GetData().ElementList.Count);
 
                 // The element dropped last is the one selected: the arrow keys move it.
                 DesignerElementConfig time = designer.GetSelectedElements().Single().Config;
                 Assert.Equal(DesignerElementType.CurrentTime, time.ElementType);
+                Assert.Equal(new Point(90, 8), new Point(time.Left, time.Top));
                 designer.ProcessKeys(Keys.Right);
                 designer.ProcessKeys(Keys.Right);
                 designer.ProcessKeys(Keys.Down);
