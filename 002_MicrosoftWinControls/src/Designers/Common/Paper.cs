@@ -268,7 +268,7 @@ namespace Microsoft.WinControls.Designers.Common
         }
 
         /// <summary>
-        /// 工具箱的项放下：在十字线处（不出纸张）按项的配置新建元素并选中
+        /// 工具箱的项放下：在十字线处（不出纸张）按项的配置新建元素并选中，纸张接收按键
         /// </summary>
         protected override void OnDragDrop(DragEventArgs e)
         {
@@ -292,6 +292,7 @@ namespace Microsoft.WinControls.Designers.Common
             this.SyncToFace();
             m_designer.HideCrossPointer();
             this.SelectElement(_element, false);
+            this.Focus();
         }
 
         /// <summary>

@@ -39,6 +39,7 @@ namespace Enterprise.Tests.WinControls.Designers
                 LabelDesigner designer = new LabelDesigner { Dock = DockStyle.Fill };
                 ToolStrip tools = new ToolStrip();
                 form.Controls.AddRange(new Control[] { designer, tools });
+                form.KeyDown += (s, e) => designer.ProcessKeys(e.KeyData);
                 designer.InitFace();
                 Control paper = designer.paper;
                 DropTool(tools, paper, DesignerElementType.Label, null, "单价", DesignerElementPresentType.默认, new Point(8, 8));
@@ -53,9 +54,7 @@ namespace Enterprise.Tests.WinControls.Designers
                 DesignerElementConfig time = designer.GetSelectedElements().Single().Config;
                 Assert.Equal(DesignerElementType.CurrentTime, time.ElementType);
                 Assert.Equal(new Point(90, 8), new Point(time.Left, time.Top));
-                designer.ProcessKeys(Keys.Right);
-                designer.ProcessKeys(Keys.Right);
-                designer.ProcessKeys(Keys.Down);
+                Ui.Key("Right Right Down");
                 Assert.Equal(new Point(92, 9), new Point(time.Left, time.Top));
 
                 // As the property editor does: change an element's settings, then refresh the designer.
