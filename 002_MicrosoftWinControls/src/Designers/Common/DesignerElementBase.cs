@@ -43,7 +43,7 @@ namespace Microsoft.WinControls.Designers.Common
         }
 
         /// <summary>
-        /// 鼠标按下时相对元素左上角的偏移量，拖放时用
+        /// 鼠标按下时相对元素(1,1)点的偏移量，拖放时设计器再减1，元素随鼠标移动同样的距离
         /// </summary>
         private OffsetData m_mouseOffset = new OffsetData();
 
@@ -243,7 +243,7 @@ namespace Microsoft.WinControls.Designers.Common
             {
                 return;
             }
-            this.MouseOffset = new OffsetData(e.X, e.Y);
+            this.MouseOffset = new OffsetData(e.X - 1, e.Y - 1);
             if (_paper.GetSelectedElements().Count > 1)
             {
                 _paper.DragWorkMode = DragWorkMode.MoveMutil;

@@ -57,6 +57,10 @@ namespace Enterprise.Tests.WinControls.Designers
                 Ui.Key("Right Right Down");
                 Assert.Equal(new Point(92, 9), new Point(time.Left, time.Top));
 
+                // Dragged with the mouse, it moves exactly as far as the pointer.
+                Ui.Drag(paper, new Point(110, 15), new Point(140, 35));
+                Assert.Equal(new Point(122, 29), new Point(time.Left, time.Top));
+
                 // As the property editor does: change an element's settings, then refresh the designer.
                 DesignerElementConfig picture = designer.GetData().ElementList.Single(c => c.ElementType == DesignerElementType.Picture);
                 picture.Image = new Bitmap(20, 20);
