@@ -121,10 +121,11 @@ namespace Microsoft.WinControls
         /// </summary>
         private void stopTimer_Tick(object sender, EventArgs e)
         {
-            // Tag is the container, set by Hide. The cursor is reset on every tick, but the bars
-            // are kept while a newer Show has set IsProcessiong back to true.
+            // Tag is the container, set by Hide. The timer runs once: it resets the cursor, but the
+            // bars are kept while a newer Show has set IsProcessiong back to true.
             Control control = this.Tag as Control;
             if (control == null) return;
+            stopTimer.Stop();
             control.Cursor = Cursors.Default;
             if (this.IsProcessiong) return;
             for (int i = 0; i < control.Controls.Count; i++)
@@ -178,12 +179,12 @@ namespace Microsoft.WinControls
             WaitBar bar = new WaitBar();
             // Centred, then raised by _offsetY. A container 400 high, a bar 83 high and an offset
             // of 20 give (400 − 83) / 2 − 20 = 138.
-            bar.Top = (_container.Height - bar.Height) / 2 - _offsetY;
-            bar.Left = (_container.Width - bar.Width) / 2;
             if (!string.IsNullOrEmpty(_message))                //自定义提示内容
             {
                 bar.Text = _message;
             }
+            bar.Top = (_container.Height - bar.Height) / 2 - _offsetY;
+            bar.Left = (_container.Width - bar.Width) / 2;
             _container.Controls.Add(bar);
             if (!_isShowBorder)
             {

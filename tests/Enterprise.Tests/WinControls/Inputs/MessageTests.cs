@@ -51,20 +51,24 @@ namespace Enterprise.Tests.WinControls.Inputs
         }
 
         [Fact]
-        public void TheBusyBarShowsOnceOverThePanelAndGoesAfterHide()
+        public void TheBusyBarShowsCentredOnceOverThePanelGoesAfterHideAndComesBack()
         {
             using (var form = Ui.Host())
             {
                 var panel = new Panel { Location = new Point(20, 100), Size = new Size(500, 250) };
                 form.Controls.Add(panel);
                 WaitBar.Show("正在保存", 300, 20, panel, Color.LightYellow);
+                var bar = panel.Controls.OfType<WaitBar>().Single();
+                Assert.Equal((panel.Width - bar.Width) / 2, bar.Left);
                 WaitBar.Show(null, 300, 20, panel, Color.LightYellow);
-                var bars = panel.Controls.OfType<WaitBar>().ToList();
-                Assert.Single(bars);
-                Assert.Equal("请稍侯, 系统正在处理..........", bars[0].Text);
+                Assert.Same(bar, panel.Controls.OfType<WaitBar>().Single());
+                Assert.Equal("请稍侯, 系统正在处理..........", bar.Text);
 
                 WaitBar.Hide(panel);
                 Assert.True(Ui.Until(() => panel.Controls.Count == 0, 2000));
+                WaitBar.Show("正在保存", 300, 20, panel, Color.LightYellow);
+                Assert.False(Ui.Until(() => panel.Controls.Count == 0, 1000));
+                Assert.Equal(Cursors.WaitCursor, panel.Cursor);
             }
         }
     }
