@@ -345,9 +345,6 @@ namespace Microsoft.WinControls.Default.DropDownIcon
         public void ResetComboBoxFace()
         {
             this.BackgroundImage = null;
-            // Nothing more happens until a combo exists. The background image is cleared either
-            // way.
-            if (cmb == null) return;
             if (btn == null)
             {
                 // This replaces all child controls with a single combo, which also becomes the

@@ -102,6 +102,21 @@ namespace Enterprise.Tests.WinControls.Inputs
         }
 
         [Fact]
+        public void ASystemStyleIconIsAComboThatTakesTheFocus()
+        {
+            using (var form = Ui.Host())
+            {
+                var icon = new DropDownIconEx { Location = new Point(200, 40), ButtonStyle = SelectButtonStyle.System };
+                form.Controls.Add(icon);
+                Ui.Pump(100);
+                var combo = icon.Controls.OfType<ComboBox>().Single();
+                Assert.True(combo.Visible);
+                icon.SetFocus();
+                Assert.True(Ui.Until(() => combo.Focused, 1000));
+            }
+        }
+
+        [Fact]
         public void DraggingATitleLabelMovesItsForm()
         {
             using (var form = Ui.Host())
