@@ -507,8 +507,8 @@ namespace Microsoft.WinControls.Default
         private PanelAreasData GetAreas() {
             PanelAreasData areas = new PanelAreasData();
             // Worked example: Width 200, left and right indents 5, Height 100, BottomBorderIndent
-            // 0, ShadowWidth 3. WorkArea is (5, 0, 189, 99). BorderArea is (8, 3, 189 - 6 - 10 =
-            // 173, 93). The indent sum is taken from the width in both rectangles.
+            // 0, ShadowWidth 3. WorkArea is (5, 0, 189, 99). BorderArea is (8, 3, 189 - 6 = 183,
+            // 93).
             int ____vspace = this.LeftBorderIndent + this.RightBorderIndent;
             // The -1 keeps the right and bottom pen strokes inside the bitmap.
             Rectangle _rect = new Rectangle(this.LeftBorderIndent, 0, this.Width - ____vspace -1,
@@ -516,7 +516,7 @@ namespace Microsoft.WinControls.Default
             areas.WorkArea = _rect;
 
             Rectangle _borderRect = new Rectangle(this.ShadowWidth + this.LeftBorderIndent, this.ShadowWidth,
-                _rect.Width - 2 * this.ShadowWidth - ____vspace, _rect.Height - this.ShadowWidth * 2);
+                _rect.Width - 2 * this.ShadowWidth, _rect.Height - this.ShadowWidth * 2);
             
             areas.BorderArea = _borderRect;
             areas.BorderPath = GetPath(_borderRect, ArcAnchor);

@@ -82,8 +82,8 @@ namespace Microsoft.WinControls.Default.SplitArrow
             get { return this.m_arrowVisible; }
             set 
             {
-                RefreshArrow();
                 this.m_arrowVisible = value;
+                this.Refresh();
             }
         }
         #endregion
@@ -137,7 +137,7 @@ namespace Microsoft.WinControls.Default.SplitArrow
         {
             // Drawn after the base background fill, so child controls paint over the arrow.
             base.OnPaintBackground(e);
-            if (this.ArrowDirection == ArrowDirection.None)
+            if (this.ArrowDirection == ArrowDirection.None || !this.ArrowVisible)
             {
                 return;
             }

@@ -57,8 +57,8 @@ namespace Enterprise.Tests.WinControls.Inputs
                 Point edge;
                 if (kind == "PanelEx")
                 {
-                    control = new PanelEx { Location = new Point(200, 20), Size = new Size(150, 80), CustomBoderStyle = CustomBorderStyle.Radius, BorderColor = Color.Red, BackColor = Color.White };
-                    edge = new Point(75, 0);
+                    control = new PanelEx { Location = new Point(200, 20), Size = new Size(150, 80), CustomBoderStyle = CustomBorderStyle.Radius, BorderColor = Color.Red, BackColor = Color.White, LeftBorderIndent = 10, RightBorderIndent = 10 };
+                    edge = new Point(139, 40);
                 }
                 else if (kind == "SplitArrow")
                 {
@@ -77,6 +77,16 @@ namespace Enterprise.Tests.WinControls.Inputs
                 var image = Ui.Draw(control);
                 Assert.Equal(Color.Red.ToArgb(), image.GetPixel(edge.X, edge.Y).ToArgb());
                 Assert.NotEqual(Color.Red.ToArgb(), image.GetPixel(edge.X - 15, 10).ToArgb());
+                var arrow = control as SplitArrow;
+                if (arrow == null) return;
+                arrow.ArrowVisible = false;
+                Ui.Pump(100);
+                using (var screen = new Bitmap(1, 1))
+                using (var g = Graphics.FromImage(screen))
+                {
+                    g.CopyFromScreen(control.PointToScreen(edge), Point.Empty, screen.Size);
+                    Assert.Equal(Color.White.ToArgb(), screen.GetPixel(0, 0).ToArgb());
+                }
             }
         }
 
