@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -13,6 +14,15 @@ namespace Enterprise.Tests.WinControls.Inputs
     static class Ui
     {
         static Point s_last;
+
+        // Mono's file dialog opens at the folder saved last in ~/.mono and, when that folder is
+        // gone, at the desktop, which here has no folder, so it refuses the chosen file with a
+        // message box. The dialogs here open in the temp folder, which stays.
+        static Ui()
+        {
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue")
+                .Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetTempPath() });
+        }
 
         // Runs the message loop, dialog keys (Tab, Enter) included, until done holds. The end is
         // asked for again on every tick, since a nested loop (a drag, a dialog) may take a request.
