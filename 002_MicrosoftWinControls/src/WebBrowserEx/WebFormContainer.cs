@@ -308,8 +308,7 @@ namespace Microsoft.WinControls.WebBrowserEx {
             }
         }
 
-        // Empty keeps the form's own colour: a form takes no transparent colour, so Transparent
-        // made InitFace throw.
+        // The work area's colour; Empty keeps the form's own.
         private Color m_backColor = Color.Empty;
         public Color BackColor {
             get {

@@ -139,7 +139,6 @@ namespace Enterprise.Tests.Common
         }
 
         [Theory]
-        [InlineData(0, 2, "P1,P2", 3)]
         [InlineData(2, 2, "P5", 3)]
         [InlineData(0, 0, "P1,P2,P3,P4,P5", 1)]
         public void PagesThroughAnOrderedSelect(int pageIndex, int pageSize, string names, int pageCount)

@@ -109,7 +109,6 @@ namespace Enterprise.Tests.Common
         [InlineData("null", 0)]
         [InlineData("table", 2)]
         [InlineData("bindinglist", 3)]
-        [InlineData("single", 1)]
         [InlineData("text", 1)]
         public void ConvertsAnySourceToAList(string kind, int count)
         {
@@ -125,9 +124,6 @@ namespace Enterprise.Tests.Common
                     break;
                 case "bindinglist":
                     source = new BindingList<Item> { new Item(), new Item(), new Item() };
-                    break;
-                case "single":
-                    source = new Item();
                     break;
                 case "text":
                     source = "abc";

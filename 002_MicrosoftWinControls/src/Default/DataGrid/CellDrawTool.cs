@@ -1359,8 +1359,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
                     // In list view, the height is fixed by the item parameters plus offsets.
                     _rowHeight = _listViewItemParameters.Height + _cellOffsetHeight;
                 }
-                // A height under the row's minimum is refused, as Windows does; Mono would clamp it
-                // and repaint the grid without end.
+                // Only a height of at least the row's minimum is set; the row refuses a lower one.
                 if (_rowHeight >= row.MinimumHeight) row.Height = _rowHeight;
                 // The stored height excludes the current-row extra, so the row can return to its
                 // normal height when it stops being current.
