@@ -5,11 +5,8 @@ using System.Windows.Forms;
 namespace Microsoft.WinControls.Default.DataGrid
 {
     /// <summary>
-    /// Per-cell settings are stored in Style.Tag, and the type of object found there decides what
-    /// each getter reads. The hot area, enable, offset height and spinner members use
-    /// CellPropertyExData; the icon members use ColumnPropertyExData. The two groups therefore
-    /// can't share one cell: once one kind owns the tag, setters of the other kind fail on a null
-    /// cast, and getters of the other kind return their defaults.
+    /// Per-cell settings are stored in Style.Tag as one CellPropertyExData; getters return their
+    /// defaults when the tag is missing or of another type.
     /// </summary>
     public static class DataGridViewCellExtension
     {
@@ -92,14 +89,13 @@ namespace Microsoft.WinControls.Default.DataGrid
         }
 
         /// <summary>
-        /// Reads the icon through ColumnPropertyExData, not CellPropertyExData, so it returns null
-        /// on a cell that holds only cell data.
+        /// Returns null when no icon was set on this cell.
         /// </summary>
         public static Image GetIcon(this DataGridViewCell _cell)
         {
             if (_cell.Style != null && _cell.Style.Tag != null)
             {
-                ColumnPropertyExData data = _cell.Style.Tag as ColumnPropertyExData;
+                CellPropertyExData data = _cell.Style.Tag as CellPropertyExData;
                 return data == null || data.DecorateData == null ? null : data.DecorateData.Icon;
             }
 
@@ -114,10 +110,10 @@ namespace Microsoft.WinControls.Default.DataGrid
         {
             if (_cell.Style.Tag == null)
             {
-                _cell.Style.Tag = new ColumnPropertyExData();
+                _cell.Style.Tag = new CellPropertyExData();
             }
 
-            ColumnPropertyExData data = _cell.Style.Tag as ColumnPropertyExData;
+            CellPropertyExData data = _cell.Style.Tag as CellPropertyExData;
             if (data.DecorateData == null)
             {
                 data.DecorateData = new CellDecorateData();
@@ -162,5 +158,6 @@ namespace Microsoft.WinControls.Default.DataGrid
         public List<Microsoft.WinControls.Common.HotArea> HotAreas { get; set; }
         public bool IsHideNumericSpinner { get; set; }
         public int OffsetHeight { get; set; }
+        public CellDecorateData DecorateData { get; set; }
     }
 }

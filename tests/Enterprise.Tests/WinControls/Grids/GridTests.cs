@@ -48,6 +48,10 @@ namespace Enterprise.Tests.WinControls.Grids
                 grid.SetCheckedStatus(true);
                 grid.SwitchCellCheckStatus(4);
                 grid.SetRowColor(1, Color.Black, Color.Yellow);
+                var icon = new Bitmap(10, 10);
+                using (var g = Graphics.FromImage(icon)) g.Clear(Color.Red);
+                grid.Rows[3].Cells[1].SetIcon(icon);
+                grid.SetCellEnable(3, 1, false);
                 Ui.Pump();
 
                 Assert.Equal(5, grid.RowCount);
@@ -55,6 +59,12 @@ namespace Enterprise.Tests.WinControls.Grids
                 Assert.Equal("g0,g1,g3", grid.GetCheckedIds());
                 var cell = grid.GetCellDisplayRectangle(1, 1, false);
                 Assert.Equal(Color.Yellow.ToArgb(), Ui.PixelAt(grid, new Point(cell.Right - 5, cell.Top + cell.Height / 2)).ToArgb());
+                // The disabled cell still shows its icon, under the disabled colour.
+                cell = grid.GetCellDisplayRectangle(1, 3, false);
+                var drawn = Ui.PixelAt(grid, new Point(cell.Left + 6, cell.Top + cell.Height / 2));
+                var masked = Ui.PixelAt(grid, new Point(cell.Right - 5, cell.Top + cell.Height / 2));
+                Assert.True(drawn.R - drawn.G > 40);
+                Assert.Equal(Color.WhiteSmoke.ToArgb(), masked.ToArgb());
             }
         }
 
