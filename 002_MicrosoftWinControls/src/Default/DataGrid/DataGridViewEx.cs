@@ -3359,6 +3359,7 @@ namespace Microsoft.WinControls.Default.DataGrid
                 frm.Tag = column;
                 frm.Config = filter;
                 frm.AfterConfirm = filterDialog_confirm;
+                frm.AfterVisibleChanged = filterDialog_visibleChanged;
                 column.HeaderCell.Tag = frm;
             }
             frm.Location = point;

@@ -101,6 +101,11 @@ namespace Enterprise.Tests.WinControls.Grids
                 Ui.Pump();
                 var popup = (FrmColumnFilter)grid.Columns["Kind"].HeaderCell.Tag;
                 Assert.True(popup.Visible);
+                // The header takes the popup's dark colours while it is open, and its own after.
+                var header = grid.GetCellDisplayRectangle(2, -1, false);
+                var corner = new Point(header.Right - 4, header.Top + 4);
+                var plain = Ui.PixelAt(grid, new Point(header.Left - 4, header.Top + 4));
+                Assert.True(Ui.PixelAt(grid, corner).R < 40);
                 var labels = Ui.All<Label>(popup).ToList();
                 Assert.Equal(new[] { "全部", "水果", "蔬菜" }, labels.Select(l => l.Text).OrderBy(t => options.FindIndex(o => o.Name == t)));
 
@@ -108,6 +113,7 @@ namespace Enterprise.Tests.WinControls.Grids
                 Ui.Pump();
 
                 Assert.False(popup.Visible);
+                Assert.Equal(plain, Ui.PixelAt(grid, corner));
                 Assert.Equal("Kind", filtered.Name);
                 Assert.Same(options[1], chosen);
             }
