@@ -158,8 +158,8 @@ namespace Microsoft.WinControls
             this.txtCurrentIndex.Text = "0";
             this.txtCurrentIndex.ToolTipText = "目前的位置";
             this.txtCurrentIndex.BorderStyle = BorderStyle.None;
-            // Only Leave raises PageChanged. Click runs txtCurrentIndex_ValueChanged, which checks
-            // and stores the typed page without raising it.
+            // Leave and Click both commit the typed page through PageIndex, which raises
+            // PageChanged only when the page changes.
             this.txtCurrentIndex.Leave += new System.EventHandler(this.txtCurrentIndex_Leave);
             this.txtCurrentIndex.Click += new System.EventHandler(this.txtCurrentIndex_ValueChanged);
             this.txtCurrentIndex.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtCurrentIndex_KeyDown);
@@ -413,14 +413,14 @@ namespace Microsoft.WinControls
             if (!Microsoft.Common.Tool.IsNumeric(this.txtCurrentIndex.Text, false)) return;
             this.m_isChanging = true;
             // A number outside 1..m_pageCount puts the current page back into the box. An in-range
-            // number is stored without raising PageChanged.
+            // number becomes the page.
             if (Convert.ToInt32(this.txtCurrentIndex.Text) > this.m_pageCount || Convert.ToInt32(this.txtCurrentIndex.Text) < 1)
             {
                 this.txtCurrentIndex.Text = this.m_pageIndex.ToString();
                 this.m_isChanging = false;
                 return;
             }
-            this.m_pageIndex = Convert.ToInt32(Convert.ToInt32(this.txtCurrentIndex.Text));
+            this.PageIndex = Convert.ToInt32(Convert.ToInt32(this.txtCurrentIndex.Text));
             SetEnabled();
             this.m_isChanging = false;
         }
@@ -445,13 +445,6 @@ namespace Microsoft.WinControls
             {
                 this.txtCurrentIndex.Text = m_pageIndex.ToString();
                 return;
-            }
-            // Reached for every valid page, including the one already shown, so PageChanged fires
-            // on each leave, in addition to any raise from the PageIndex setter above.
-            if (PageChanged != null)
-            {
-                SetEnabled();
-                PageChanged(sender, e);
             }
         }
         private void txtCurrentIndex_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

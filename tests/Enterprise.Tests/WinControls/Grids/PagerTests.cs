@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Microsoft.Common;
 using Microsoft.WinControls;
 using Xunit;
+using X = Enterprise.Tests.WinControls.Inputs.Ui;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
@@ -44,24 +45,35 @@ namespace Enterprise.Tests.WinControls.Grids
         }
 
         [Fact]
-        public void Toolbar_page_bar_counts_the_pages_and_steps_to_the_next()
+        public void Toolbar_page_bar_counts_the_pages_and_reports_each_page_it_moves_to_once()
         {
             var strip = new ToolStrip();
+            var other = new TextBox { Top = 100 };
             var bar = new ToolbarPageBar();
-            var changes = 0;
-            bar.PageChanged += (s, e) => changes++;
-            using (Ui.Show(strip))
+            var pages = new List<int>();
+            bar.PageChanged += (s, e) => pages.Add(bar.PageIndex);
+            using (var form = X.Host())
             {
+                form.Controls.Add(strip);
+                form.Controls.Add(other);
                 bar.Init(strip);
                 bar.PageSize = 10;
-                bar.RecNum = 35;
+                bar.RecNum = 350;
                 Thread.Sleep(600);
                 strip.Items["btnNext"].PerformClick();
-
-                Assert.Equal(4, bar.PageCount);
-                Assert.Equal(2, bar.PageIndex);
-                Assert.Equal(1, changes);
+                Assert.Equal(35, bar.PageCount);
                 Assert.Equal("2", strip.Items["txtCurrentIndex"].Text);
+
+                // Into the page box and out again leaves the page; a digit typed after its 2 and
+                // then leaving goes to page 23.
+                var box = strip.Items["txtCurrentIndex"].Bounds;
+                X.Click(strip, box.Right - 3, box.Top + box.Height / 2);
+                X.Click(other);
+                X.Click(strip, box.Right - 3, box.Top + box.Height / 2);
+                X.Type("3");
+                X.Click(other);
+
+                Assert.Equal(new[] { 2, 23 }, pages);
             }
         }
 
