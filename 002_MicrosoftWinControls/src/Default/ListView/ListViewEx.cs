@@ -732,6 +732,8 @@ namespace Microsoft.WinControls.Default.ListView
                 icc.Visible = true;
                 return;
             }
+            // Cards kept from an earlier page stay hidden unless this page's rows fill them.
+            m_items.ForEach(x => x.Visible = false);
             Graphics g = this.CreateGraphics();            
             // The type is compared by its simple name. A DataTable gives one item per row. Other
             // sources are converted to a list of objects.
@@ -815,6 +817,7 @@ namespace Microsoft.WinControls.Default.ListView
                 item.Width = s.Width;
             }
             item.Height = s.Height;
+            item.Visible = true;
             if (isNewCreated)
             {
                 this.icc.Controls.Add(item);

@@ -52,6 +52,12 @@ namespace Enterprise.Tests.WinControls.Grids
                 Assert.Equal(goods, shown.Select(c => c.Data));
                 Assert.Same(goods[2], clicked);
                 Assert.Equal(new[] { 1 }, pages);
+
+                // The last page holds fewer rows: only their cards show.
+                var last = Goods(3);
+                cards.ShowData(new PaginationResult<List<Row>> { Data = last, RecNum = 60, PageIndex = 1 });
+                Ui.Pump();
+                Assert.Equal(last, Ui.All<DefaultViewItem>(cards).Where(c => c.Visible).Select(c => c.Data));
             }
         }
 
