@@ -248,19 +248,9 @@ namespace Microsoft.WinControls.Default.CheckedSet
         [Browsable(false)]
         public int Count
         {
-            // A DataTable source takes precedence over a list; with neither loaded the count is 0.
             get
             {
-                if (m_dataTable != null)
-                {
-                    return m_dataTable.Rows.Count;
-                }
-                else if (m_dataList != null)
-                {
-                    return m_dataList.Count;
-                }
-
-                return 0;
+                return m_items.Count;
             }
         }
 

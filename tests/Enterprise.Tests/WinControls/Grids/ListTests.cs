@@ -98,9 +98,12 @@ namespace Enterprise.Tests.WinControls.Grids
                 set.AddItem(added);
                 Assert.Same(added, goods[12]);
                 Assert.Same(added, set.CurrentItem.Data);
+                Assert.Equal(13, set.Count);
 
                 set.RemoveItem();
-                Assert.Equal(12, goods.Count);
+                set.RemoveItem();
+                Assert.Equal(11, goods.Count);
+                Assert.Equal(11, set.Count);
                 Assert.DoesNotContain(added, goods);
             }
         }
