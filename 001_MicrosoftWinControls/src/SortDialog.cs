@@ -438,7 +438,9 @@ namespace Microsoft.WinControls
 				{
 					m_sortView[rowIndex]["IsDesc"] = !(bool)m_sortView[rowIndex]["IsDesc"];
 
-					dgList.CurrentCell.ReadOnly = false;
+					// Mono's check box cell toggles itself after Click as well, so there it stays
+					// read-only and this toggle is the only one.
+					dgList.CurrentCell.ReadOnly = Type.GetType("Mono.Runtime") != null;
 				}
 				else
 				{

@@ -8,6 +8,7 @@ using Microsoft.WinControls;
 using Microsoft.WinControls.Default.CheckedSet;
 using Microsoft.WinControls.Default.ListView;
 using Xunit;
+using X = Enterprise.Tests.WinControls.Inputs.Ui;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
@@ -121,25 +122,34 @@ namespace Enterprise.Tests.WinControls.Grids
                 }
             };
             var columns = 0;
-            dialog.Shown += (s, e) =>
+            X.OnDialog("SortDialog", d =>
             {
+                var list = (DataGridView)Ui.Find(d, "dgList");
+                columns = list.Columns.Count;
+                Func<int, int, Point> middle = (row, column) =>
+                {
+                    var r = list.GetCellDisplayRectangle(column, row, false);
+                    return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+                };
                 try
                 {
-                    var list = (DataGridView)Ui.Find(dialog, "dgList");
-                    columns = list.Columns.Count;
-                    list.CurrentCell = list.Rows[1].Cells[1];
-                    Ui.Raise(list, "OnDoubleClick", EventArgs.Empty);
-                    list.CurrentCell = list.Rows[0].Cells[1];
-                    Ui.Raise(list, "OnDoubleClick", EventArgs.Empty);
-                    list.CurrentCell = list.Rows[1].Cells[2];
-                    Ui.Click(list);
-                    ((Button)Ui.Find(dialog, "btnConfirm")).PerformClick();
+                    // A first click into the dialog just shown, as Mono under Xvfb at times loses
+                    // that press; then Price and Name numbered by double clicks, and Price's
+                    // descending tick.
+                    X.Click(list, middle(1, 1).X - 10, middle(1, 1).Y);
+                    foreach (var p in new[] { middle(1, 1), middle(0, 1) })
+                    {
+                        var at = list.PointToScreen(p);
+                        X.X("mousemove " + at.X + " " + at.Y + " click --repeat 2 --delay 80 1");
+                    }
+                    X.Click(list, middle(1, 2).X, middle(1, 2).Y);
+                    X.Click(Ui.Find(d, "btnConfirm"));
                 }
                 finally
                 {
-                    if (dialog.DialogResult == DialogResult.None) dialog.Close();
+                    if (d.DialogResult == DialogResult.None) d.Close();
                 }
-            };
+            });
 
             Assert.Equal(DialogResult.OK, dialog.ShowDialog());
             Ui.Pump(0);
