@@ -115,6 +115,7 @@ namespace Microsoft.WinControls.Composite.Navigate
         public override void ClearFilter()
         {
             tree.SelectedNode = null;
+            tree.ClearChecked();
         }
 
         /// <summary>

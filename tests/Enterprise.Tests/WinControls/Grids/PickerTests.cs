@@ -13,6 +13,7 @@ using Microsoft.WinControls.Default;
 using Microsoft.WinControls.Default.CheckBoxList;
 using Microsoft.WinControls.Default.GroupSelect;
 using Xunit;
+using X = Enterprise.Tests.WinControls.Inputs.Ui;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
@@ -51,6 +52,17 @@ namespace Enterprise.Tests.WinControls.Grids
                 Assert.Equal("产地", ((BlockConfig)filter.Config).Title);
                 Assert.Same(places[0], ((List<object>)filter.Data).Single());
                 Assert.Equal("■产地（北京）", navigator.GetFilterSummary());
+
+                // A checked tree node is a filter too, until the navigator is cleared.
+                var treeBlock = blocks.Single(b => b is TreeBlock);
+                X.Click(treeBlock.lblTitle);
+                var tree = Ui.All<TreeViewEx>(treeBlock).Single();
+                var node = tree.Nodes[0].Bounds;
+                X.Click(tree, node.X + 5, node.Y + node.Height / 2);
+                Assert.Equal(2, navigator.GetFilter().Count);
+                navigator.ClearFilter();
+                Assert.Empty((List<object>)((FilterItemData)navigator.GetFilter().Single()).Data);
+                Assert.Equal("", navigator.GetFilterSummary());
             }
         }
 
