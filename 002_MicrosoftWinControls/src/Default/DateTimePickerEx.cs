@@ -112,11 +112,13 @@ namespace Microsoft.WinControls.Default
             }
             set
             {
+                bool isChanged = m_value != value;
                 m_value = value;
                 if (this.dtp != null)
                 {
                     this.dtp.Value = value;
                 }
+                if (isChanged && this.ValueChanged != null) this.ValueChanged(this, EventArgs.Empty);
             }
         }
 

@@ -122,6 +122,8 @@ namespace Enterprise.Tests.WinControls.Grids
         public void Date_picker_takes_the_day_clicked_in_its_calendar()
         {
             var picker = new DateTimePickerEx { Location = new Point(10, 10), Size = new Size(220, 33), ReadOnly = true, Format = "yyyy-MM-dd", Value = new DateTime(2024, 3, 15) };
+            var changes = new List<DateTime>();
+            picker.ValueChanged = (s, e) => changes.Add(picker.Value);
             using (Ui.Show(picker, 600, 500))
             {
                 picker.InitFace();
@@ -136,6 +138,7 @@ namespace Enterprise.Tests.WinControls.Grids
                 Ui.Pump();
 
                 Assert.Equal(new DateTime(2024, 3, 14), picker.Value);
+                Assert.Equal(new[] { new DateTime(2024, 3, 14) }, changes);
                 Assert.Equal("2024-03-14", Ui.All<TextBox>(picker).Single().Text);
                 Assert.False(calendar.Visible);
                 calendar.Dispose();
