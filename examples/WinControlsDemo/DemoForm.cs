@@ -133,7 +133,7 @@ namespace WinControlsDemo
             designer.AfterDataChanged = (s, e) => editor.RefreshData(designer.GetSelectedObjects());
             editor.PropertyChanged = (s, e) => designer.RefreshFace();
             form.Controls.AddRange(new Control[] { designer, editor, tools });
-            form.KeyDown += (s, e) => designer.ProcessKeys(e.KeyData);
+            form.KeyDown += (s, e) => { if (!editor.IsProcessing) designer.ProcessKeys(e.KeyData); };
             form.Shown += (s, e) => designer.InitFace();
             form.Show();
         }
