@@ -302,9 +302,11 @@ namespace Microsoft.WinControls.Default.TitleBars
         public void Add(TitleData _titleData, bool _isAsCurrentItem)
         {
             // The data is appended to Items before its control is built; ResetItems then rebuilds
-            // Items from control order.
+            // Items from control order. The graphics are made first: on a strip not yet on a form,
+            // Mono makes the handle then and raises Load, whose Create builds the tabs in Items.
+            Graphics g = this.CreateGraphics();
             Items.Add(_titleData);
-            TitleBar item = Add(_titleData, this.CreateGraphics());
+            TitleBar item = Add(_titleData, g);
             SetLayer(item, _isAsCurrentItem);
             // false excludes the new tab itself when finding the last visible tab, so it counts as
             // lying past the visible range.

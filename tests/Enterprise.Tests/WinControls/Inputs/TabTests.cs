@@ -37,16 +37,20 @@ namespace Enterprise.Tests.WinControls.Inputs
             using (var form = Ui.Host())
             {
                 var clicked = new List<string>();
-                var tabs = Tabs(form, clicked, "首页");
+                var tabs = new TitleControl { Dock = DockStyle.Top };
+                tabs.ItemClick += (s, e) => clicked.Add(((TitleData)s).Text);
+                // Tabs opened before the strip is placed on the form show once each too.
+                tabs.Add(new TitleData { Text = "首页" }, true);
+                tabs.Add(new TitleData { Text = "订单" }, true);
+                form.Controls.Add(tabs);
                 int closed = 0;
                 tabs.ItemClosed += (s, e) => closed++;
-                tabs.Add(new TitleData { Text = "订单" }, true);
                 tabs.Add(new TitleData { Text = "客户资料" }, true);
                 Ui.Pump(100);
                 Assert.Equal(new[] { "首页", "订单", "客户资料" }, Texts(tabs));
 
                 Ui.Click(Tab(tabs, "首页"), 12, 8);
-                Assert.Equal(new[] { "订单", "客户资料", "首页" }, clicked);
+                Assert.Equal(new[] { "首页", "订单", "客户资料", "首页" }, clicked);
 
                 Ui.Click(tabs.Controls["pnlButtonsContainer"].Controls["btnClose"]);
                 Assert.Equal(new[] { "订单", "客户资料" }, Texts(tabs));
