@@ -424,10 +424,11 @@ namespace Microsoft.WinControls.Default.KeyBoard
         protected void keyMouseDown(object sender, MouseEventArgs e)
         {
             // The linked control only takes focus back when an icon opens the keyboard, so
-            // SendKeys input goes to that control.
+            // SendKeys input goes to that control. Under Mono a control whose inner box holds the
+            // focus is left alone, as focusing it again selects all its text.
             if (this.KeyBoardIcon != null)
             {
-                if (LinkControl != null && !LinkControl.Focused)
+                if (LinkControl != null && !LinkControl.Focused && (Environment.OSVersion.Platform == PlatformID.Win32NT || !LinkControl.ContainsFocus))
                 {
                     LinkControl.Focus();
                 }
@@ -831,7 +832,14 @@ namespace Microsoft.WinControls.Default.KeyBoard
                     _applyedBS = true;
                 }
             }
-            if(!_applyedBS)
+            if (!_applyedBS && _textBox != null && Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // Mono's SendKeys types {Delete} as ".", so there the selection, or else the
+                // character after the caret, is removed directly.
+                _textBox.SelectionLength = Math.Max(_textBox.SelectionLength, 1);
+                _textBox.SelectedText = "";
+            }
+            else if(!_applyedBS)
             {
                 SendKeys.Send("{Delete}");
             }

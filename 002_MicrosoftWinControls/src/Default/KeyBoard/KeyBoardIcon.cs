@@ -177,11 +177,11 @@ namespace Microsoft.WinControls.Default.KeyBoard
             }
             set
             {
+                m_linkControl = value;
                 if (m_linkControl is TextBoxUC)
                 {
                     (m_linkControl as TextBoxUC).KeyBoardIcon = this;
                 }
-                m_linkControl = value;
             }
         }
 
@@ -483,7 +483,7 @@ namespace Microsoft.WinControls.Default.KeyBoard
             }
             // The link control's own select-on-enter setting is saved and then turned off before
             // focusing it, so giving it focus from the icon does not select its text.
-            // DelayLostFocus later writes IsSelectTextWhenEnter back to the control.
+            // DelayLostFocus later writes the saved setting back to the control.
             if (m_linkControl != null)
             {
                 m_isSelectTextWhenEnter = m_linkControl.GetValue<bool>("IsSelectTextWhenEnter");
@@ -756,7 +756,7 @@ namespace Microsoft.WinControls.Default.KeyBoard
             }
             if (m_linkControl != null)
             {
-                m_linkControl.SetProperty("IsSelectTextWhenEnter", IsSelectTextWhenEnter);
+                m_linkControl.SetProperty("IsSelectTextWhenEnter", m_isSelectTextWhenEnter);
             }
             if (m_form != null)
             {

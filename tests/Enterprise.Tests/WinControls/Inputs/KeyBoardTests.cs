@@ -43,16 +43,22 @@ namespace Enterprise.Tests.WinControls.Inputs
                 var icon = Icon(form, KeyBoarType.Numeric, box);
                 Assert.True(icon.PopupForm.Visible);
 
-                Tap(icon, "1 2 3 delete");
+                Tap(icon, "delete 1 2 3 delete");
                 Assert.Equal("12", box.Text);
                 Tap(icon, "enter");
                 Assert.False(icon.PopupForm.Visible);
                 Assert.True(next.Focused);
+
+                // Back in the box, its text is selected again, so typing replaces it.
+                Ui.Click(box);
+                Assert.True(Ui.Until(() => box.TextBox.SelectedText == "12"));
+                Ui.Type("5");
+                Assert.Equal("5", box.Text);
             }
         }
 
         [Theory]
-        [InlineData(KeyBoarType.Money, "2 0 50", "70")]
+        [InlineData(KeyBoarType.Money, "1 5 100 10", "125")]
         [InlineData(KeyBoarType.Default, "a CAPSLOCK A", "aA")]
         [InlineData(KeyBoarType.Numeric, "7 clear", "")]
         public void EachKeyboardsOwnKeysWork(KeyBoarType type, string codes, string text)
@@ -67,15 +73,23 @@ namespace Enterprise.Tests.WinControls.Inputs
         }
 
         [Fact]
-        public void ClickingIntoAnotherFieldHidesTheKeyboard()
+        public void LeavingTheBoxHidesTheKeyboard()
         {
             using (var form = Ui.Host())
             {
                 var other = new TextBox { Location = new Point(20, 320) };
                 form.Controls.Add(other);
-                var icon = Icon(form, KeyBoarType.Numeric, new TextBoxUC());
+                var box = new TextBoxUC();
+                // The form moves on by itself once an amount of more than one figure is picked.
+                box.TextBox.TextChanged += (s, e) => { if (box.Text.Length > 1) other.Focus(); };
+                var icon = Icon(form, KeyBoarType.Money, box);
                 Tap(icon, "8");
                 Ui.Click(other);
+                Assert.True(Ui.Until(() => !icon.PopupForm.Visible, 1000));
+
+                Ui.Click(icon);
+                Tap(icon, "100");
+                Assert.True(other.Focused);
                 Assert.True(Ui.Until(() => !icon.PopupForm.Visible, 1000));
             }
         }
