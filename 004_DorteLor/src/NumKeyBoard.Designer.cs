@@ -242,7 +242,8 @@ namespace DorteLor
             // NumKeyBoard
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Under Mono, whose fonts differ, the keypad is not scaled, so its keys fit its fixed size.
+            this.AutoScaleMode = System.Type.GetType("Mono.Runtime") != null ? System.Windows.Forms.AutoScaleMode.None : System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Transparent;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.Controls.Add(this.panel1);

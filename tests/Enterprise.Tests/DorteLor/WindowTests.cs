@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -148,11 +149,18 @@ namespace Enterprise.Tests.DorteLor
                 .Invoke(f, new object[] { new KeyEventArgs(key) });
         }
 
-        // A click on a key of the on-screen keypad.
+        static int clicks;
+
+        // A click on a key of the on-screen keypad, a pixel off the last one, as Mono takes two
+        // quick clicks at one point for a double click.
         static Action<Form> Click(string key)
         {
-            return f => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Find<Panel>(f, key), new object[] { EventArgs.Empty });
+            return f =>
+            {
+                var panel = Find<Panel>(f, key);
+                var p = panel.PointToScreen(new System.Drawing.Point(panel.Width / 2 + clicks++ % 2, panel.Height / 2));
+                Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1").Dispose();
+            };
         }
 
         // A scanner types the code into the code box, then presses Enter.
@@ -315,8 +323,8 @@ namespace Enterprise.Tests.DorteLor
             Assert.False(File.Exists(ini));
         }
 
-        // The keypad types 1000.5 over the incoming 1200.00 and pays; as the amount is 1000 or more,
-        // the server lets the buyer confirm and the wait window polls.
+        // The keypad types 1000.5 over the incoming 1200.00 (a 9 taken back) and pays; as the
+        // amount is 1000 or more, the server lets the buyer confirm and the wait window polls.
         [Fact]
         public void P17_TheKeypadTypesTheAmountAndPays()
         {
@@ -328,6 +336,8 @@ namespace Enterprise.Tests.DorteLor
                 On("FrmMain", Click("panelNum1"), f => Find<Control>(f, "txtAmt").Focused),
                 On("FrmMain", Click("panelNum0"), amountIs("1")),
                 On("FrmMain", Click("panelNum0"), amountIs("10")),
+                On("FrmMain", Click("panelNum9"), amountIs("100")),
+                On("FrmMain", Click("panelBack"), amountIs("1009")),
                 On("FrmMain", Click("panelNum0"), amountIs("100")),
                 On("FrmMain", Click("panelDot"), amountIs("1000")),
                 On("FrmMain", Click("panelNum5"), amountIs("1000.")),
