@@ -13,6 +13,11 @@ namespace Enterprise.Tests.DorteLor
 
         public PayServerFixture()
         {
+            // The flow numbers start again each run, so an earlier run's history on the same day
+            // can hold the same order numbers (the grid then finds two rows for one order).
+            var history = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvmetorPayHistoryOrder");
+            if (Directory.Exists(history))
+                Directory.Delete(history, true);
             var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PayServer.exe") + "\" " + GParam._evmetorPayPort)
             {
                 UseShellExecute = false,
