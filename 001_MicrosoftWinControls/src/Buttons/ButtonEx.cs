@@ -479,22 +479,22 @@ namespace Microsoft.WinControls.Buttons
                 ArcArgsData arcArgsData = GraphicsTool.ConvertToArcArguments(this.ArcAnchor, this.Radius);
                 // Width and height are cut by one so the right and bottom edges of the fill stay
                 // inside the control.
-                Rectangle clip = new Rectangle(e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+                Rectangle clip = new Rectangle(this.ClientRectangle.Left, this.ClientRectangle.Top, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                 BorderTool.FillArcArea(e.Graphics, clip, backColor, this.Parent.BackColor, arcArgsData);
 
-                BorderTool.ClipBorder(g, e.ClipRectangle, backColor, Radius);
+                BorderTool.ClipBorder(g, this.ClientRectangle, backColor, Radius);
 
                 //边界
-                BorderTool.DrawArcBorder(e.Graphics, e.ClipRectangle, borcerColor, Radius);
+                BorderTool.DrawArcBorder(e.Graphics, this.ClientRectangle, borcerColor, Radius);
 
 
                 //图片
                 if (this.Image != null)
                 {
                     Rectangle img = GetImageArea(e);
-                    // The Bitmap is cached on first paint and never reset, so a later Image
-                    // assignment is not drawn here; a non-Bitmap Image gives a null cache.
-                    if (m_img == null)//引用类型的Bitmap对象由本控件令生成并声明，其他对象不要直向其赋值
+                    // The Bitmap is cached and replaced whenever Image changes; a non-Bitmap
+                    // Image gives a null cache.
+                    if (m_img != this.Image)//引用类型的Bitmap对象由本控件令生成并声明，其他对象不要直向其赋值
                         m_img = this.Image as Bitmap;//必须转成Bitmap对象才能进行透明化和灰度处理
                     Bitmap b;
                     if (IsProcessTransparentBackground == false)
@@ -510,6 +510,8 @@ namespace Microsoft.WinControls.Buttons
                         b = this.Enabled || IsProcessImageWhenDisable == false ? GraphicsTool.GetTransparentBackgroundImage(m_img) : GraphicsTool.GetDisableImage(m_img, true, m_imageGrayLevelWhenDisable);
                     }
                     e.Graphics.DrawImage(b, img.Left, img.Top);
+                    if (b != m_img)
+                        b.Dispose();
                 }
            
 
@@ -529,9 +531,9 @@ namespace Microsoft.WinControls.Buttons
             #endregion
 
             #region 外侧提醒圆圈
-            // Once the badge exists, a paint only refreshes it; its position and colours are set
-            // by RefreshTip.
-            if (m_tipButton != null)
+            // While the badge stays hidden, a paint only refreshes it; otherwise its position,
+            // count and colours are set by RefreshTip.
+            if (m_tipButton != null && !m_tipButton.Visible && (Tip.Count == 0 || this.Parent == null))
             {
                 m_tipButton.Refresh();
                 return;
@@ -584,8 +586,8 @@ namespace Microsoft.WinControls.Buttons
             // A one-pixel right and down shift while the mouse is over the button gives a pressed
             // look.
             int l = m_isIn ? 1 : 0;
-            // Vertical centring: a 30 px clip with 14 px of text gives (30-14)/2-1 = 7.
-            int t = (e.ClipRectangle.Height - (int)e.Graphics.MeasureString(this.Text, this.Font).Height) / 2 - 1;
+            // Vertical centring: a 30 px client area with 14 px of text gives (30-14)/2-1 = 7.
+            int t = (this.ClientRectangle.Height - (int)e.Graphics.MeasureString(this.Text, this.Font).Height) / 2 - 1;
             t = m_isIn ? t + 1 : t;
             t += TextOffsetY;
 
@@ -595,10 +597,10 @@ namespace Microsoft.WinControls.Buttons
                 t = 0;
             }
 
-            int w = e.ClipRectangle.Width;
-            // Height is the clip height minus both margins plus TextOffsetY, so the offset moves
+            int w = this.ClientRectangle.Width;
+            // Height is the client height minus both margins plus TextOffsetY, so the offset moves
             // the top edge and also stretches the box.
-            return new Rectangle(l + TextOffsetX, t, w, e.ClipRectangle.Height - 2 * t + TextOffsetY);
+            return new Rectangle(l + TextOffsetX, t, w, this.ClientRectangle.Height - 2 * t + TextOffsetY);
 
 
         }
@@ -695,19 +697,14 @@ namespace Microsoft.WinControls.Buttons
             LabelCircle tipButton = m_tipButton; ;
             if (m_tipButton == null)
             {
-                // Radius, colours and position are copied only when the badge is created, so later
-                // changes to Tip, or a move of the button, do not move the badge.
+                // Radius and colours are copied only when the badge is created, so later
+                // changes to Tip do not restyle the badge.
                 tipButton = m_tipButton = new LabelCircle();
                 tipButton.Radius = Tip.Radius;
                 tipButton.ForeColor = Tip.ForeColor;
                 tipButton.BackColor = Color.Transparent;
                 tipButton.CircleColor = Tip.BackColor;
                 tipButton.CustomMouseDown = new MouseEventHandler(tip_mousedown);
-                int radius = Tip.Radius;
-                // The badge centre sits on the top-right corner: Left 10, Width 80, radius 8 gives
-                // 82 before OffseX.
-                tipButton.Left = this.Left + this.Width - radius + Tip.OffseX;
-                tipButton.Top = this.Top - radius + Tip.OffsetY;
                 tipButton.Text = Tip.Count.ToString();
 
                 // The badge is added to the parent, not to the button, so it can reach past the
@@ -716,6 +713,11 @@ namespace Microsoft.WinControls.Buttons
                 tipButton.BringToFront();
             }
 
+            int radius = Tip.Radius;
+            // The badge centre sits on the top-right corner: Left 10, Width 80, radius 8 gives
+            // 82 before OffseX.
+            tipButton.Left = this.Left + this.Width - radius + Tip.OffseX;
+            tipButton.Top = this.Top - radius + Tip.OffsetY;
             tipButton.Visible = true;
             // This uses the focus flag set in OnEnter/OnLeave, not Focused as OnPaint does.
             tipButton.ClipBackColor = m_isFocused ? FocusBackColor : this.BackColor;
