@@ -191,8 +191,9 @@ namespace Microsoft.WinControls
 			int Six = (m_curMonth-1) % 6;//month cells index
 			Label lbl = cells[Six];
 			lbl.ForeColor = Color.FromArgb(97, 167, 246);
-			// Only the selected tab's text is rewritten; the other tabs keep the labels from
-			// FillMonthCells or the designer.
+			// All tabs are relabelled for the half-year of m_curMonth before the selected one
+			// is marked.
+			FillMonthCells(m_curMonth < 7 ? 1 : 7);
 			lbl.Text = m_curMonth + "月";
 			lbl.Tag = "1";
 		}
