@@ -445,12 +445,12 @@ namespace Microsoft.WinControls
             {
                 case "DataTable":
                     DataTable _dataTable = _dg.DataSource as DataTable;
-                    if (_dataTable.Columns.Contains(_dg.RowStateIconFieldName))
+                    DataRowView _rowView = _data as DataRowView;
+                    if (_rowView != null && _dataTable.Columns.Contains(_dg.RowStateIconFieldName))
                     {
-                        // This indexes the table by grid row index, which assumes the grid rows
-                        // and table rows are in the same order with no sorting or filtering in
-                        // between.
-                        _iconName = _dataTable.Rows[e.RowIndex][_dg.RowStateIconFieldName].ToString();
+                        // The row bound to this grid row is read directly, so sorting or
+                        // filtering in between does not change which row is used.
+                        _iconName = _rowView[_dg.RowStateIconFieldName].ToString();
                     }
                     break;
                 case "DataView":
@@ -924,9 +924,9 @@ namespace Microsoft.WinControls
                 {
                     _height = (int)_size.Height;
                 }
-                // The last item closes its line only when the line height is zero, so a final line
-                // without FillLine adds no height.
-                if (_item.FillLine || (_height == 0 && _item == _lastItem))
+                // The last item always closes its line, so a final line without FillLine still
+                // adds its height.
+                if (_item.FillLine || _item == _lastItem)
                 {
                     _heightBegin += _height;
                     _widthBegin = 0;
@@ -965,7 +965,7 @@ namespace Microsoft.WinControls
                 _size = new SizeF(_size.Width + _item.OffsetX, _size.Height + _item.OffsetY);
 
                 if ((int)_size.Height > _height) _height = (int)_size.Height;
-                if (_item.FillLine || (_height == 0 && _item == _lastItem))
+                if (_item.FillLine || _item == _lastItem)
                 {
                     _extraHeight += _height;
                     _height = 0;
