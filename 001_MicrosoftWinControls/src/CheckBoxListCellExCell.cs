@@ -175,8 +175,9 @@ namespace Microsoft.WinControls
             _cellEditor.DisabledMember = _column.DataSourceDisabledMember;
             _cellEditor.DisabledValue = _column.DataSourceDisabledValue;
 
-            // Detached before being attached again, because the editing control is reused across
-            // cells and would otherwise stack one handler per edit.
+            // Detached before being attached again, so a repeated edit of this cell does not stack a
+            // second handler; DetachEditingControl removes it when the edit ends, as the editing
+            // control is reused across cells.
             _cellEditor.AfterChecked -= new EventHandler(chkList_afterChecked);
 
             Entity.SetProperty(_cellEditor, "GridView", DataGridView);
@@ -204,6 +205,14 @@ namespace Microsoft.WinControls
             _cellEditor.AfterChecked += new EventHandler(chkList_afterChecked);
 
             _cellEditor.GridParameter.IsProcessing = false;
+        }
+
+        public override void DetachEditingControl()
+        {
+            CheckBoxListCellExCellEditingControl _cellEditor = this.DataGridView == null ? null : this.DataGridView.EditingControl as CheckBoxListCellExCellEditingControl;
+            if (_cellEditor != null)
+                _cellEditor.AfterChecked -= new EventHandler(chkList_afterChecked);
+            base.DetachEditingControl();
         }
 
         protected object GetCellData()
