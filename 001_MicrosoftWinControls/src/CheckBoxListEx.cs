@@ -472,7 +472,8 @@ namespace Microsoft.WinControls
                 }
                 if (!String.IsNullOrEmpty(StatusMember))
                 {
-                    Entity.SetComplexProperty(_chk.Tag, StatusMember, _chk.Checked ? StatusTrueValue : StatusFalseValue);
+                    foreach (CheckBoxEx _ctl in m_items)
+                        Entity.SetComplexProperty(_ctl.Tag, StatusMember, _ctl.Checked ? StatusTrueValue : StatusFalseValue);
                 }
             }
             else
@@ -513,11 +514,12 @@ namespace Microsoft.WinControls
             if (StatusFalseValue == null)
                 StatusFalseValue = "1";
 
-            // Without a data source or DisplayMember only the prompt is shown; IsProcessing stays
-            // true and the panel stays hidden on this path.
+            // Without a data source or DisplayMember only the prompt is shown.
             if (DataSource == null || String.IsNullOrEmpty(DisplayMember))
             {
                 CreateEmptyPromptText();
+                IsProcessing = false;
+                this.Visible = true;
             }
             else
             {
