@@ -515,6 +515,8 @@ namespace Microsoft.WinControls.CheckedSet
         /// </summary>
         public void Clear()
         {
+            foreach (CheckedItemDefault item in m_items)
+                item.Dispose();
             icc.Controls.Clear();
             m_startIndex = 0;
             m_curItem = null;
@@ -577,7 +579,12 @@ namespace Microsoft.WinControls.CheckedSet
                     DataTable dt = source as DataTable;
                     // For a table, _data is passed to Rows.Add, which takes an array of column
                     // values or a DataRow.
-                    dt.Rows.Add(_data);
+                    if (_data is DataRow)
+                        dt.Rows.Add((DataRow)_data);
+                    else if (_data is object[])
+                        dt.Rows.Add((object[])_data);
+                    else
+                        dt.Rows.Add(_data);
                 }
                 else
                 {
