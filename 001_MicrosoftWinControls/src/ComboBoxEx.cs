@@ -21,6 +21,7 @@ namespace Microsoft.WinControls
         public ComboBoxEx()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            InitializeComponent();
         }
 
         #region 属性
@@ -156,9 +157,11 @@ namespace Microsoft.WinControls
             switch (this.ArrowStyle)
             {
                 case ArrowStyle.TextArrow_Left:
+                    bmp.Dispose();
                     bmp = Resources.arrow_s1_left;
                     break;
                 case ArrowStyle.TextArrow_Down:
+                    bmp.Dispose();
                     bmp = Resources.arrow_s1_down;
                     break;
             }
@@ -184,6 +187,9 @@ namespace Microsoft.WinControls
             // back colour before drawing the image, hiding the native arrow.
             g.FillRectangle(sb, x - 1, 1, iw, ch - 2);
             g.DrawImage(bmp, x, y);
+            sb.Dispose();
+            bmp.Dispose();
+            g.Dispose();
         }
 
         private Color m_borderColor = Color.Silver;
