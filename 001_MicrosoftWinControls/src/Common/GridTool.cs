@@ -62,7 +62,8 @@ namespace Microsoft.WinControls.Common
                 {
                     if (isDataTable)
                     {
-                        dt.ImportRow(_dg.CurrentRow.DataBoundItem as DataRow);
+                        DataRowView drvCurrent = _dg.CurrentRow.DataBoundItem as DataRowView;
+                        if (drvCurrent != null) dt.ImportRow(drvCurrent.Row);
                     }
                     else
                     {
@@ -82,7 +83,8 @@ namespace Microsoft.WinControls.Common
                     {
                         if (isDataTable)
                         {
-                            dt.ImportRow(_dr.DataBoundItem as DataRow);
+                            DataRowView drvItem = _dr.DataBoundItem as DataRowView;
+                            if (drvItem != null) dt.ImportRow(drvItem.Row);
                         }
                         else
                         {
@@ -148,7 +150,8 @@ namespace Microsoft.WinControls.Common
                     case "double":
                         _new = (_new == "") ? "0" : _new;
                         _old = (_old == "") ? "0" : _old;
-                        if (double.Parse(_new) != double.Parse(_old))
+                        double dNew, dOld;
+                        if ((!double.TryParse(_new, out dNew) || !double.TryParse(_old, out dOld)) ? _new != _old : dNew != dOld)
                         {
                             return true;
                         }
