@@ -352,8 +352,8 @@ namespace Microsoft.WinControls.Common
         {
             TreeNode node = CreateTreeNode<T>(_list, _codeColName, _textColName, _rootNodeText, "");
             List<TreeNode> list = BrowseRoot<T>(node) as List<TreeNode>;
-            // _primaryColName defaults to null, and ConvertToDictionary needs a real key name.
-            return ConvertToDictionary(list, _primaryColName);
+            // _primaryColName defaults to null; the code property is then used as the key name.
+            return ConvertToDictionary(list, _primaryColName ?? _codeColName);
         }
 
         /// <summary>
@@ -930,7 +930,7 @@ namespace Microsoft.WinControls.Common
                 row = (DataRow)((TreeNode)(list[i])).Tag;
                 // When the node itself is included, item 0 takes the else branch with an empty
                 // filter, so the text still starts with no "OR".
-                if (i == 1)
+                if (i == 1 && filter == "")
                 {
                     if (row.Table.Columns[_filterColName].DataType.Name == "String")
                         filter = _filterColName + "='" + row[_filterColName].ToString().Replace("'", "''") + "'";
@@ -1093,12 +1093,13 @@ namespace Microsoft.WinControls.Common
                 switch(_exType)
                 {
                     case TreeClearCheckExceptionType.parent:
-                        // Both named cases keep the check on the direct children of _exNode, and
-                        // only on them. For every other value, all nodes are unchecked.
+                        // The parent case keeps the check on the direct children of _exNode, and
+                        // the node case keeps it on _exNode only. For every other value, all
+                        // nodes are unchecked.
                         if (node.Parent != _exNode) node.Checked = false;
                         break;
                     case TreeClearCheckExceptionType.node:
-                        if (node.Parent != _exNode) node.Checked = false;
+                        if (node != _exNode) node.Checked = false;
                         break;
                     default:
                         node.Checked = false;
@@ -1162,9 +1163,9 @@ namespace Microsoft.WinControls.Common
         {
             // A root or a null node gives 0.
             if (_node == null || _node.Parent == null) return 0;
-            // The count starts at 1 and adds one for each step up. For example, a child of the
-            // root gives 2 and a grandchild gives 3, while the root itself gives 0.
-            int deep = 1;
+            // The count starts at 0 and adds one for each step up. For example, a child of the
+            // root gives 1 and a grandchild gives 2, while the root itself gives 0.
+            int deep = 0;
             for (TreeNode node = _node; node.Parent != null; node = node.Parent)
             {
                 deep += 1;
@@ -1641,7 +1642,7 @@ namespace Microsoft.WinControls.Common
             }
                 
             if (node== null && _isUseCurrentNodeWhenEmpty ) node = _tree.SelectedNode;
-            return node != null ? node : _tree.SelectedNode;
+            return node;
         }
 
         /// <summary>
