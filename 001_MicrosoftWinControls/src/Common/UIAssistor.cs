@@ -422,6 +422,12 @@ namespace Microsoft.WinControls.Common
                     break;
                 default:
                     System.Collections.IList list = null;
+                    object src = _dataSource is BindingSource ? (_dataSource as BindingSource).DataSource : _dataSource;
+                    if (src is DataTable) {
+                        DataTable tbl = src as DataTable;
+                        if (tbl.Rows.Count > _rowIndex) obj = tbl.Rows[_rowIndex];
+                        break;
+                    }
                     if (_dataSource is BindingSource) {
                         // For a BindingSource, the index applies to its DataSource list, not to
                         // the BindingSource's own sorted or filtered view.
@@ -494,9 +500,10 @@ namespace Microsoft.WinControls.Common
             long key;
             foreach (Control ctl in _parent.Controls) {
                 // The key joins a five-wide Y code and then a five-wide X code, giving an order by
-                // row and then by column. Two controls at the same location make the same key, and
-                // Dictionary.Add throws on a duplicate.
+                // row and then by column. Two controls at the same location make the same key, so
+                // the later one takes the next free key.
                 key = long.Parse(Tool.ConvertToCode(ctl.Location.Y, 5) + Tool.ConvertToCode(ctl.Location.X, 5));
+                while (dic.ContainsKey(key)) key++;
                 dic.Add(key, ctl);
                 list.Add(key);
             }
