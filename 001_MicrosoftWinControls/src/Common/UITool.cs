@@ -48,6 +48,10 @@ namespace Microsoft.WinControls.Common
         {
             Form form = (Form)sender;
             Image img = form.BackgroundImage;
+            if (img == null)
+            {
+                return;
+            }
             // The image is stretched to the form's outer Width and Height.
             e.Graphics.DrawImage(img, 0, 0, form.Width, form.Height);
         }
