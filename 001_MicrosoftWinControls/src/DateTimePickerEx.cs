@@ -96,10 +96,15 @@ namespace Microsoft.WinControls
             {
                 // Value is stored first so it survives before the face exists; dtp stays null
                 // until CreateFace runs in editable mode.
+                bool changed = m_value != value;
                 m_value = value;
                 if (dtp != null)
                 {
                     dtp.Value = value;
+                }
+                if (changed && ValueChanged != null)
+                {
+                    ValueChanged(this, EventArgs.Empty);
                 }
             }
         }
@@ -276,8 +281,9 @@ namespace Microsoft.WinControls
 
             Panel pnl = container;
             ResetContainerSize();
-            // Adds another handler on every call, so calling InitFace twice fires dtpCtl_mouseDown
-            // twice per click.
+            // Removes any earlier handler first, so calling InitFace twice fires dtpCtl_mouseDown
+            // once per click.
+            pnl.MouseDown -= new MouseEventHandler(dtpCtl_mouseDown);
             pnl.MouseDown += new MouseEventHandler(dtpCtl_mouseDown);
             CreateDateTimePicker(sizef);
             CreateDropIcon(sizef, iconWidth);
