@@ -79,7 +79,7 @@ namespace Microsoft.WinControls.Default.SplitArrow
         public bool ArrowVisible
         {
             get { return m_arrowVisible; }
-            set { RefreshArrow(); m_arrowVisible = value; }
+            set { m_arrowVisible = value; this.Refresh(); }
         }
 
         public void RefreshArrow()
@@ -110,6 +110,7 @@ namespace Microsoft.WinControls.Default.SplitArrow
 
         private void DrawArrow(Graphics _g)
         {
+            if (!m_arrowVisible) return;
             if (_g == null) _g = this.CreateGraphics();
             _g.SmoothingMode = SmoothingMode.HighQuality;
             _g.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
