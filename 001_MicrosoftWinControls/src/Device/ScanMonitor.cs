@@ -27,6 +27,7 @@ namespace Microsoft.WinControls.Device
             _host.KeyPreview = true;
             _host.KeyDown += new KeyEventHandler(host_keyDown);
             _host.KeyUp += new KeyEventHandler(host_keyUp);
+            _host.KeyPress += new KeyPressEventHandler(host_keyPress);
         }
 
         public int MinLength
@@ -54,16 +55,24 @@ namespace Microsoft.WinControls.Device
                 // and clears the buffer, so slow manual typing is dropped.
                 UIAssistor.AsyncCall(this, "CheckInput", new object[] { e, m_pointer }, 100);
             }
-            else if ((DateTime.Now - m_lastTime).Milliseconds > 100)
+            else if ((DateTime.Now - m_lastTime).TotalMilliseconds > 100)
             {
+                m_text = "";
                 IsScaning = false;
             }
             if (e.KeyCode != Keys.Return)
             {
                 m_lastTime = DateTime.Now;
-                // Return is excluded so it never ends up in the scanned text and does not refresh
-                // the last key time.
-                m_text += ((char)e.KeyValue).ToString();
+                // Return is excluded so it does not refresh the last key time; the text itself is
+                // collected from KeyPress, which also leaves Return out.
+            }
+        }
+
+        private void host_keyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar))
+            {
+                m_text += e.KeyChar.ToString();
             }
         }
 
