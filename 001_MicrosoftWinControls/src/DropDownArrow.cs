@@ -259,8 +259,15 @@ namespace Microsoft.WinControls
         public void SetFocus()
         {
             // btn is set only when a system style creates the combo box; with an image style it is
-            // still null here and this throws.
-            this.btn.Focus();
+            // still null here and this control takes the focus itself.
+            if (this.btn != null)
+            {
+                this.btn.Focus();
+            }
+            else
+            {
+                this.Focus();
+            }
         }
 
         /// <summary>
@@ -327,6 +334,7 @@ namespace Microsoft.WinControls
                 // 清除以前的控件
                 this.Controls.Clear();
                 this.cmb = new ComboBox();
+                this.cmb.MouseDown += this.btnCmb_mouseDown;
                 this.Controls.Add(this.cmb);
                 this.btn = this.cmb;
             }
