@@ -101,10 +101,10 @@ namespace Microsoft.WinControls
                 // it returns the same result.
                 this.rs = this.DialogResult = this.Dialog.ShowDialog();
             }
-            else
+            else if (this.Dialog != null)
             {
-                // Dialog is not checked for null here, so activating a mask without a dialog
-                // throws.
+                // Activated again after the dialog has run, the mask takes the dialog's result; a
+                // mask without a dialog is left as it is.
                 this.DialogResult = Dialog.DialogResult;
             }
         }
