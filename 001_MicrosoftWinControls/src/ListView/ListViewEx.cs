@@ -348,6 +348,7 @@ namespace Microsoft.WinControls.ListView
         public void Clear(bool _isRefreshEnabled = true)
         {
             this.icc.Controls.Clear();
+            foreach (DefaultViewItem oldItem in this.m_items) oldItem.Dispose();
             // A new list is assigned rather than clearing the old one.
             this.m_items = new List<DefaultViewItem>();
             this.m_curItem = null;
@@ -478,11 +479,14 @@ namespace Microsoft.WinControls.ListView
 
         private void DrawBorder()
         {
-            Graphics g = this.CreateGraphics();
-            // The rectangle is 1 pixel smaller in each direction because DrawRectangle includes
-            // its right and bottom edges.
-            Rectangle _rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-            g.DrawRectangle(new Pen(this.BorderColor), _rect);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen _pen = new Pen(this.BorderColor))
+            {
+                // The rectangle is 1 pixel smaller in each direction because DrawRectangle includes
+                // its right and bottom edges.
+                Rectangle _rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
+                g.DrawRectangle(_pen, _rect);
+            }
         }
         /// <summary>
         /// 显示表格视图
