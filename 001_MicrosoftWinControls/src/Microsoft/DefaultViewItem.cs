@@ -38,6 +38,11 @@ if(disposing&&(components!=null))
 {
 components.Dispose();
 }
+if(disposing&&m_fileImage!=null)
+{
+m_fileImage.Dispose();
+m_fileImage=null;
+}
 base.Dispose(disposing);
 }
 private void InitializeComponent()
@@ -53,6 +58,8 @@ private System.ComponentModel.IContainer components=null;
 private DefaultViewConfig m_viewConfig=new DefaultViewConfig();
 private int m_index=0;
 private Image m_image=null;
+private Image m_fileImage=null;
+private string m_fileImagePath=null;
 private bool m_isBorderVisible=true;
 private Dictionary<int,Control>m_activeItems=new Dictionary<int,Control>();
 private Control m_ctlCurrent=null;
@@ -226,8 +233,8 @@ DrawBorder(g);
 }
 protected override void OnMouseDown(MouseEventArgs e)
 {
-// MouseDown raises Click and then ItemClick.
-base.OnClick(e);
+// MouseDown is passed to the base and then raises ItemClick.
+base.OnMouseDown(e);
 if(this.ItemClick!=null)
 {
 this.ItemClick(this,e);
@@ -444,8 +451,8 @@ if(string.IsNullOrEmpty(val))val=_ccfg.NumericConfig.DefaultValue.ToString();
 // back to the configured default first.
 decimal num=decimal.Parse(val);
 // NumericUpDown.Value throws ArgumentOutOfRangeException outside Minimum..Maximum, so an
-// out-of-range stored value is replaced by zero before it is assigned.
-if(num>numeric.NumericBox.Maximum||num<numeric.NumericBox.Minimum)num=new decimal(0);
+// out-of-range stored value is replaced by zero, or the nearest bound when zero is outside the range.
+if(num>numeric.NumericBox.Maximum||num<numeric.NumericBox.Minimum)num=Math.Min(Math.Max(new decimal(0),numeric.NumericBox.Minimum),numeric.NumericBox.Maximum);
 numeric.NumericBox.Value=num;
 }
 if(BeforeDrawContent!=null)
@@ -599,7 +606,16 @@ string img=Microsoft.Common.Entity.GetValue<string>(Data,_ccfg.DisplayMember);
 string imgPath=string.IsNullOrEmpty(path)?img:System.IO.Path.Combine(path,img);
 if(System.IO.File.Exists(imgPath))
 {
-m_image=System.Drawing.Image.FromFile(imgPath);
+if(m_fileImage==null||m_fileImagePath!=imgPath)
+{
+if(m_fileImage!=null)m_fileImage.Dispose();
+using(Image fi=System.Drawing.Image.FromFile(imgPath))
+{
+m_fileImage=new Bitmap(fi);
+}
+m_fileImagePath=imgPath;
+}
+m_image=m_fileImage;
 return;
 }
 m_image=Microsoft.WinControls.Properties.Resources.noPicture;
@@ -632,7 +648,7 @@ SolidBrush brush=new SolidBrush(_ccfg.Color);
 Rectangle rt=_rect;
 if(_ccfg.TextVerticalAlign==TextVerticalAlign.Middle)
 {
-rt.Y=GetTextMiddleY(_g,_rect,font,_text);
+rt.Y=_rect.Top+GetTextMiddleY(_g,_rect,font,_text);
 rt.X=_rect.Left;
 rt.Width=_rect.Width;
 rt.Height=_rect.Height;
