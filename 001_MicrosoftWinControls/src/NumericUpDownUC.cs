@@ -243,7 +243,7 @@ namespace Microsoft.WinControls
             base.OnResize(e);
             // Child layout depends on Width and Height, so it is recomputed before repainting.
             this.RefreshFace();
-            this.Refresh();
+            this.Refresh(true);
         }
 
         /// <summary>
