@@ -230,7 +230,7 @@ namespace Microsoft.WinControls
                 int weiZhi = Convert.ToInt32(str);
                 if (weiZhi > 0 && weiZhi <= m_pageCount)
                 {
-                    PageIndex = weiZhi;
+                    m_pageIndex = weiZhi;
                     SetEnabled();
                     isRefrash = true;
                 }
