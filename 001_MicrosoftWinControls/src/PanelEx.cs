@@ -156,10 +156,12 @@ namespace Microsoft.WinControls
 
             // Paints straight to the screen, outside the normal paint cycle, so the next regular
             // paint replaces it.
-            Graphics g = this.CreateGraphics();
-            Rectangle rc= new Rectangle(0, 0, this.Width, this.Height);
-            PaintEventArgs pt=new PaintEventArgs(g, rc);
-            OnPaint(pt);
+            using (Graphics g = this.CreateGraphics())
+            {
+                Rectangle rc= new Rectangle(0, 0, this.Width, this.Height);
+                PaintEventArgs pt=new PaintEventArgs(g, rc);
+                OnPaint(pt);
+            }
         }
 
 
@@ -235,14 +237,14 @@ namespace Microsoft.WinControls
             int right = this.Padding.Right > ShadowWidth ? ShadowWidth : this.Padding.Right;
             string anchor = this.ArcAnchor.ToString().ToLower();
            
-            // The rectangle comes from the clip rectangle. It matches the client area only when
-            // the whole control is repainted.
-            int x1 = e.ClipRectangle.X + left;
-            int y1 = e.ClipRectangle.Y + top;
-            // x2 and y2 are the last pixel inside. For example, clip width 100 with left and right
+            // The rectangle comes from the client area, whatever part of the control is
+            // repainted.
+            int x1 = this.ClientRectangle.X + left;
+            int y1 = this.ClientRectangle.Y + top;
+            // x2 and y2 are the last pixel inside. For example, client width 100 with left and right
             // insets of 1 gives x1 = 1 and x2 = 98.
-            int x2 = x1 + e.ClipRectangle.Width - left - right-1;
-            int y2 = y1 + e.ClipRectangle.Height - top - bottom-1;
+            int x2 = x1 + this.ClientRectangle.Width - left - right-1;
+            int y2 = y1 + this.ClientRectangle.Height - top - bottom-1;
 
               
 
