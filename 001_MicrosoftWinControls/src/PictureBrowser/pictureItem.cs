@@ -521,7 +521,7 @@ namespace Microsoft.WinControls.PictureBrowser
         private ImageInstanceData GetImage()
         {
 
-            if (Data == null)
+            if (Data == null || Data.Content == null)
             {
                 var inss = new ImageInstanceData();
                 inss.ErrMessage = "图片未设置";
