@@ -536,13 +536,13 @@ namespace Microsoft.WinControls.SelectControl
             // m_isInputing stops HidePopupForm from closing the list while the text change is
             // being handled.
             m_isInputing = true;
-            if (SearchMode == SearchResultMode.Dynamic && FilterForm != null && !IsSaving)
+            if (SearchMode == SearchResultMode.Dynamic && SelectForm != null && !IsSaving)
             {
                 if (string.IsNullOrEmpty(TextBox.Text))
                 {
-                    FilterForm.Visible = false;
+                    SelectForm.Visible = false;
                 }
-                else if (!FilterForm.Visible)
+                else if (!SelectForm.Visible)
                 {
                     ShowPopupForm("textChanged");
                 }
