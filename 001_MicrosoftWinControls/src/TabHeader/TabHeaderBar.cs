@@ -133,19 +133,19 @@ namespace Microsoft.WinControls.TabHeader
             g.FillRectangle(sb2, e.ClipRectangle);
             if (this.IsFirst) {
 				if (!this.Status) {
-				 	BorderTool.DrawArcBorder(g, e.ClipRectangle, this.SelectedBackColor, 8);
+				 	BorderTool.DrawArcBorder(g, lblText.ClientRectangle, this.SelectedBackColor, 8);
 				} else {
-					BorderTool.FillArcArea(g, e.ClipRectangle, this.SelectedBackColor, this.Parent.BackColor, 8);
+					BorderTool.FillArcArea(g, lblText.ClientRectangle, this.SelectedBackColor, this.Parent.BackColor, 8);
 				}
                 g.FillRectangle(sb2, 4, 0, width - 4, height);
             }
             if (this.IsEnd) {
                 if (!this.Status) {
-                    BorderTool.DrawArcBorder(g, e.ClipRectangle, this.SelectedBackColor, 8);
+                    BorderTool.DrawArcBorder(g, lblText.ClientRectangle, this.SelectedBackColor, 8);
                 } else {
-                    BorderTool.FillArcArea(g, e.ClipRectangle, this.SelectedBackColor, this.Parent.BackColor, 8);
+                    BorderTool.FillArcArea(g, lblText.ClientRectangle, this.SelectedBackColor, this.Parent.BackColor, 8);
                     Rectangle rect = new Rectangle(e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width, e.ClipRectangle.Height);
-                    BorderTool.ClipBorder(g, e.ClipRectangle, this.SelectedBackColor, 8);
+                    BorderTool.ClipBorder(g, lblText.ClientRectangle, this.SelectedBackColor, 8);
                 }
                 g.FillRectangle(sb2, 0, 0, width - 8, height);
             }
