@@ -370,6 +370,14 @@ namespace Microsoft.WinControls.TabHeader
             // 2009-01-22 为了消除闪烁
             barcc.Visible = false;
 
+            for (int i = icc.Controls.Count - 1; i >= 0; i--)
+            {
+                if (icc.Controls[i] is TabHeaderBar)
+                {
+                    icc.Controls.RemoveAt(i);
+                }
+            }
+
             m_bars.Clear();
 
             Graphics graphics = this.CreateGraphics();
@@ -402,6 +410,8 @@ namespace Microsoft.WinControls.TabHeader
             TabHeaderBar tabHeaderBar = CreateItem(_tabHeaderData, this.CreateGraphics());
 
             ResetItems();
+            // The bars are sized again, as the previous last bar no longer fills the strip.
+            RefreshFace();
 
             // The new tab is not selected here; ItemClick is raised only when asked.
             if (_isAsCurrentItem && ItemClick != null) ItemClick(_tabHeaderData, null);
@@ -524,6 +534,11 @@ namespace Microsoft.WinControls.TabHeader
             }
             if (m_bars.Count == Items.Count)
             {
+                if (m_bars.Count > 1)
+                {
+                    m_bars[m_bars.Count - 2].IsEnd = false;
+                    m_bars[m_bars.Count - 2].Dock = DockStyle.Left;
+                }
                 bar.IsEnd = true;
                 // The last bar fills whatever the Left-docked bars leave, which also absorbs the
                 // pixels lost to integer division in RefreshItem.
@@ -630,6 +645,8 @@ namespace Microsoft.WinControls.TabHeader
 
                 bar.Refresh();
             }
+
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -647,7 +664,7 @@ namespace Microsoft.WinControls.TabHeader
             {
                 // Each bar gets an equal share of the inner width, e.g. Width 522, padding 1 + 1
                 // and 4 items give (522 - 2) / 4 = 130 each.
-                _bar.Width = (this.Width - this.Padding.Left - this.Padding.Right) / Items.Count;
+                _bar.Width = (this.Width - this.Padding.Left - this.Padding.Right) / Math.Max(1, Items.Count);
             }
             else
             {
