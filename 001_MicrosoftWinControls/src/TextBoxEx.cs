@@ -208,6 +208,11 @@ namespace Microsoft.WinControls
 
             RefreshNote();
         }
+        protected override void OnLocationChanged(EventArgs e)
+        {
+            base.OnLocationChanged(e);
+            RefreshNote();
+        }
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
@@ -246,6 +251,11 @@ namespace Microsoft.WinControls
             #endregion
 
             if (CustomLeave != null) CustomLeave(this, e);
+        }
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            RefreshNote();
         }
 
         protected override void OnClick(EventArgs e)
