@@ -252,7 +252,7 @@ namespace Microsoft.WinControls.TitleBars
 
             if (ItemClick != null)
             {
-                ItemClick(itemBar, e);
+                ItemClick(itemBar.Data, e);
             }
         }
 
@@ -282,11 +282,11 @@ namespace Microsoft.WinControls.TitleBars
         {
             Items.Add(_titleData);
             TitleBar itemBar = Add(_titleData, this.CreateGraphics());
-            SetLayer(itemBar, _isAsCurrentItem);
+            if (_isAsCurrentItem || m_curBar == null)
+                SetLayer(itemBar, _isAsCurrentItem);
             ArrangeBars(itemBar, false);
             ResetItems();
-            // The event is passed the TitleData here, while the drop-down menu handler passes the
-            // TitleBar.
+            // The event is passed the TitleData here, as in the other ItemClick raises.
             if (_isAsCurrentItem && ItemClick != null)
                 ItemClick(_titleData, null);
         }
