@@ -330,7 +330,7 @@ namespace Microsoft.WinControls
 
                 if (newIndex > 0 && newIndex <= m_pageCount)
                 {
-                    PageIndex = newIndex;
+                    m_pageIndex = newIndex;
 
                     SetEnabled();
 
