@@ -32,9 +32,9 @@ namespace Microsoft.WinControls.TypeEditor
                 }    
                 else
                 {    
-                    // Cancelling the dialog returns an empty string rather than the previous
+                    // Cancelling the dialog keeps the previous
                     // value.
-                    return string.Empty;    
+                    return value;    
                 }    
             }
             else 
