@@ -144,8 +144,7 @@ namespace Microsoft.WinControls
             if (grid.AfterShowCellEditControl != null)
                 grid.AfterShowCellEditControl.Invoke(this, args);
 
-            if (ctl.ValueChanged == null)
-                ctl.ValueChanged = new SelectControl.SelectControlDataChangedHandler(this.col_selectControlDataChanged);
+            ctl.ValueChanged = new SelectControl.SelectControlDataChangedHandler(this.col_selectControlDataChanged);
 
         }
 
