@@ -145,6 +145,7 @@ namespace Microsoft.WinControls.Base
                 Pen p = new Pen(SplitLineColor);
                 // Height - 1 keeps the line on the last pixel row inside the bitmap.
                 g.DrawLine(p, 0, Height - 1, Width, Height - 1);
+                p.Dispose();
             }
 
             System.Drawing.Bitmap titleIcon = GetTitleIcon();
@@ -172,6 +173,7 @@ namespace Microsoft.WinControls.Base
 
             SolidBrush leftBrush = new SolidBrush(this.ForeColor);
             g.DrawString(Text, Font, leftBrush, titleX, titleY);
+            leftBrush.Dispose();
 
 
             Bitmap icon = GetCollapseIcon();
@@ -182,10 +184,13 @@ namespace Microsoft.WinControls.Base
                 int imgX = (this.CollapseIconPosition == CollapseIconPosition.Right) ? Width - icon.Width - 2 : 2;
                 int imgY = loc.Y + (int)(titleSize.Height - icon.Height) / 2;
                 g.DrawImage(icon, imgX + this.CollapseIconOffsetX,imgY+ this.CollapseIconOffsetY);
+                icon.Dispose();
 
             }
 
             _esrc.Graphics.DrawImage(imgBmp, 0, 0);
+            g.Dispose();
+            imgBmp.Dispose();
         }
 
         /// <summary>
