@@ -148,7 +148,7 @@ namespace Microsoft.WinControls.Common
             for (int i = 0;i< iWidth;i++) {
                 for (int j = 0;j< iHeigth;j++) {
                     if(_img.GetPixel(i,j) == colorBackground) {
-                        _img.SetPixel(i, j, colorBackground);
+                        _img.SetPixel(i, j, Color.Transparent);
                     }
                 }
             }
