@@ -34,9 +34,8 @@ namespace Microsoft.WinControls.Common
                 return null;
             }
 
-            // The test is on the runtime type name only, so a subclass of DataTable falls through
-            // to the list branch and gets its bound items added as objects.
-            bool isTable = _dg.DataSource.GetType().Name == "DataTable";
+            // The test accepts DataTable and any subclass of it, so typed tables take the table branch.
+            bool isTable = _dg.DataSource is System.Data.DataTable;
 
             object bean = null;
             System.Data.DataTable dtb = null;
@@ -232,8 +231,9 @@ namespace Microsoft.WinControls.Common
                                 value = value == "" ? "0" : value;
 
                                 // Text that does not parse as a double, such as a half-typed "-",
-                                // throws a FormatException here.
-                                if (double.Parse(editValue) != double.Parse(value))
+                                // is compared as text instead.
+                                double editNum, valueNum;
+                                if (!double.TryParse(editValue, out editNum) || !double.TryParse(value, out valueNum) ? editValue != value : editNum != valueNum)
                                 {
                                     return true;
                                 }
