@@ -45,8 +45,7 @@ namespace Microsoft.WinControls.Common
         }
 
         /// <summary>
-        /// Walks the tree depth first. A child list that is not a List of T becomes null after the
-        /// cast and is not checked here.
+        /// Walks the tree depth first. A child list that is not a collection of T is skipped.
         /// </summary>
         private static void GetTreeViewList<T>(List<T> _srcList, List<T> _rsList, ListTreeViewConfig _cfg, object _parent) where T : class
         {
@@ -61,9 +60,10 @@ namespace Microsoft.WinControls.Common
                 if (!Entity.GetProperty<string>(t, _cfg.StatusPropertyName, "").Equals(collapsedvalue))
                 {
                     object childlist = Entity.GetProperty(t, _cfg.ChildListName);
-                    if (childlist != null)
+                    IEnumerable<T> children = childlist as IEnumerable<T>;
+                    if (children != null)
                     {
-                        GetTreeViewList<T>(childlist as List<T>, _rsList, _cfg, t);
+                        GetTreeViewList<T>(childlist as List<T> ?? new List<T>(children), _rsList, _cfg, t);
                     }
                 }
             }
