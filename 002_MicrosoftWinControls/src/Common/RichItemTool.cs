@@ -445,6 +445,7 @@ namespace Microsoft.WinControls.Common
                     halign = StringAlignment.Center;
                     break;
                 case Default.ListView.TextHorizontalAlign.Right:
+                    sx = rect.Left;
                     halign = StringAlignment.Far;
                     break;
                 default:
@@ -564,7 +565,7 @@ namespace Microsoft.WinControls.Common
             // Otherwise it keeps its natural size.
             int iwidth = _item.Dock == ContentItemDockStyle.Top ? _srect.Width : image.Width;
             int iheight = _item.Dock == ContentItemDockStyle.Top ? _srect.Height - m : image.Height;
-            Rectangle rect = RichItemTool.GetRichElementBounts(_srect, _item, _sx + _ox, _sy + _oy, iwidth + 1, iheight, 0, 0);
+            Rectangle rect = RichItemTool.GetRichElementBounts(_srect, _item, _sx + _ox, _sy + _oy, iwidth + 1, iheight, 0, iwidth + 1);
             _g.DrawImage(image, rect);
             // The drawn rectangle is stored in the image's Tag.
             image.Tag = rect;
@@ -711,7 +712,7 @@ namespace Microsoft.WinControls.Common
                 fh = _item.Height;
                 if (_item.Dock == ContentItemDockStyle.Bottom)
                 {
-                    retV = new Rectangle(retV.Left + _item.OffsetX, _icc.Bottom - fh + _item.OffsetY, retV.Width + _item.OffsetWidth, retV.Height + _item.OffsetHeight);
+                    retV = new Rectangle(retV.Left, _icc.Bottom - fh + _item.OffsetY, retV.Width + _item.OffsetWidth, retV.Height + _item.OffsetHeight);
                 }
             }
             else if (_item.BottomMargin != -9999)
