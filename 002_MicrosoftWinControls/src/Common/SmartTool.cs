@@ -70,6 +70,10 @@ namespace Microsoft.WinControls.Common
                 for (var k = 0; k < _matrics.Length; k++)
                 {
                     var _pix = _imPixel + _matrics[k];
+                    if (_pix < _imMinPixel || _pix > _imMaxPixel)
+                    {
+                        continue;
+                    }
                     var _mod = i % _pix;
                     if (_mod == 0)
                     {
