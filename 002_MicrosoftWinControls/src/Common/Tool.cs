@@ -441,8 +441,7 @@ namespace Microsoft.WinControls.Common
             if (_arrowArgs != null)
             {
                 // Space for the arrow is taken from the docked side so that the arrow tip ends up
-                // inside the original rectangle. The Right case subtracts Width where the other
-                // cases subtract Height.
+                // inside the original rectangle. Every case subtracts Height.
                 switch (_arrowArgs.DockStyle)
                 {
                     case ArrowDockStyle.Top:
@@ -455,7 +454,7 @@ namespace Microsoft.WinControls.Common
                         _rect = new Rectangle(_rect.Left + _arrowArgs.Height, _rect.Top, _rect.Width - _arrowArgs.Height, _rect.Height);
                         break;
                     case ArrowDockStyle.Right:
-                        _rect = new Rectangle(_rect.Left, _rect.Top, _rect.Width - _arrowArgs.Width, _rect.Height);
+                        _rect = new Rectangle(_rect.Left, _rect.Top, _rect.Width - _arrowArgs.Height, _rect.Height);
                         break;
                 }
             }
