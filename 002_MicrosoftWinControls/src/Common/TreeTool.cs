@@ -251,7 +251,7 @@ namespace Microsoft.WinControls.Common
         public static Dictionary<int, TreeNode> CreateTreeDictionary<T>(IList<T> _list, string _codeColName, string _textColName, string _rootNodeText, string _primaryColName = null) where T : class, new()
         {
             var dataList = CreateTreeNodeList<T>(_list, _codeColName, _textColName, _rootNodeText);
-            return (ConvertToDictionary(dataList, _primaryColName));
+            return (ConvertToDictionary(dataList, _primaryColName ?? _codeColName));
         }
         /// <summary>
         /// Convert Node List sto nodes ditionary
@@ -700,7 +700,7 @@ namespace Microsoft.WinControls.Common
             for (int i = index; i < tn.Count; i++)
             {
                 dr = (DataRow)((TreeNode)tn[i]).Tag;
-                if (i == 1)
+                if (i == index)
                 {
                     // String columns are quoted, with embedded quotes doubled, so a value like
                     // O'Neil becomes 'O''Neil'. Other types are inserted as their ToString text.
@@ -902,7 +902,7 @@ namespace Microsoft.WinControls.Common
                         }
                         break;
                     case TreeClearCheckExceptionType.node:
-                        if (node.Parent != _exNode)
+                        if (node != _exNode)
                         {
                             node.Checked = false;
                         }
@@ -953,7 +953,7 @@ namespace Microsoft.WinControls.Common
             {
                 return 0;
             }
-            int deep = 1;
+            int deep = 0;
             TreeNode parent = _node;
             while (parent.Parent != null)
             {
@@ -1364,7 +1364,8 @@ namespace Microsoft.WinControls.Common
             ArrayList nodes = BrowserNodes(_tree);
             TreeNode result;
             // Tag identity is tried first, and the match falls back to the id value. If neither
-            // finds a node, the selected node is returned, which can itself be null.
+            // finds a node, the selected node is returned when _isUseCurrentNodeWhenEmpty is set
+            // (it can itself be null); otherwise null.
             result = GetNodeByTag(nodes, _data);
             if (result == null)
             {
@@ -1377,7 +1378,7 @@ namespace Microsoft.WinControls.Common
             }
             if (result == null)
             {
-                return _tree.SelectedNode;
+                return null;
             }
             return result;
         }
