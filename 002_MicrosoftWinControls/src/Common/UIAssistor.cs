@@ -300,9 +300,13 @@ namespace Microsoft.WinControls.Common
             foreach (Control ctl in _parent.Controls)
             {
                 // The key is Y then X, each run through Tool.ConvertToCode with width 5, joined
-                // and parsed as a number, so comparing keys compares Y first and X second. Two
-                // controls at the same location make the same key and Add throws.
+                // and parsed as a number, so comparing keys compares Y first and X second. A
+                // control at an already used location takes the next free key.
                 var _key = long.Parse(Tool.ConvertToCode(ctl.Location.Y, 5) + Tool.ConvertToCode(ctl.Location.X, 5));
+                while (dicControls.ContainsKey(_key))
+                {
+                    _key++;
+                }
                 dicControls.Add(_key, ctl);
                 lstKey.Add(_key);
             }
