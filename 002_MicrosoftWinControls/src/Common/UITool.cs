@@ -108,8 +108,12 @@ namespace Microsoft.WinControls.Common
         {
             Form form = (Form)sender;
             System.Drawing.Image img = form.BackgroundImage;
-            // The image is stretched to the whole form size, so it is not tiled. A null
-            // BackgroundImage makes DrawImage throw.
+            // The image is stretched to the whole form size, so it is not tiled. Nothing is
+            // drawn when BackgroundImage is null.
+            if (img == null)
+            {
+                return;
+            }
             e.Graphics.DrawImage(img, 0, 0, form.Width, form.Height);
         }
 
