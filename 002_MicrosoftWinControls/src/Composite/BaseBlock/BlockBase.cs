@@ -35,6 +35,9 @@ namespace Microsoft.WinControls.Composite.BaseBlock
         int m_emptyHeight = 20;
 
         Point m_lastPoint = new Point();
+
+        int m_actionHeight;
+        int m_footerHeight;
         #endregion
 
         #region Constructor and Destructor
@@ -262,8 +265,10 @@ namespace Microsoft.WinControls.Composite.BaseBlock
         public virtual void ResetHeight()
         {
             int hdH = this.bannerHead.Height;
-            int actH = bannerAction.Visible ? bannerAction.Height : 0;
-            int bomH = bannerFooter.Visible ? bannerFooter.Height : 0;
+            if (bannerAction.Height > 0) m_actionHeight = bannerAction.Height;
+            if (bannerFooter.Height > 0) m_footerHeight = bannerFooter.Height;
+            int actH = bannerAction.Visible ? m_actionHeight : 0;
+            int bomH = bannerFooter.Visible ? m_footerHeight : 0;
 
             if (lblTitle.IsCollapsed)//收缩状态
             {
@@ -274,6 +279,8 @@ namespace Microsoft.WinControls.Composite.BaseBlock
             }
             else
             {
+                bannerAction.Height = m_actionHeight;
+                bannerFooter.Height = m_footerHeight;
                 if (bannerBody.Controls.Count == 0)//无内容
                 {
                     this.Height = this.bannerHead.Height + actH + this.EmptyHeight;
@@ -472,6 +479,7 @@ namespace Microsoft.WinControls.Composite.BaseBlock
                 float txtHeight = g.MeasureString(this.m_emptyText, this.Font).Height;
                 float textY = (bannerBody.Height - txtHeight) / 2;
                 g.DrawString(this.m_emptyText, this.Font, br, 2, textY);
+                br.Dispose();
             }
             if (!lblTitle.IsCollapsed)
             {
@@ -479,7 +487,9 @@ namespace Microsoft.WinControls.Composite.BaseBlock
                 Point p1 = new Point(0, bannerBody.Height - 1);
                 Point p2 = new Point(this.Width, bannerBody.Height - 1);
                 g.DrawLine(pn, p1, p2);
+                pn.Dispose();
             }
+            g.Dispose();
 
         }
 
