@@ -173,8 +173,7 @@ namespace Microsoft.WinControls.Composite.Navigate
             blk.AfterEc = new EventHandler(blk_afterEc);
 
             //处理当切换查询范围时，刷新外部关联需要的事件
-            if (this.AfterSelectChanged != null)
-                blk.AfterSelectChanged = new EventHandler(this.AfterSelectChanged);
+            blk.AfterSelectChanged = new EventHandler(item_afterSelectChanged);
 
             this.bannerBody.Controls.Add(blk);
             this.m_blocks.Add(blk);
