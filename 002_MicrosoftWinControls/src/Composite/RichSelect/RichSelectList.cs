@@ -51,7 +51,10 @@ namespace Microsoft.WinControls.Composite.RichSelect
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			this.InitFace();
+			if (this.pageBar == null)
+			{
+				this.InitFace();
+			}
 			this.SetEnabled();
 		}
 
@@ -104,6 +107,10 @@ namespace Microsoft.WinControls.Composite.RichSelect
 		/// </summary>
 		public void ShowData(PaginationResult<List<object>> _pageResult)
 		{
+			if (this.pageBar == null)
+			{
+				this.InitFace();
+			}
 			this.pageBar.PageChanged = this.PageChanged;
 			this.m_pageResult = _pageResult;
 			this.dg.DataSource = _pageResult.Data;
@@ -129,7 +136,7 @@ namespace Microsoft.WinControls.Composite.RichSelect
 
 		/// <summary>
 		/// The page bar is created here, not in the constructor, so PageBar returns null until
-		/// OnLoad has run.
+		/// OnLoad or ShowData has run.
 		/// </summary>
 		private void InitFace()
 		{
