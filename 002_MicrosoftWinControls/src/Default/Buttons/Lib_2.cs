@@ -754,8 +754,8 @@ namespace Microsoft.WinControls.Default.Buttons
             esrc.Graphics.DrawString(Text, Font, new SolidBrush(foreColor), stringArea, stringFormat);
             // The corner tip is drawn last so it sits above the text and the image.
             DrawCornerTip(tempGraphics);
-            // The finished bitmap is drawn at the clip origin in a single call.
-            _esrc.Graphics.DrawImage(graphicsImage, _esrc.ClipRectangle.Left, _esrc.ClipRectangle.Top);
+            // The finished bitmap is drawn at the control's origin in a single call.
+            _esrc.Graphics.DrawImage(graphicsImage, 0, 0);
 
         }
 
@@ -904,7 +904,7 @@ namespace Microsoft.WinControls.Default.Buttons
             if (imageAlign.IndexOf("Top") >= 0)
             { top = 0; }
             else if (imageAlign.IndexOf("Bottom") >= 0)
-            { top = this.Bottom - Image.Height - 2; }
+            { top = this.Height - Image.Height - 2; }
             else { top = (this.Height - Image.Height) / 2; }
             top = top +ImageOffsetY- 2;
             if (top < 0)
