@@ -41,6 +41,8 @@ namespace Microsoft.WinControls.Default.CheckBoxList
 
         private bool m_isNumericMode;
 
+        private bool m_isRangeDisabled;
+
         #endregion
 
         #region 事件
@@ -70,7 +72,7 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             {
                 if (Data != null && !string.IsNullOrEmpty(DisplayMember))
                 {
-                    string text = Entity.GetValue<string>(this, DisplayMember);
+                    string text = Entity.GetValue<string>(Data, DisplayMember);
                     base.Text = text == null ? "" : text;
                 }
                 return base.Text;
@@ -375,8 +377,9 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             set
             {
                 m_items = value;
-                // Numeric mode is only ever switched on here. Assigning a list with no NumericTip,
-                // or null, leaves an earlier true value as it was.
+                // Numeric mode is set here from the list: it is on only when the list holds a
+                // NumericTip item.
+                m_isNumericMode = false;
                 if (m_items != null)
                 {
                     foreach (RichLabelItem item in m_items)
@@ -607,9 +610,7 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             }
             if (AreaClick != null && _hot != null)
             {
-                // Shows the hot area's item name in a message box before raising AreaClick. The
-                // cast assumes the area's Config is a RichLabelItem.
-                MessageBox.Show((_hot.Config as RichLabelItem).Name);
+                // Raises AreaClick with the hot area that was clicked.
                 AreaClick(this, _hot);
             }
         }
@@ -620,10 +621,15 @@ namespace Microsoft.WinControls.Default.CheckBoxList
         protected override void OnPaint(PaintEventArgs e)
         {
             // A control that runs below the bottom of its display container is painted with the
-            // parent's colour and disabled. Nothing in this class enables it again.
+            // parent's colour and disabled; if it was disabled here, it is enabled again once it fits.
             IsDisplay = ValidateDisplayRange();
             if (IsDisplay )
             {
+                if (m_isRangeDisabled)
+                {
+                    m_isRangeDisabled = false;
+                    Enabled = true;
+                }
                 // Only the System style leaves painting to the base check box; every other style
                 // is drawn by hand.
                 if (CheckBoxStyle != CheckBoxCustomStyle.System)
@@ -640,7 +646,11 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             else
             {
                 e.Graphics.FillRectangle(new SolidBrush(Parent.BackColor), e.ClipRectangle);
-                Enabled = false;
+                if (Enabled)
+                {
+                    m_isRangeDisabled = true;
+                    Enabled = false;
+                }
             }   
         }
 
