@@ -378,9 +378,10 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             if (StatusFalseValue == null) { StatusFalseValue = "0"; }
             if (DataSource == null || string.IsNullOrEmpty(DisplayMember))
             {
-                // On an early return IsProcessing stays true and the control stays hidden until a
-                // later Create with data.
+                // On an early return the control is shown again with the empty prompt.
                 CreateEmptyPromptText();
+                IsProcessing = false;
+                this.Visible = true;
                 return;
             }
             object d = DataSource;
@@ -426,18 +427,20 @@ namespace Microsoft.WinControls.Default.CheckBoxList
         /// <param name="_status">要设定的值</param>
         public void SetStauts(string _values, bool _status)
         {
+            IsProcessing = true;
             foreach (CheckBoxEx chk in m_items)
             {
                 chk.Checked = false;
             }
             // Items stay cleared when ValueMember or _values is missing.
-            if (string.IsNullOrEmpty(ValueMember) || _values == null) { return; }
+            if (string.IsNullOrEmpty(ValueMember) || _values == null) { IsProcessing = false; return; }
             string[] vals = _values.Split(',');
             foreach (CheckBoxEx chk in Items)
             {
                 string val = chk.Data.GetComplexValue<string>(ValueMember);
                 if (vals.ArrayExistValue(val, false)) { chk.Checked = _status; }
             }
+            IsProcessing = false;
         }
         /// <summary>
         /// 设置状态
