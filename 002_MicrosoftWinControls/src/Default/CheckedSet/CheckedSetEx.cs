@@ -863,7 +863,7 @@ namespace Microsoft.WinControls.Default.CheckedSet
             }
             else
             {
-                if (m_items[m_items.Count - 1].Visible)
+                if (m_items.Count == 0 || m_items[m_items.Count - 1].Visible)
                 {
                     return;
                 }
