@@ -99,7 +99,7 @@ namespace Microsoft.WinControls.Default
             if (m.Msg != 0x0014 && m.Msg != 0x200 && m.Msg != 0x02A3 && m.Msg != 0x02A1)
             {
                 base.WndProc(ref m);
-                this.CreateGraphics();
+                this.CreateGraphics().Dispose();
             }
             // After a paint message the arrow is drawn over the native one. Returning here keeps
             // the message out of any later handling.
@@ -188,6 +188,8 @@ namespace Microsoft.WinControls.Default
             // the border stays visible.
             g.FillRectangle(brush, x - 1, 1, width, height - 2);
             g.DrawImage(image, x, y);
+            brush.Dispose();
+            g.Dispose();
         }
 
         private void ClearIcon()
