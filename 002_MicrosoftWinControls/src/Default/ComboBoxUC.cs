@@ -13,6 +13,7 @@ namespace Microsoft.WinControls.Default
         private System.ComponentModel.IContainer components;
         private System.Drawing.Color m_borderColor = System.Drawing.Color.Silver;
         private int m_radius = 12;
+        private System.Drawing.Color m_enabledBackColor = System.Drawing.Color.Empty;
 
         /// <summary>
         /// The inner combo box takes this control's font so the two start out matching;
@@ -89,11 +90,17 @@ namespace Microsoft.WinControls.Default
         {
             base.OnEnabledChanged(e);
             // Disabling switches the back colour to the system control colour, and
-            // OnBackColorChanged passes it to the panel and combo box. Enabling again does not
-            // restore the old colour.
+            // OnBackColorChanged passes it to the panel and combo box. Enabling again restores
+            // the colour saved before disabling.
             if (!this.Enabled)
             {
+                m_enabledBackColor = this.BackColor;
                 this.BackColor = System.Drawing.SystemColors.Control;
+            }
+            else if (m_enabledBackColor != System.Drawing.Color.Empty)
+            {
+                this.BackColor = m_enabledBackColor;
+                m_enabledBackColor = System.Drawing.Color.Empty;
             }
         }
 
