@@ -447,7 +447,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
                     if (!_dt.Columns.Contains(_dg.RowStateIconFieldName)) {
                         break;
                     }
-                    _stateValue = _dt.Rows[e.RowIndex][_dg.RowStateIconFieldName].ToString();
+                    _stateValue = _source is DataRowView ? ((DataRowView)_source)[_dg.RowStateIconFieldName].ToString() : "";
                     break;
                 case "DataView":
                     DataView _dv = _dg.DataSource as DataView;
@@ -771,7 +771,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
             ListTreeViewConfig itemConfig = _dg.TreeConfig;
             // Returns unless a tree config with both property names is set and this is the
             // expand-icon column.
-            if ((itemConfig != null && String.IsNullOrEmpty(itemConfig.EcIconPropertyName)) || String.IsNullOrEmpty(itemConfig.StatusPropertyName)
+            if (itemConfig == null || String.IsNullOrEmpty(itemConfig.EcIconPropertyName) || String.IsNullOrEmpty(itemConfig.StatusPropertyName)
                     || column.Name != itemConfig.EcIconPropertyName)
             {
                 return;
@@ -870,7 +870,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
                 }
                 else {
                     // Without an image, the true value is shown as a check character.
-                    text = e.Value == checkBoxColumn.TrueValue? "√" : "";
+                    text = object.Equals(e.Value, checkBoxColumn.TrueValue)? "√" : "";
                     g.DrawString(text, textFont, foreBrush, rect);
                 }
             }
@@ -1285,7 +1285,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
                 bool isCellEnable = DataGridViewCellExtension.GetEnable(cell);
                 Rectangle rect = e.CellBounds;
                 // ------------------------------------------
-                Bitmap _buffered = new Bitmap(rect.Width, rect.Height);
+                Bitmap _buffered = null;
                 Graphics g = e.Graphics;
                 if (!isCellEnable) {
                     rect = new Rectangle(0, 0, rect.Width, rect.Height);
@@ -1300,6 +1300,10 @@ namespace Microsoft.WinControls.Default.DataGrid{
                 DrawDataCellBorder(_dg, e, 0, g, isCellEnable);
                 // In list view, a null value draws only the card.
                 if (_dg.ViewMode == GridViewMode.ListView && e.Value == null ) {
+                    if (!isCellEnable) {
+                        g.Dispose();
+                        _buffered.Dispose();
+                    }
                     return true;
                 }
                 // 绘制内存图像到实际的单元格位置
@@ -1371,6 +1375,8 @@ namespace Microsoft.WinControls.Default.DataGrid{
                     DrawDataCell_DisableMask(_dg, e, g);
                     Graphics _parentGraphics = e.Graphics;
                     _parentGraphics.DrawImage(_buffered, e.CellBounds.Location);    // 绘制背景到真实DataGrid表格中
+                    g.Dispose();
+                    _buffered.Dispose();
                 }
             }
             catch {
@@ -1520,10 +1526,10 @@ namespace Microsoft.WinControls.Default.DataGrid{
             // draws a check character.
             if (DataGridViewColumnExtension.GetCheckStyle(cbCol) == DataGridViewColumnCheckBoxStyle.Default) {
                 if (!_dg.Enabled || !_dg.GetRowEnable(_rix)) {
-                    cbImg = e.Value == cbCol.TrueValue ? Resources.check_system_true_disable : Resources.check_system_false_disable;
+                    cbImg = object.Equals(e.Value, cbCol.TrueValue) ? Resources.check_system_true_disable : Resources.check_system_false_disable;
                 }
                 else {
-                    cbImg = e.Value == cbCol.TrueValue ? Resources.check_system_true : Resources.check_system_false;
+                    cbImg = object.Equals(e.Value, cbCol.TrueValue) ? Resources.check_system_true : Resources.check_system_false;
                 }
             }
             return cbImg;
