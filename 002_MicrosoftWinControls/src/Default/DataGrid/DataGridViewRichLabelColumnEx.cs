@@ -22,10 +22,10 @@ namespace Microsoft.WinControls.Default.DataGrid
             }
             set
             {
-                // Null is let through so the template can be cleared; any other value must be of a
-                // type that RichLabelExCell can be assigned to, or the setter throws.
+                // Null is let through so the template can be cleared; any other value must be a
+                // RichLabelExCell or a type derived from it, or the setter throws.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(RichLabelExCell)))
+                    !typeof(RichLabelExCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be TextBoxExCell");
                 }
