@@ -113,9 +113,8 @@ namespace Microsoft.WinControls.Default.DataGrid
 				_dgv.AfterShowCellEditControl(this, _evt);
 			}
 
-			// The editor is reused across cells and the handler is attached only once, so it stays
-			// bound to the first cell that edited.
-			if (_ctrl.ValueChanged == null)
+			// The editor is reused across cells, so the handler is rebound to the cell being edited.
+			if (_ctrl.ValueChanged == null || _ctrl.ValueChanged.Target != this)
 			{
 				_ctrl.ValueChanged = new SelectControlDataChangedHandler(col_selectControlDataChanged);
 			}
