@@ -16,7 +16,7 @@ namespace Microsoft.WinControls.Default
         private Color m_customBorderColor = Color.Silver;    //自定义边线颜色
         private bool m_readOnly = false;                     //只读状态
 
-        private String m_format = "yyyy-MM-dd hh:mm:ss";    //时间分割式
+        private String m_format = "yyyy-MM-dd HH:mm:ss";    //时间分割式
         /// <summary>
         /// The value defaults to the time the control was created.
         /// </summary>
