@@ -55,6 +55,10 @@ namespace Microsoft.WinControls.Default.GroupSelect
         {
             Visible = false;
 
+            foreach (Group _oldGroup in m_groupList)
+            {
+                _oldGroup.Dispose();
+            }
             Controls.Clear();
             m_groupList.Clear();
             Top = 0;
@@ -120,6 +124,10 @@ namespace Microsoft.WinControls.Default.GroupSelect
 
         public void ClearData()
         {
+            foreach (Group _oldGroup in m_groupList)
+            {
+                _oldGroup.Dispose();
+            }
             Controls.Clear();
             m_groupList.Clear();
             GC.Collect();
@@ -263,14 +271,16 @@ namespace Microsoft.WinControls.Default.GroupSelect
             }
 
             // Adds a 6 pixel margin plus padding, e.g. text 50 wide with padding 4 and 4 gives 64.
-            if (_titleMaxWidth + 6 > _para.TitleWidth)
+            if (_titleMaxWidth + _cfg.HeaderStyle.TitlePadding.Left +
+                _cfg.HeaderStyle.TitlePadding.Right + 6 > _para.TitleWidth)
             {
                 _para.TitleWidth = _titleMaxWidth + 
                     _cfg.HeaderStyle.TitlePadding.Left +
                     _cfg.HeaderStyle.TitlePadding.Right + 6;
             }
 
-            if (_tailMaxWidth + 6 > _para.TailWidth)
+            if (_tailMaxWidth + _cfg.HeaderStyle.TailPadding.Left +
+                _cfg.HeaderStyle.TailPadding.Right + 6 > _para.TailWidth)
             {
                 _para.TailWidth = _tailMaxWidth +
                     _cfg.HeaderStyle.TailPadding.Left +
