@@ -327,9 +327,9 @@ namespace Microsoft.WinControls.Default.KeyBoard
             //针对占位键
             if (string.IsNullOrEmpty(_code))
             {
-                // The span is reset before removal so the placeholder no longer takes up rows in
-                // the table.
-                _tbl.SetRowSpan(_key.Parent, 0);
+                // The span is reset to one row before removal so the placeholder no longer takes
+                // up extra rows in the table.
+                _tbl.SetRowSpan(_key.Parent, 1);
                 _key.Parent.Parent.Controls.Remove(_key.Parent);
                 _key.Parent.Visible = false;
             }
