@@ -598,8 +598,11 @@ namespace Microsoft.WinControls.Default.KeyBoard
         private void BindLinkControl()
         {
             Control ctrl = LinkControl;
-            ctrl.Enter += new EventHandler(linkControl_enter);
-            ctrl.Leave += new EventHandler(linkControl_leave);
+            if (ctrl != null)
+            {
+                ctrl.Enter += new EventHandler(linkControl_enter);
+                ctrl.Leave += new EventHandler(linkControl_leave);
+            }
             Form fm = this.ParentForm;
             fm.LocationChanged += new EventHandler(parent_changed);
             fm.SizeChanged += new EventHandler(parent_changed);
@@ -683,7 +686,8 @@ namespace Microsoft.WinControls.Default.KeyBoard
             form.FaceExtensionData.BackColor = KeyBoardBackColor;
             form.FaceExtensionData.ShadowWidth = 0;
             form.FaceExtensionData.ShadowColor = Color.Gray;
-            form.FaceExtensionData.LinkControl = LinkControl;
+            // Without a link control the keyboard is placed against the icon itself.
+            form.FaceExtensionData.LinkControl = LinkControl ?? this;
             form.FaceExtensionData.Width = KeyBoardSize.Width;
             form.FaceExtensionData.Height = KeyBoardSize.Height;
             form.FaceExtensionData.Opacity = 1.0;
