@@ -436,6 +436,7 @@ namespace Microsoft.WinControls.Default
         {
             Graphics _g = this.CreateGraphics();
             DrawParameters parames = GetParameters(_g);
+            _g.Dispose();
             // Only the width is set here; the height is left as it is.
             this.Width = (int)parames.Size.Width;
         }
