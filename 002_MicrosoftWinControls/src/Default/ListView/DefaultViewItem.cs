@@ -693,11 +693,11 @@ namespace Microsoft.WinControls.Default.ListView
                     valStr = _ccfg.NumericConfig.DefaultValue.ToString();
                 }
                 decimal val = decimal.Parse(valStr);
-                // An out-of-range value shows as 0, not the nearest limit; for example 150 with a
-                // maximum of 99 shows 0 even when 0 is below the minimum.
+                // An out-of-range value shows as 0, or the nearest limit to 0 when 0 is itself out
+                // of range; for example 150 with a maximum of 99 and a minimum of 0 shows 0.
                 if (val > num.NumericBox.Maximum || val < num.NumericBox.Minimum)
                 {
-                    val = 0;
+                    val = Math.Min(Math.Max(0, num.NumericBox.Minimum), num.NumericBox.Maximum);
                 }
                 num.NumericBox.Value = val;
             }
@@ -911,7 +911,7 @@ namespace Microsoft.WinControls.Default.ListView
             Rectangle rectLabel = _rect;
             if (_ccfg.TextVerticalAlign == TextVerticalAlign.Middle)
             {
-                rectLabel.Y = this.GetTextMiddleY(_g, _rect, font, _text);
+                rectLabel.Y = _rect.Top + this.GetTextMiddleY(_g, _rect, font, _text);
                 rectLabel.X = _rect.Left;
                 rectLabel.Width = _rect.Width;
                 rectLabel.Height = _rect.Height;
