@@ -455,6 +455,13 @@ namespace Microsoft.WinControls.Default.ListView
             if (_isClearControls)
             {
                 this.icc.Controls.Clear();
+                if (m_items != null)
+                {
+                    foreach (DefaultViewItem oldItem in m_items)
+                    {
+                        oldItem.Dispose();
+                    }
+                }
                 m_items = new List<DefaultViewItem>();
                 
             }
@@ -574,9 +581,11 @@ namespace Microsoft.WinControls.Default.ListView
             this.DataSource = _pageData;
             // _itemDatas 查询出的数据集合
             this.icc.Visible = false;
-            // Counters and the current item are reset before rebuilding. Button states are
-            // recomputed only after RecNum and PageIndex are read back.
-            Clear(false, false);
+            // Counters and the current item are reset before rebuilding. The item controls are
+            // removed only when the view switches between the grid and the cards; otherwise they
+            // are kept for reuse. Button states are recomputed only after RecNum and PageIndex are
+            // read back.
+            Clear(false, this.icc.Controls.Count > 0 && (this.icc.Controls[0] is DataGridView) != (this.ViewMode == ListViewViewMode.Grid));
             this.SuspendLayout();
             if (this.DataSource == null)
             {
@@ -690,11 +699,14 @@ namespace Microsoft.WinControls.Default.ListView
         {
             // Draws directly on the control surface rather than in a paint event, so it is called
             // again after background paints and after ShowView.
-            Graphics g = this.CreateGraphics();
-            // The width and height are reduced by 1 so the right and bottom edges fall inside the
-            // client area. The control's padding of 1 keeps children off this line.
-            Rectangle r = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-            g.DrawRectangle(new Pen(this.BorderColor), r);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(this.BorderColor))
+            {
+                // The width and height are reduced by 1 so the right and bottom edges fall inside the
+                // client area. The control's padding of 1 keeps children off this line.
+                Rectangle r = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
+                g.DrawRectangle(p, r);
+            }
         }
 
         /// <summary>
