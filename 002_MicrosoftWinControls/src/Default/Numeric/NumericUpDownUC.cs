@@ -798,9 +798,9 @@ namespace Microsoft.WinControls.Default.Numeric
                 btn = new Button() { Name = "btnSub", Text = "sub" };
                 //限制加数的下限
 
-                if ((NumericBox.Value - 1) >= (NumericBox.Minimum))
+                if ((NumericBox.Value - NumericBox.Increment) >= (NumericBox.Minimum))
                 {
-                    newValue = NumericBox.Value - 1;
+                    newValue = NumericBox.Value - NumericBox.Increment;
                 }
             }
             else if (e.X > (this.Width - ButtonWidth))
@@ -808,9 +808,9 @@ namespace Microsoft.WinControls.Default.Numeric
                 btn = new Button() { Name = "btnAdd", Text = "add" };
                 //限制加数的上限
 
-                if ((NumericBox.Value + 1) <= (NumericBox.Maximum))
+                if ((NumericBox.Value + NumericBox.Increment) <= (NumericBox.Maximum))
                 {
-                    newValue = NumericBox.Value + 1;
+                    newValue = NumericBox.Value + NumericBox.Increment;
                 }
             }
             // PreviousValue is recorded before ContentMouseDown runs, so that handler can read the
