@@ -407,10 +407,9 @@ namespace Microsoft.WinControls.Default.PictureBrowser
             }
             else
             {
-                // The new element is created from the list's generic argument, so DataSource must
-                // convert to a generic list of the element type.
-                List<object> list = Entity.ConvertObjectToList<object>(result);
-                object obj = Assemble.CreateInstance(list.GetType().GetGenericArguments()[0]);
+                // The new element is created from the list's generic argument and added to that
+                // list, so DataSource must be a generic list of the element type.
+                object obj = Assemble.CreateInstance(result.GetType().GetGenericArguments()[0]);
                 if (this.PictureSaveMethod == PictureSaveMethod.File)
                 {
                     Entity.SetProperty(obj, ImageMember, _item.Data.FileName);
@@ -419,7 +418,7 @@ namespace Microsoft.WinControls.Default.PictureBrowser
                 {
                     Entity.SetProperty(obj, ImageMember, _item.Data.Bytes);
                 }
-                list.Add(obj);
+                ((System.Collections.IList)result).Add(obj);
                 ret = obj;
             }
             return ret;
