@@ -297,6 +297,10 @@ namespace Microsoft.WinControls.Default.ScrollNavigate
             }
 
 
+            if (m_popupForm == null)
+            {
+                SetPopupVisible(false);
+            }
             ScrollNavigatorChildForm popupForm = m_popupForm;
             popupForm.Show();
             popupForm.BringToFront();
@@ -723,10 +727,15 @@ private void icc_SizeChanged(object sender, EventArgs e)
 
             // Example: 100 px items and a 321 px panel with _six = 1. The loop tries ix = 2, where
             // 300 still fits, then ix = 3, where 400 > 326 overflows, and steps back to ix = 2. If
-            // the whole list fits, ix runs past the last item.
+            // the whole list fits, ix stops at the last item.
             while (!flag)
             {
                 ix = ix + 1;
+                if (ix > m_items.Count - 1)
+                {
+                    ix = m_items.Count - 1;
+                    break;
+                }
                 tempWidth = 0;
                 for (int i = ix; i >= 0; i--)
                 {
