@@ -210,9 +210,9 @@ namespace Microsoft.WinControls.Default.SelectControl
                     if (!string.IsNullOrEmpty(Binder.TailMemeber))
                     {
                         string tail = Entity.GetProperty<string>(Data, Binder.TailMemeber, null);
-                        // This replaces result with the tail in brackets and drops the display
-                        // text. For display "Beijing" and tail "01" the box shows "(01)".
-                        result = "(" + tail + ")";
+                        // This appends the tail in brackets to the display text. For display
+                        // "Beijing" and tail "01" the box shows "Beijing(01)".
+                        result = result + "(" + tail + ")";
                     }
 
                     this.InputBox.Text = result;
