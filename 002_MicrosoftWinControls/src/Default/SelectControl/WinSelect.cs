@@ -315,9 +315,8 @@ namespace Microsoft.WinControls.Default.SelectControl
                 return TextBox.Tag;
             }
             set {
-                // PreviousValue receives the new value, not the old one, unlike PreviousText in
-                // the Text setter.
-                PreviousValue = value;
+                // PreviousValue is taken before the write, like PreviousText in the Text setter.
+                PreviousValue = TextBox.Tag;
                 if (Data != null && Binder != null && string.IsNullOrEmpty(Binder.ListName) && !string.IsNullOrEmpty(Binder.ValueMemeber)) {
                     Entity.SetProperty(Data, Binder.ValueMemeber, value);
                 }
