@@ -343,6 +343,11 @@ namespace Microsoft.WinControls.Default.TabHeader
             // The container is hidden while bars are rebuilt, so they are not shown half laid out.
             this.barcc.Visible = false;
 
+            foreach (TabHeaderBar _old in icc.Controls.OfType<TabHeaderBar>().ToList())
+            {
+                icc.Controls.Remove(_old);
+                _old.Dispose();
+            }
             m_bars.Clear();
 
             Graphics _g = this.CreateGraphics();
@@ -369,6 +374,8 @@ namespace Microsoft.WinControls.Default.TabHeader
 
             CreateItem(_tabHeaderData, this.CreateGraphics());
             ResetItems();
+            // The bars are sized again, as the previous last bar no longer fills the strip.
+            RefreshFace();
 
             if (_isAsCurrentItem)
             {
@@ -528,14 +535,21 @@ namespace Microsoft.WinControls.Default.TabHeader
 
             this.m_bars.Add(_bar);
 
-            // First and last are fixed from the counts when the bar is created. The last bar fills
-            // the rest of the strip.
+            // First and last are set from the counts when a bar is created. The last bar fills the
+            // rest of the strip; a new last bar takes the end mark and the Fill dock over from the
+            // previous last bar.
             if (m_bars.Count == 1)  
             {
                 _bar.IsFirst = true;
             }
             if (m_bars.Count == this.Items.Count) 
             { 
+                if (m_bars.Count > 1)
+                {
+                    TabHeaderBar _prev = m_bars[m_bars.Count - 2];
+                    _prev.IsEnd = false;
+                    _prev.Dock = DockStyle.Left;
+                }
                 _bar.IsEnd = true;
                 _bar.Dock = DockStyle.Fill;
                 _bar.BringToFront();
@@ -609,11 +623,13 @@ namespace Microsoft.WinControls.Default.TabHeader
                 return;
             }
 
-            Graphics _g = this.CreateGraphics();
-            foreach (TabHeaderBar item in m_bars)
+            using (Graphics _g = this.CreateGraphics())
             {
-                RefreshItem(_g, item);
-                item.Refresh();
+                foreach (TabHeaderBar item in m_bars)
+                {
+                    RefreshItem(_g, item);
+                    item.Refresh();
+                }
             }
         }
 
@@ -625,7 +641,7 @@ namespace Microsoft.WinControls.Default.TabHeader
             int _itemWidth = (int)_g.MeasureString(_bar.Data.Text, this.Font).Width;
             if (this.ItemFillMode == ItemFillMode.Fill)
             {
-                _bar.Width = (this.Width - this.Padding.Left - this.Padding.Right) / this.Items.Count;
+                _bar.Width = (this.Width - this.Padding.Left - this.Padding.Right) / Math.Max(this.Items.Count, m_bars.Count);
             }
             else
             {
