@@ -609,7 +609,8 @@ namespace Microsoft.WinControls.Default
             {
                 // An exact zero is cleared while typing only when DecimalPlaces is 0. This lets
                 // "0" stay as the start of "0.5" when decimals are allowed. The later check at the
-                // end of this method clears zero regardless of DecimalPlaces.
+                // end of this method follows the same rule while the box has the focus; a zero set
+                // from code is still cleared.
                 if (!(Minimum < 0 && Text == "-")
                     && !IsShowZero
                     && !string.IsNullOrEmpty(Text)
@@ -680,7 +681,8 @@ namespace Microsoft.WinControls.Default
                 && !string.IsNullOrEmpty(Text)
                 && Text != "-"
                 && isNumeric
-                && decimal.Parse(Text) == 0)
+                && decimal.Parse(Text) == 0
+                && (DecimalPlaces == 0 || !this.Focused))
             {
                 Text = "";
             }
@@ -890,9 +892,10 @@ namespace Microsoft.WinControls.Default
                 if (temp.Length > 0)
                 {
                     // The candidate value is the text with the key inserted at the caret and the
-                    // current selection replaced. It is rejected if it falls outside [Minimum,
-                    // Maximum]. For example, with Maximum 100 and text "10", typing 0 at the end
-                    // gives 100 and is accepted, but typing 1 gives 101 and is rejected.
+                    // current selection replaced. It is rejected above Maximum, or below a negative
+                    // Minimum, as a positive partial value can still grow to reach Minimum. For
+                    // example, with Maximum 100 and text "10", typing 0 at the end gives 100 and is
+                    // accepted, but typing 1 gives 101 and is rejected.
                     temp = this.Text.Substring(0, selectionStart) + inputChar.ToString()
                         + this.Text.Substring(selectionStart + this.SelectionLength);
                 }
@@ -905,7 +908,7 @@ namespace Microsoft.WinControls.Default
                 if (Microsoft.Common.NumericTool.IsNumeric(temp, true))
                 {
                     decimal v = decimal.Parse(temp);
-                    if (v < this.Minimum || v > this.Maximum)
+                    if ((v < this.Minimum && v < 0) || v > this.Maximum)
                     {
                         isNumber = false;
                     }
@@ -951,7 +954,7 @@ namespace Microsoft.WinControls.Default
                 temp = "0";
             }
 
-            if (string.IsNullOrEmpty(temp))
+            if (string.IsNullOrEmpty(temp) || temp == "-")
             {
                 return;
             }
