@@ -549,12 +549,12 @@ namespace Microsoft.WinControls.Default
             Color _baseColor = this.Enabled ? this.BackColor : SystemColors.Control;
 
             //背景
-            System.Drawing.Drawing2D.GraphicsPath _path1 = BorderTool.GetArcBorderPath(e.ClipRectangle, this.Radius);
+            System.Drawing.Drawing2D.GraphicsPath _path1 = BorderTool.GetArcBorderPath(this.ClientRectangle, this.Radius);
             e.Graphics.FillPath(new SolidBrush(_baseColor), _path1);
 
 
             //边框
-            BorderTool.DrawArcBorder(e.Graphics, e.ClipRectangle, BorderColor, this.Radius, 1, false);
+            BorderTool.DrawArcBorder(e.Graphics, this.ClientRectangle, BorderColor, this.Radius, 1, false);
         }
 
         protected override void OnPaint(PaintEventArgs e)
