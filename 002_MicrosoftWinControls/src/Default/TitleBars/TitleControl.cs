@@ -153,8 +153,7 @@ namespace Microsoft.WinControls.Default.TitleBars
             ArrangeBars(item, true);
             if (ItemClick != null)
             {
-                // Handlers get the TitleData as sender, not the TitleBar; the dropdown menu path
-                // passes the TitleBar instead.
+                // Handlers get the TitleData as sender, not the TitleBar.
                 ItemClick(item.Data, e);
             }
         }
@@ -275,7 +274,7 @@ namespace Microsoft.WinControls.Default.TitleBars
             ArrangeBars(item, true);
             if (ItemClick != null)
             {
-                ItemClick(item, e);
+                ItemClick(item.Data, e);
             }
         }
 
@@ -307,7 +306,12 @@ namespace Microsoft.WinControls.Default.TitleBars
             Graphics g = this.CreateGraphics();
             Items.Add(_titleData);
             TitleBar item = Add(_titleData, g);
-            SetLayer(item, _isAsCurrentItem);
+            // A tab added without being made current leaves the selected tab as it is; on an
+            // empty strip it still becomes the one the close button removes.
+            if (_isAsCurrentItem || m_curBar == null)
+            {
+                SetLayer(item, _isAsCurrentItem);
+            }
             // false excludes the new tab itself when finding the last visible tab, so it counts as
             // lying past the visible range.
             ArrangeBars(item, false);
