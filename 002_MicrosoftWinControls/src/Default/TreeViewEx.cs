@@ -387,6 +387,7 @@ namespace Microsoft.WinControls.Default
             TreeNode node = this.GetNodeAt(0, e.Y);
             if (e.X > this.Width - 20 || node == null)
             {
+                this.IsChecking = false;
                 return;
             }
 
@@ -487,7 +488,10 @@ namespace Microsoft.WinControls.Default
         {
             if (SelectedNode != null)
             {
-                this.DrawItem(this.CreateGraphics(), SelectedNode);
+                using (Graphics g = this.CreateGraphics())
+                {
+                    this.DrawItem(g, SelectedNode);
+                }
             }
         }
 
