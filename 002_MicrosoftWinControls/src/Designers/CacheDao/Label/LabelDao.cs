@@ -206,12 +206,14 @@ namespace Microsoft.WinControls.Designers.CacheDao.Label
             SQLiteTransaction _trans = AppFace.Database.SysConnection.GetSQLiteTransactionSQL();
             try
             {
-                // The new id is a per-user base plus the current row count plus one. For example,
-                // a base of 50000000 and 12 existing rows gives 50000013.
+                // The new id is one above the largest existing id in the per-user block of ten
+                // million ids from the base, or the base plus one when there is none. For example, a base of 50000000 and a
+                // largest id of 50000012 gives 50000013.
                 long _minId = NumericTool.GetId(10000000, AppFace.Environment.AppCache.LoginData.UserId);
-                // The count runs inside the same transaction so it sees the rows as this insert
+                // The lookup runs inside the same transaction so it sees the rows as this insert
                 // does.
-                _labelData.LabelId = _minId + ComEntityBase.GetRecNum("select Count(LabelId) from Print_Label", _trans) + 1;
+                _labelData.LabelId = _minId + ComEntityBase.GetRecNum("select ifnull(max(LabelId), @minId) - @minId from Print_Label where LabelId >= @minId and LabelId < @maxId", _trans,
+                    new List<DbParameter> { new SQLiteParameter("@minId", _minId), new SQLiteParameter("@maxId", _minId + 10000000) }) + 1;
                 _labelData.CreatorId = AppFace.Environment.AppCache.LoginData.UserId;
                 _labelData.CreatorName = AppFace.Environment.AppCache.LoginData.UserName;
                 // Timestamps are stored as text in this format so the grid can show them directly
