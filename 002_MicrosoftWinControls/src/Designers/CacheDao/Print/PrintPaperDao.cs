@@ -81,6 +81,7 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print {
             try {
                 long _idSeed = NumericTool.GetId( 10000000, AppCache.LoginData.UserId );
                 _paperData.PaperId = _idSeed + ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper", _trans ) + 1;
+                while( ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper where PaperId = @paperId", _trans, new List<DbParameter> { new SQLiteParameter( "@paperId", _paperData.PaperId ) } ) > 0 ) _paperData.PaperId++;
                 ComEntitySQLite.Insert( CreatePaperRow( _paperData, "", null, _trans ), _trans );
 
                 _trans.Commit();
@@ -259,6 +260,7 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print {
                 //获得纸张编号
                 long _idSeed = NumericTool.GetId( 10000000, AppCache.LoginData.UserId );
                 _paperData.PaperId = _idSeed + _idStep++;
+                while( ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper where PaperId = @paperId", _trans, new List<DbParameter> { new SQLiteParameter( "@paperId", _paperData.PaperId ) } ) > 0 ) _paperData.PaperId = _idSeed + _idStep++;
 
                 DataRow _rowPaper = CreatePaperRow( _paperData, _exFields, _conn, _trans, _resultTable );
                 _resultTable.Rows.Add( _rowPaper );
