@@ -155,8 +155,10 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print
 				  // example, a seed of 50000000 and 12 existing rows give 50000013.
 				  long seedId = Microsoft.Common.NumericTool.GetId(10000000, AppCache.LoginData.UserId);
 				  int recCount = ComEntityBase.GetRecNum("select Count(SetupId) from Print_PrintSetup", trans);
-				// Deleted rows lower the count, so this Id can repeat one that already exists.
-				_setupData.SetupId = seedId + recCount + 1;
+				// Deleted rows lower the count, so the Id is moved past any that already exists.
+				long newId = seedId + recCount + 1;
+				while (ComEntityBase.GetRecNum("select Count(SetupId) from Print_PrintSetup where SetupId=@setupId", trans, new List<DbParameter> { new SQLiteParameter("@setupId", newId) }) > 0) newId++;
+				_setupData.SetupId = newId;
 				 _setupData.CreatorId = AppCache.LoginData.UserId;
 				 _setupData.CreatorName = AppCache.LoginData.UserName;
 				 _setupData.CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -339,15 +341,20 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print
 		private DataTable CreateSetupTable(List<PrintSetupData> _setupList, string _exFields, SqlConnection _conn, DbTransaction _trans)
 		{
 			DataTable result = ComEntityBase.GetTableStruct("Print_PrintSetup", "*", _conn, _trans);
-			// Counting starts at existing rows plus one, then goes up by one for each item, so
-			// items in one save get consecutive offsets.
+			// Counting starts at existing rows plus one and goes up by one for each item without
+			// an Id; items that already have an Id keep it.
 			int recCount = ComEntityBase.GetRecNum("select Count(SetupId) from Print_PrintSetup", _trans)+1;
 			foreach (PrintSetupData item in _setupList)
 			{
 				// The seed is recomputed for each item, so items only get distinct Ids if the seed
 				// stays the same across the loop.
-				long seedId = Microsoft.Common.NumericTool.GetId(10000000, AppCache.LoginData.UserId);
-				item.SetupId = seedId+recCount++;
+				if (item.SetupId <= 0)
+				{
+					long seedId = Microsoft.Common.NumericTool.GetId(10000000, AppCache.LoginData.UserId);
+					long newId = seedId + recCount++;
+					while (_setupList.Exists(x => x.SetupId == newId)) newId = seedId + recCount++;
+					item.SetupId = newId;
+				}
 				DataRow row = CreateSetupRow(item, _exFields, _conn, _trans, result);
 				result.Rows.Add(row);
 			}
