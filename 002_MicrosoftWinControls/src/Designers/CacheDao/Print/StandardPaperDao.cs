@@ -46,8 +46,8 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print
 			 {
 				  SQLStatementData sql = GetSQL(_paperQuery, conn);
 				  DataRow row = ComEntityBase.Select(sql.SQL, sql.Parameters, conn).Row;
-				 // SelectById shares the list query, so without a filter it returns whatever row
-				 // the helper takes from the full list.
+				 // SelectById shares the list query; the PaperId filter narrows it to the requested
+				 // row.
 				 result.Data = Table.ConvertRowToData<StandardPaperData>(row, m_paperMapping);
 			 }
 			 catch (Exception ex)
@@ -136,6 +136,11 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print
 			{
                 filter.Parameters.Add(new SQLiteParameter("@moduleCode", _paperQuery.ModuleCode));
                 builder.Append(" and a.moduleCode = @moduleCode");
+			}
+			if (_paperQuery.PaperId > 0)
+			{
+                filter.Parameters.Add(new SQLiteParameter("@paperId", _paperQuery.PaperId));
+                builder.Append(" and a.PaperId = @paperId");
 			}
             string where = builder.ToString();
 			// Removes the leading " and" from the first condition.

@@ -13,7 +13,7 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print
         {
         }
         /// <summary>
-        /// Action is not read by StandardPaperDao's filter; only ModuleCode narrows the query.
+        /// Action is not read by StandardPaperDao's filter; only ModuleCode and PaperId narrow the query.
         /// </summary>
         private string m_action = "";
         /// <summary>
@@ -29,6 +29,15 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print
         {
             get { return m_moduleCode; }
             set { m_moduleCode = value; }
+        }
+        /// <summary>
+        /// Zero adds no paper id condition; a positive value selects that paper.
+        /// </summary>
+        private long m_paperId = 0;
+        public long PaperId
+        {
+            get { return m_paperId; }
+            set { m_paperId = value; }
         }
     }
 }
