@@ -232,6 +232,7 @@ namespace Microsoft.WinControls.Designers
             // Reserves the ruler width on the top and left so the rulers do not overlap the work
             // area.
             base.Padding = new Padding(m_ruleWidth, m_ruleWidth, 0, 0);
+            base.OnLoad(e);
         }
 
         protected override void OnSizeChanged(EventArgs e)
@@ -679,7 +680,7 @@ namespace Microsoft.WinControls.Designers
         /// </summary>
         internal void SetMouseDownPosition(Point _screenPoint)
         {
-            this.m_mouseDownPosition = this.workcc.PointToClient(_screenPoint);
+            this.m_mouseDownPosition = _screenPoint;
         }
 
         /// <summary>
