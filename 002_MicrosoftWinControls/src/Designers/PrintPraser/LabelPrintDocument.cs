@@ -146,7 +146,7 @@ namespace Microsoft.WinControls.Designers.PrintPraser
 				m_backgroundImage = CreateBackground();
 			}
 
-			m_printList = ConvertToPrintList();
+			m_printList = string.IsNullOrEmpty(this.ValidateData()) ? ConvertToPrintList() : new List<object>();
 			m_currentPageIndex = 0;
 			m_currentRowIndex = 0;
 		}
@@ -156,6 +156,9 @@ namespace Microsoft.WinControls.Designers.PrintPraser
 		private void PrintDocumentList_QueryPageSettings(object sender, QueryPageSettingsEventArgs e)
 		{
 			PrintSetupData cfg = this.Config;
+			// Without a configuration or its label setup the page keeps its defaults, so PrintPage
+			// can draw the error.
+			if (cfg == null || cfg.LabelSetupData == null) return;
 
 			PrintPaperSetupData paper = cfg.PaperSetupData;
 
