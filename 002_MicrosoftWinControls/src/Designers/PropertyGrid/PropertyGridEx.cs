@@ -21,7 +21,7 @@ namespace Microsoft.WinControls.Designers.PropertyGrid
 		private PropertySort m_oldSort;
 
 		// 是否已经排序
-		private bool m_isSorted;
+		private bool m_isSorted = true;
 
 		#endregion
 
@@ -79,10 +79,12 @@ namespace Microsoft.WinControls.Designers.PropertyGrid
 			// and saves the caller's sort mode so it can be restored after that reorder.
 			base.OnSelectedObjectsChanged(e);
 
+			// A selection made before the saved mode was restored keeps the mode saved before it,
+			// not the forced one.
+			if (m_isSorted) m_oldSort = PropertySort;
 			m_isSorted = false;
 			// Categorized mode is forced here because the category reorder in SortCategories only
 			// makes sense when entries are grouped by category.
-			m_oldSort = PropertySort;
 			// 使用按类别排序方式
 			PropertySort = PropertySort.CategorizedAlphabetical;
 		}
@@ -194,10 +196,14 @@ namespace Microsoft.WinControls.Designers.PropertyGrid
 			// 获取类别集合
 			object obj = Entity.GetValue<object>(this.SelectedObject, "Categorys");
 
-			// The selected object supplies a "Categorys" list; without one, the default
-			// alphabetical order stays and the flag stays false, so this check reruns on every
-			// paint.
-			if (obj == null) return;
+			// The selected object supplies a "Categorys" list; without one, no reorder is done
+			// and the saved sort mode is restored.
+			if (obj == null)
+			{
+				this.PropertySort = m_oldSort;
+				this.m_isSorted = true;
+				return;
+			}
 
 			// 类别集合
 			List<string> _list = obj as List<string>;
@@ -354,8 +360,8 @@ namespace Microsoft.WinControls.Designers.PropertyGrid
 			{
 				return _item.GridItems[0];
 			}
-			// When this item is the last child, the search climbs only one level through
-			// GetNextSiblingItem, so it reaches the parent's next sibling but no further ancestor.
+			// When this item is the last child, the search climbs through GetNextSiblingItem
+			// until an ancestor has a next sibling.
 			GridItem parent = _item.Parent;
 			GridItemCollection brothers = parent.GridItems;
 			int index = 0;
@@ -410,7 +416,7 @@ namespace Microsoft.WinControls.Designers.PropertyGrid
 			}
 			else
 			{
-				return null;
+				return this.GetNextSiblingItem(parent);
 			}
 		}
 		#endregion
