@@ -243,8 +243,8 @@ namespace Microsoft.WinControls
             Enabled = (m_pageCount > 0);
 
             // The blocks below overwrite the four button states again, so with one page they stay
-            // off only because the index is also at both ends. The text box is only ever disabled
-            // here.
+            // off only because the index is also at both ends. The text box is disabled with one
+            // page or none and enabled otherwise.
             if (m_pageCount <= 1)
             {
                 btnFirst.Enabled = false;
@@ -252,6 +252,10 @@ namespace Microsoft.WinControls
                 btnNext.Enabled = false;
                 btnLast.Enabled = false;
                 txtCurrentIndex.Enabled = false;
+            }
+            else
+            {
+                txtCurrentIndex.Enabled = true;
             }
 
             if (m_pageIndex > 1)
