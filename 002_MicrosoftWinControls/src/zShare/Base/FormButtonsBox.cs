@@ -61,9 +61,11 @@ namespace Microsoft.WinControls.zShare.Base
                     break;
                     // 关闭
                 case "btnClose":
-                    // Closing is done by setting DialogResult. This closes a form shown with
-                    // ShowDialog.
+                    // Setting DialogResult closes a form shown with ShowDialog; a non-modal
+                    // form is closed directly.
                     base.ParentForm.DialogResult = DialogResult.Cancel;
+                    if (!base.ParentForm.Modal)
+                        base.ParentForm.Close();
                     break;
                 default:
                     break;
