@@ -1220,11 +1220,11 @@ namespace DorteLor
                             // When the file has no pay_way, "ALI" is used.
                             _EvmetorMobilePayWay = "ALI";
                         }
-                        payinfo.OrgTradeTime = SIIniFile.GetLocalSysParam(GParam.IniSectionName, "OrgTradeTime", "", GParam.EvmetorPayLastQueryOrderIniFname);
+                        string orgTradeTime_v = SIIniFile.GetLocalSysParam(GParam.IniSectionName, "OrgTradeTime", "", GParam.EvmetorPayLastQueryOrderIniFname);
                         // When the file has no time, the current time is used.
-                        if (string.IsNullOrEmpty(payinfo.OrgTradeTime))
+                        if (string.IsNullOrEmpty(orgTradeTime_v))
                         {
-                            payinfo.OrgTradeTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                            orgTradeTime_v = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         }
 
                         GLog.WLog("有未完成的查询单据:flow_no:" + flow_no_v + " 金额：" + total_amount_v);
@@ -1249,6 +1249,7 @@ namespace DorteLor
                                 GLog.WLog("转入查询逻辑");
                                 GParam.isLastOrderQuery = true;
                                 this.payinfo.out_trade_no = out_trade_no_v;
+                                this.payinfo.OrgTradeTime = orgTradeTime_v;
                                 this.payinfo.pay_way = _EvmetorMobilePayWay;//普通的付款（非核销）此变量为空，但从payinfo.pay_way取
                                 this._copyPay = EvmetorPayUtil.MakeModel(payinfo);
                                 this.TopMost = false;
