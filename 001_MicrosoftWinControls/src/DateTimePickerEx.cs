@@ -74,7 +74,7 @@ namespace Microsoft.WinControls
             set { m_readOnly = value; }
         }
 
-        private string m_format = "yyyy-MM-dd hh:mm:ss";
+        private string m_format = "yyyy-MM-dd HH:mm:ss";
         /// <summary>
         /// 日历格式
         /// </summary>

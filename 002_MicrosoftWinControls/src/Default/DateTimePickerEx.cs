@@ -298,8 +298,9 @@ namespace Microsoft.WinControls.Default
             int iconWidth = (int)size.Height + 10;
             Panel container = this.container;
             ResetContainerSize();
-            // Each call adds another handler, so calling InitFace more than once makes one click
-            // fire the handler more than once.
+            // Any earlier handler is removed first, so calling InitFace more than once still fires
+            // the handler once per click.
+            container.MouseDown -= new MouseEventHandler(dtpCtl_mouseDown);
             container.MouseDown += new MouseEventHandler(dtpCtl_mouseDown);
             // The editor must exist before the icon is created, because CreateDropIcon brings the
             // icon to the front of it.
