@@ -737,14 +737,17 @@ namespace Microsoft.WinControls.Default.Buttons
                     m_img = Image as Bitmap;
                 }
                 // When disabled, a copy is greyed so the original image is never altered. When
-                // enabled, the cached bitmap is drawn instead of the copy.
-                Bitmap img = Microsoft.Common.Serial.Copy(Image) as Bitmap;
-                img = this.Enabled ? m_img : GraphicsTool.GetDisableImage(img, false, m_imageGrayLevelWhenDisable);
+                // enabled, the cached bitmap is drawn and no copy is made. Copies are disposed
+                // once drawn.
+                Bitmap img = this.Enabled ? m_img : GraphicsTool.GetDisableImage(Microsoft.Common.Serial.Copy(Image) as Bitmap, false, m_imageGrayLevelWhenDisable);
                 if (IsProcessTransparentBackground)
                 {
-                    img = GraphicsTool.GetTransparentBackgroundImage(img);
+                    Bitmap processed = GraphicsTool.GetTransparentBackgroundImage(img);
+                    if (img != m_img) img.Dispose();
+                    img = processed;
                 }
                 esrc.Graphics.DrawImage(img, imageArea.Left, imageArea.Top);
+                if (img != m_img) img.Dispose();
             }
             //draw text
             Rectangle stringArea = GetStringArea(esrc);
@@ -756,6 +759,8 @@ namespace Microsoft.WinControls.Default.Buttons
             DrawCornerTip(tempGraphics);
             // The finished bitmap is drawn at the control's origin in a single call.
             _esrc.Graphics.DrawImage(graphicsImage, 0, 0);
+            tempGraphics.Dispose();
+            graphicsImage.Dispose();
 
         }
 
