@@ -1237,9 +1237,9 @@ namespace Microsoft.WinControls.Default
             Label label2 = labelArray2[num2];
             label2.ForeColor = this.MonthSelectForeColor;
             label2.BackColor = this.MonthSelectBackColor;
-            // The text is rewritten because the strip may still show the other half.
-            // FillMonthCells does not run when the year changes or when RefreshFace is called
-            // directly.
+            // The whole strip is relabelled for the half of m_curMonth, as it may still show the
+            // other half when the year changes or RefreshFace is called directly.
+            this.FillMonthCells(this.m_curMonth < 7 ? 1 : 7);
             label2.Text = this.m_curMonth + "月";
             label2.Tag = "1";
         }
