@@ -264,9 +264,16 @@ namespace Microsoft.WinControls.Default.DropDownIcon
 
         public void SetFocus()
         {
-            // This needs btn to be set, which only happens once a system-style combo has been
-            // built.
-            btn.Focus();
+            // btn is set only once a system-style combo has been built; before that this control
+            // takes the focus itself.
+            if (btn != null)
+            {
+                btn.Focus();
+            }
+            else
+            {
+                this.Focus();
+            }
         }
         #endregion
 
@@ -351,6 +358,7 @@ namespace Microsoft.WinControls.Default.DropDownIcon
                 // focus target used by SetFocus.
                 this.Controls.Clear();
                 cmb = new ComboBox();
+                cmb.MouseDown += btnCmb_mouseDown;
                 this.Controls.Add(cmb);
                 btn = cmb;
             }
