@@ -265,6 +265,7 @@ namespace Microsoft.WinControls.Default
             Rectangle p = new Rectangle(0, 0, this.Width, this.Height);
             PaintEventArgs e = new PaintEventArgs(g, p);
             this.OnPaint(e);
+            g.Dispose();
         }
 
         protected override void OnLayout(LayoutEventArgs levent)
