@@ -28,7 +28,8 @@ namespace Microsoft.WinControls.WebBrowserEx
         /// <summary>
         /// 工作区背景色
         /// </summary>
-        private Color m_backColor = Color.Transparent;
+        // Empty keeps the form's own colour: a form takes no transparent colour.
+        private Color m_backColor = Color.Empty;
 
         /// <summary>
         /// 工作区要显示的地址
