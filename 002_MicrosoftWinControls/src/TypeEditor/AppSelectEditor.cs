@@ -11,8 +11,7 @@ namespace Microsoft.WinControls.TypeEditor {
         }
 
         /// <summary>
-        /// Shows a modal .exe picker. Cancelling returns an empty string, not the old value, so
-        /// cancel clears the property.
+        /// Shows a modal .exe picker. Cancelling returns the old value, so the property is kept.
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) {
             IWindowsFormsEditorService edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
@@ -24,7 +23,7 @@ namespace Microsoft.WinControls.TypeEditor {
                 if (_dialogResult == DialogResult.OK) {
                     return fileDialog.FileName;
                 } else {
-                    return string.Empty;
+                    return value;
                 }
             }
             // Without the editor service, the value is returned unchanged and no dialog is shown.

@@ -42,7 +42,7 @@ namespace Enterprise.Tests.WinControls.Inputs
                 var editor = new AppSelectEditor();
                 Assert.Equal(UITypeEditorEditStyle.Modal, editor.GetEditStyle(null));
                 Ui.OnDialog("DialogForm", dialog => Ui.ChooseFile(dialog, program, answer));
-                Assert.Equal(answer == "Open" ? program : "", editor.EditValue(null, this, "old.exe"));
+                Assert.Equal(answer == "Open" ? program : "old.exe", editor.EditValue(null, this, "old.exe"));
             }
             File.Delete(program);
         }
