@@ -27,9 +27,9 @@ namespace Microsoft.Common
         /// <summary>
         /// 执行统计语句（如select count(*)），返回第一行第一列的值
         /// </summary>
-        public static int GetRecNum(string _sql, DbTransaction _trans)
+        public static int GetRecNum(string _sql, DbTransaction _trans, List<DbParameter> _parameters = null)
         {
-            using (DbCommand _cmd = CreateCommand(_sql, null, null, _trans))
+            using (DbCommand _cmd = CreateCommand(_sql, _parameters, null, _trans))
             {
                 object _value = _cmd.ExecuteScalar();
                 return _value == null || _value == DBNull.Value ? 0 : Convert.ToInt32(_value);
