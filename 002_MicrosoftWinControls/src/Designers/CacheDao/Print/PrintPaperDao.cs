@@ -120,7 +120,7 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print {
 
             SQLiteTransaction _trans = SysConnection.GetSQLiteTransactionSQL();
             try {
-                DataTable _table = CreatePaperTable( _paperList, "", null, _trans );
+                DataTable _table = CreatePaperTable( _paperList, "", null, _trans, true );
 
                 //删除旧数据
                 ComEntityBase.Delete( "Print_PrintPaper", _trans );
@@ -251,16 +251,20 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print {
         /// <param name="_exFields">排除的字段</param>
         /// <param name="_conn">数据库连接</param>
         /// <param name="_trans">事务</param>
+        /// <param name="_isKeepId">纸张已有编号时保留（Save）</param>
         /// <returns></returns>
-        private DataTable CreatePaperTable( List<PrintPaperData> _paperList, string _exFields, SqlConnection _conn = null, DbTransaction _trans = null ) {
+        private DataTable CreatePaperTable( List<PrintPaperData> _paperList, string _exFields, SqlConnection _conn = null, DbTransaction _trans = null, bool _isKeepId = false ) {
             DataTable _resultTable = ComEntityBase.GetTableStruct( "Print_PrintPaper", "*", _conn, _trans );
 
             int _idStep = ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper", _trans ) + 1;
             foreach( PrintPaperData _paperData in _paperList ) {
                 //获得纸张编号
-                long _idSeed = NumericTool.GetId( 10000000, AppCache.LoginData.UserId );
-                _paperData.PaperId = _idSeed + _idStep++;
-                while( ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper where PaperId = @paperId", _trans, new List<DbParameter> { new SQLiteParameter( "@paperId", _paperData.PaperId ) } ) > 0 ) _paperData.PaperId = _idSeed + _idStep++;
+                if( !_isKeepId || _paperData.PaperId <= 0 ) {
+                    long _idSeed = NumericTool.GetId( 10000000, AppCache.LoginData.UserId );
+                    _paperData.PaperId = _idSeed + _idStep++;
+                    while( ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper where PaperId = @paperId", _trans, new List<DbParameter> { new SQLiteParameter( "@paperId", _paperData.PaperId ) } ) > 0
+                        || _paperList.Exists( p => p != _paperData && p.PaperId == _paperData.PaperId ) ) _paperData.PaperId = _idSeed + _idStep++;
+                }
 
                 DataRow _rowPaper = CreatePaperRow( _paperData, _exFields, _conn, _trans, _resultTable );
                 _resultTable.Rows.Add( _rowPaper );
