@@ -56,6 +56,7 @@ namespace Microsoft.WinControls.Designers.Common
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
         }
 
         /// <summary>
