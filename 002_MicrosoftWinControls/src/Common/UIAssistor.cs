@@ -858,8 +858,8 @@ namespace Microsoft.WinControls.Common
 
         /// <summary>
         /// Returns the row or item at _rowIndex, or null when the index is past the end. DataTable
-        /// and DataView yield a DataRow; other sources must be an IList or a BindingSource over an
-        /// IList.
+        /// and DataView yield a DataRow, as does a typed DataTable or a BindingSource over a
+        /// DataTable; other sources must be an IList or a BindingSource over an IList.
         /// </summary>
         public static object GetDataSourceItem(object _dataSource, int _rowIndex)
         {
@@ -885,6 +885,16 @@ namespace Microsoft.WinControls.Common
                     break;
                 default:
                     System.Collections.IList lst;
+                    var src = _dataSource is BindingSource ? (_dataSource as BindingSource).DataSource : _dataSource;
+                    if (src is DataTable)
+                    {
+                        var tbl = src as DataTable;
+                        if (tbl.Rows.Count > _rowIndex)
+                        {
+                            item = tbl.Rows[_rowIndex];
+                        }
+                        break;
+                    }
                     if (_dataSource is BindingSource)
                     {
                         lst = (_dataSource as BindingSource).DataSource as System.Collections.IList;
