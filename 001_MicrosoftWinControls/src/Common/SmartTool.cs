@@ -79,9 +79,9 @@ namespace Microsoft.WinControls.Common
                 //方法1 : 细微变化
                 for (int j = 0; j < snap.Length; j++)
                 {
-                    // A size of zero or less here throws or gives odd remainders; _imPixel must
-                    // exceed the largest negative snap.
+                    // Sizes outside _imMinPixel.._imMaxPixel are skipped.
                     int iSnapCursor = _imPixel + snap[j];
+                    if (iSnapCursor < _imMinPixel || iSnapCursor > _imMaxPixel) continue;
                     int iY = i % iSnapCursor;
                     if (iY == 0)
                     {
