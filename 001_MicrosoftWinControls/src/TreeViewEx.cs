@@ -487,7 +487,11 @@ namespace Microsoft.WinControls
             // the text.
             TreeNode curNode = GetNodeAt(0, e.Y);
             // Clicks in the rightmost 20 pixels are ignored.
-            if (e.X > this.Width - 20) return;
+            if (e.X > this.Width - 20)
+            {
+                IsChecking = false;
+                return;
+            }
             if (curNode != null) SelectedNode = curNode;
             if (curNode == null)
             {
