@@ -97,6 +97,7 @@ namespace Microsoft.WinControls.Composite.BaseBlock
                 float h = g.MeasureString(m_emptyText, this.Font).Height;
                 float y = (bd.Height - h) / 2;
                 g.DrawString(m_emptyText, this.Font, sb, 2, y);
+                sb.Dispose();
             }
         }
 

@@ -195,6 +195,7 @@ namespace Microsoft.WinControls.Composite.BaseBlock
             Graphics g = e.Graphics;
             Pen p = new Pen(lblTitle.SplitLineColor);
             g.DrawLine(p, 0, 0, e.ClipRectangle.Width, 0);
+            p.Dispose();
         }
 
  
