@@ -80,8 +80,9 @@ namespace Microsoft.WinControls.Composite.RichSelect
             blk.EmptyHeight = 25;
             blk.AfterEc = blk_afterEc;
 
-            // Only handlers attached before AddBlock are forwarded to the block.
-            if (AfterSelectChanged != null) blk.AfterSelectChanged = AfterSelectChanged.Invoke;
+            // Selection changes go through item_afterSelectChanged, so handlers attached after
+            // AddBlock are reached too.
+            blk.AfterSelectChanged = item_afterSelectChanged;
 
             flowPanel.Controls.Add(blk);
             m_blocks.Add(blk);
