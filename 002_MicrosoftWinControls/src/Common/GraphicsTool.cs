@@ -616,7 +616,10 @@ namespace Microsoft.WinControls.Common
 
 
                 if (!string.IsNullOrEmpty(path) && System.IO.File.Exists(path)) {
-                    img = Image.FromFile(path);
+                    // The picture is copied, so the file is not kept locked.
+                    using (Image fi = Image.FromFile(path)) {
+                        img = new Bitmap(fi);
+                    }
                 }
 
 

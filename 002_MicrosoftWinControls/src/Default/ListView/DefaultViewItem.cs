@@ -28,6 +28,8 @@ namespace Microsoft.WinControls.Default.ListView
         private DefaultViewConfig m_viewConfig = new DefaultViewConfig();//样式配置
         private object m_data;//绑定对象值
         private Image m_image;//图片内容
+        private Image m_fileImage;
+        private string m_fileImageKey;
         private Color m_workAreaColor = Color.White;
         private bool m_isBorderVisible = true;
         private Control m_ctlCurrent;
@@ -399,9 +401,8 @@ namespace Microsoft.WinControls.Default.ListView
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // OnClick is raised on mouse down, before the button is released, followed by
-            // ItemClick.
-            base.OnClick(e);
+            // MouseDown is passed to the base and then raises ItemClick.
+            base.OnMouseDown(e);
             if (ItemClick != null)
             {
                 ItemClick(this, e);
@@ -425,6 +426,11 @@ namespace Microsoft.WinControls.Default.ListView
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_fileImage != null)
+            {
+                m_fileImage.Dispose();
+                m_fileImage = null;
             }
             base.Dispose(disposing);
         }
@@ -856,7 +862,24 @@ namespace Microsoft.WinControls.Default.ListView
         {
             if (Data != null)
             {
-                m_image = GraphicsTool.GetImageByData(Data, _ccfg.DisplayMember, _ccfg.PicturePath);
+                // A picture named by a file is loaded once per name and path; the previous one is
+                // disposed.
+                string name = Entity.GetValue<object>(Data, _ccfg.DisplayMember) as string;
+                string key = name == null ? null : _ccfg.PicturePath + "|" + name;
+                if (key == null || key != m_fileImageKey)
+                {
+                    m_image = GraphicsTool.GetImageByData(Data, _ccfg.DisplayMember, _ccfg.PicturePath);
+                    if (key != null)
+                    {
+                        if (m_fileImage != null) m_fileImage.Dispose();
+                        m_fileImage = m_image;
+                        m_fileImageKey = key;
+                    }
+                }
+                else
+                {
+                    m_image = m_fileImage;
+                }
             }
             if (m_image == null)
             {
