@@ -300,8 +300,8 @@ namespace Microsoft.WinControls.SelectControl
             }
             set
             {
-                // Unlike Text, PreviousValue takes the new value, not the old one.
-                this.PreviousValue = value;
+                // Like Text, PreviousValue keeps the value from before the write.
+                this.PreviousValue = TextBox.Tag;
                 if (Data != null && Binder != null && string.IsNullOrEmpty(Binder.ListName) && !string.IsNullOrEmpty(Binder.ValueMemeber))
                 {
                     Entity.SetProperty(Data, Binder.ValueMemeber, value);
