@@ -389,7 +389,7 @@ namespace Microsoft.WinControls.Default.PictureBrowser
         /// </summary>
         private ImageInstanceData GetImage()
         {
-            if (Data == null)
+            if (Data == null || Data.Content == null)
             {
                 return new ImageInstanceData() { ErrMessage = "图片未设置" };
             }
