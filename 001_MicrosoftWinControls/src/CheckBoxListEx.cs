@@ -666,6 +666,7 @@ namespace Microsoft.WinControls
             // Every item is unchecked first, so items not in the list end up unchecked even when
             // _status is false.
             CheckBoxEx _chk;
+            IsProcessing = true;
 
             foreach (CheckBoxEx _ctl in this.m_items)
             {
@@ -673,7 +674,11 @@ namespace Microsoft.WinControls
                 _chk.Checked = false;
             }
 
-            if (String.IsNullOrEmpty(ValueMember) || _values == null) return;
+            if (String.IsNullOrEmpty(ValueMember) || _values == null)
+            {
+                IsProcessing = false;
+                return;
+            }
 
             // Values are compared against the comma-separated pieces, which matches the format
             // GetValue produces.
@@ -687,6 +692,7 @@ namespace Microsoft.WinControls
                     _chk.Checked = _status;
                 }
             }
+            IsProcessing = false;
         }
 
         /// <summary>
