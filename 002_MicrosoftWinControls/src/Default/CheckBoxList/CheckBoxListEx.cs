@@ -805,7 +805,6 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             chk.Enabled = !disabled;
             chk.Cursor = ItemCursor;
             chk.Data = _data;
-            chk.DisplayMember = DisabledMember;
             #endregion
             chk.CheckedChanged += new EventHandler(chk_checked);
             chk.AreaClick = AreaClick;
