@@ -759,9 +759,9 @@ namespace Microsoft.WinControls.CheckedSet
             }
             else
             {
-                // Paging down stops once the final item is visible. Calling this with no items
-                // throws, because m_items[-1] is out of range.
-                if (m_items[m_items.Count - 1].Visible)
+                // Paging down stops once the final item is visible, or at once when there are no
+                // items.
+                if (m_items.Count == 0 || m_items[m_items.Count - 1].Visible)
                     return;
                 m_startIndex += PageSize;
                 // The start index is clamped to the last item, so the page after the end still

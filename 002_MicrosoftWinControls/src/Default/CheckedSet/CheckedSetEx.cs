@@ -626,6 +626,10 @@ namespace Microsoft.WinControls.Default.CheckedSet
         {
             // Clear resets paging and selection along with the controls, so callers get a fresh
             // first page.
+            foreach (CheckedItemDefault item in m_items)
+            {
+                item.Dispose();
+            }
             icc.Controls.Clear();
 
             m_startIndex = 0;
@@ -685,11 +689,22 @@ namespace Microsoft.WinControls.Default.CheckedSet
             if (_isAddToSource)
             {
                 var ds = DataSource;
-                // A DataTable row is added with the data as its only column value; other sources
-                // receive it through their Add method.
+                // A DataTable takes a DataRow or an array of column values, and any other data as
+                // its only column value; other sources receive it through their Add method.
                 if (ds.GetType().Name == "DataTable")
                 {
-                    (ds as DataTable).Rows.Add(new object[] { _data });
+                    if (_data is DataRow)
+                    {
+                        (ds as DataTable).Rows.Add((DataRow)_data);
+                    }
+                    else if (_data is object[])
+                    {
+                        (ds as DataTable).Rows.Add((object[])_data);
+                    }
+                    else
+                    {
+                        (ds as DataTable).Rows.Add(new object[] { _data });
+                    }
                 }
                 else
                 {
