@@ -21,6 +21,7 @@ namespace Microsoft.WinControls.Default
         public ComboBoxEx()
         {
             this.SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+            InitializeComponent();
         }
 
         private System.ComponentModel.IContainer components;
@@ -158,9 +159,11 @@ namespace Microsoft.WinControls.Default
             switch (this.ArrowStyle)
             {
                 case ArrowStyle.TextArrow_Left:
+                    image.Dispose();
                     image = Microsoft.WinControls.Common.GraphicsTool.GetTransparentBackgroundImage(Microsoft.WinControls.Properties.Resources.arrow_s1_left);
                     break;
                 case ArrowStyle.TextArrow_Down:
+                    image.Dispose();
                     image = Microsoft.WinControls.Common.GraphicsTool.GetTransparentBackgroundImage(Microsoft.WinControls.Properties.Resources.arrow_s1_down);
                     break;
             }
@@ -189,6 +192,7 @@ namespace Microsoft.WinControls.Default
             g.FillRectangle(brush, x - 1, 1, width, height - 2);
             g.DrawImage(image, x, y);
             brush.Dispose();
+            image.Dispose();
             g.Dispose();
         }
 
