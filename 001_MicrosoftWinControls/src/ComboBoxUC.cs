@@ -72,14 +72,24 @@ namespace Microsoft.WinControls
             this.comboBox.Font = this.Font;
         }
 
+        private Color m_enabledBackColor = Color.Empty;
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);
 
-            // Only the disabled state changes the colour; enabling again keeps the Control grey
-            // until BackColor is set.
-            if(!this.Enabled)
+            // Disabling turns the colour to Control grey; enabling again restores the colour
+            // saved before disabling.
+            if (!this.Enabled)
+            {
+                m_enabledBackColor = this.BackColor;
                 this.BackColor = SystemColors.Control;
+            }
+            else if (m_enabledBackColor != Color.Empty)
+            {
+                this.BackColor = m_enabledBackColor;
+                m_enabledBackColor = Color.Empty;
+            }
         }
 
         /// <summary>
