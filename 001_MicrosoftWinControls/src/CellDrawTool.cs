@@ -438,8 +438,8 @@ namespace Microsoft.WinControls
             object _data = _dg.Rows[e.RowIndex].DataBoundItem;
             string _iconName = "";
 
-            // The source type is matched by its simple name; DataTable and DataView are read by
-            // row position, and any other bound item is read by member name.
+            // The source type is matched by its simple name; DataTable and DataView are read through
+            // the row's bound DataRowView, and any other bound item is read by member name.
             string _typeName = _dg.DataSource.GetType().Name;
             switch (_typeName)
             {
@@ -455,9 +455,9 @@ namespace Microsoft.WinControls
                     break;
                 case "DataView":
                     DataView _view = _dg.DataSource as DataView;
-                    if (_view.Table.Columns.Contains(_dg.RowStateIconFieldName))
+                    if (_data is DataRowView && _view.Table.Columns.Contains(_dg.RowStateIconFieldName))
                     {
-                        _iconName = _view[e.RowIndex][_dg.RowStateIconFieldName].ToString();
+                        _iconName = ((DataRowView)_data)[_dg.RowStateIconFieldName].ToString();
                     }
                     break;
                 default:

@@ -434,12 +434,11 @@ namespace Microsoft.WinControls.Default.DataGrid{
             if (String.IsNullOrEmpty(_dg.RowStateIconFieldName) || _dg.RowStateIconList == null || _dg.DataSource==null) {
                 return;
             }
-            // The bound item is used only by the default branch below.
+            // Every branch below reads the bound item, so the new-row line and sorting are followed.
             object _source = _dg.Rows[e.RowIndex].DataBoundItem;
             string _stateValue = "";
             // The source type is matched by type name, so classes derived from DataTable or
-            // DataView fall to the reflective default branch. The DataTable and DataView branches
-            // use the grid row index directly as the table or view row index.
+            // DataView fall to the reflective default branch.
             switch (_dg.DataSource.GetType().Name) { 
                 case "DataTable":
                     DataTable _dt = _dg.DataSource as DataTable;
@@ -454,7 +453,7 @@ namespace Microsoft.WinControls.Default.DataGrid{
                     if (!_dv.Table.Columns.Contains(_dg.RowStateIconFieldName)) {
                         break;
                     }
-                    _stateValue = _dv[e.RowIndex][_dg.RowStateIconFieldName].ToString();
+                    _stateValue = _source is DataRowView ? ((DataRowView)_source)[_dg.RowStateIconFieldName].ToString() : "";
                     break;
                 default:
                     // Other sources read the field by name from the bound item.
