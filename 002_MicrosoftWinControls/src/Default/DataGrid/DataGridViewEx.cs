@@ -2265,9 +2265,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             if (column == null) return;
             foreach (DataGridViewRow row in this.Rows)
             {
-                // Compares values by reference (object ==), not by value, so boxed values never
-                // match and every row turns black.
-                row.DefaultCellStyle.ForeColor = row.DefaultCellStyle.SelectionForeColor = row.Cells[0].Value == column.TrueValue ? Color.Red : Color.Black;
+                row.DefaultCellStyle.ForeColor = row.DefaultCellStyle.SelectionForeColor = object.Equals(row.Cells[0].Value, column.TrueValue) ? Color.Red : Color.Black;
             }
             this.Refresh();
         }
