@@ -231,6 +231,19 @@ namespace Microsoft.WinControls
             cell.GridParameter.IsProcessing = false;
         }
 
+        public override void DetachEditingControl()
+        {
+            // The editing control is reused across cells, so this cell's handlers leave it when
+            // the edit ends.
+            ComboBoxCellExCellEditingControl cell = this.DataGridView == null ? null : this.DataGridView.EditingControl as ComboBoxCellExCellEditingControl;
+            if (cell != null)
+            {
+                cell.TextChanged -= cmb_textChanged;
+                cell.SelectedIndexChanged -= cmb_textChanged;
+            }
+            base.DetachEditingControl();
+        }
+
         protected object GetCellData()
         {
             object _data = OwningRow.DataBoundItem;
