@@ -34,7 +34,7 @@ namespace Microsoft.WinControls
             {
                 // Ensure that the cell used for the template is a ComboBoxExCell.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(ComboBoxExCell)))
+                    !typeof(ComboBoxExCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be ComboBoxCellExCell");
                 }

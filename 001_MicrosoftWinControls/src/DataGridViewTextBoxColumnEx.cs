@@ -18,9 +18,9 @@ namespace Microsoft.WinControls
             }
             set
             {
-                // Accepts a TextBoxExCell or a type it can be assigned to; null passes so the
-                // template can be cleared.
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(TextBoxExCell)))
+                // Accepts a TextBoxExCell or a type derived from it; null passes so the template
+                // can be cleared.
+                if (value != null && !typeof(TextBoxExCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be TextBoxExCell");
                 }

@@ -55,7 +55,7 @@ namespace Microsoft.WinControls
             {
                 // Ensure that the cell used for the template is a WinSelectCell.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(WinSelectCell)))
+                    !typeof(WinSelectCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be WinSelectCell");
                 }

@@ -30,9 +30,9 @@ namespace Microsoft.WinControls.Default.DataGrid
 
             set
             {
-                // Only ComboBoxExCell, or a base of it, passes. Derived cells throw.
+                // Only ComboBoxExCell, or a cell derived from it, passes.
                 if (value != null && 
-					!value.GetType().IsAssignableFrom(typeof(ComboBoxExCell)))
+					!typeof(ComboBoxExCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be ComboBoxCellExCell");
                 }

@@ -26,10 +26,9 @@ namespace Microsoft.WinControls.Default.DataGrid
 
             set
             {
-                // Same rule as the base constructor: the template must be DateTimePickerCell or a
-                // base type of it. Derived cells throw.
+                // The template must be DateTimePickerCell or a type derived from it.
                 if (value != null &&
-                  !value.GetType().IsAssignableFrom(typeof(DateTimePickerCell)))
+                  !typeof(DateTimePickerCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be DateTimePickerCell");
                 }

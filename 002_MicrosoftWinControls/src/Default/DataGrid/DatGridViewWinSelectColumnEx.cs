@@ -30,7 +30,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             set
             {
                 if (value != null && 
-					!value.GetType().IsAssignableFrom(typeof(WinSelectCell)))
+					!typeof(WinSelectCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be WinSelectCell");
                 }

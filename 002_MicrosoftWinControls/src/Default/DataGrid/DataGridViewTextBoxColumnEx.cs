@@ -18,10 +18,9 @@ namespace Microsoft.WinControls.Default.DataGrid
             }
             set
             {
-                // The check passes only when value's type is TextBoxExCell or a base of it. A
-                // subclass of TextBoxExCell is rejected.
+                // The check passes only when value's type is TextBoxExCell or a subclass of it.
                 if (value != null &&
-                !value.GetType().IsAssignableFrom(typeof(TextBoxExCell)))
+                !typeof(TextBoxExCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be TextBoxExCell");
                 }
