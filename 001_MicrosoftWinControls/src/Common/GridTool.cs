@@ -24,7 +24,7 @@ namespace Microsoft.WinControls.Common
             if (_dg.DataSource == null)
                 return null;
 
-            bool isDataTable = (_dg.DataSource.GetType().Name == "DataTable");
+            bool isDataTable = _dg.DataSource is DataTable;
 
             object ret = null;
             DataTable dt = null;
