@@ -99,7 +99,7 @@ namespace Microsoft.WinControls.Common
                         if (_checked)
                         {
                             string key = item.LabelType == RichLabelType.CircleAdd ? "+" : "-";
-                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox + item.OffsetX, sy + oy + item.OffsetY, item.Width, item.Height, 0, 0);
+                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox + item.OffsetX, sy + oy + item.OffsetY, item.Width, item.Height, 0, item.Width);
                             NumericSpinnerData aconfig = CreateNumericSpinnerConfig(item);
                             IconProvider.DrawSpinnerChar(_g, irect, aconfig, key, Color.Empty);
                             action = key == "+" ? "add" : "sub";
@@ -110,7 +110,7 @@ namespace Microsoft.WinControls.Common
                         if (_checked)
                         {
                             string key = item.LabelType == RichLabelType.CircleAdd ? "+" : "-";
-                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox + item.OffsetX, sy + oy + item.OffsetY, item.Width, item.Height, 0, 0);
+                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox + item.OffsetX, sy + oy + item.OffsetY, item.Width, item.Height, 0, item.Width);
                             NumericSpinnerData aconfig = CreateNumericSpinnerConfig(item);
                             IconProvider.DrawSpinnerChar(_g, irect, aconfig, key, Color.Empty);
                             action = key == "+" ? "add" : "sub";
@@ -124,7 +124,7 @@ namespace Microsoft.WinControls.Common
                             // Unlike the circle buttons, the arrow and clear buttons ignore the
                             // item's OffsetX/OffsetY at this point. GetRichElementBounts still
                             // applies them for most dock styles.
-                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox, sy + oy, item.Width, item.Height, 0, 0);
+                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox, sy + oy, item.Width, item.Height, 0, item.Width);
                             NumericSpinnerData aconfig = CreateNumericSpinnerConfig(item);
                             IconProvider.DrawSpinnerArrow(_g, irect, aconfig, key);
                             action = "sub";
@@ -134,7 +134,7 @@ namespace Microsoft.WinControls.Common
                     case RichLabelType.ButtonClear:
                         if (_checked)
                         {
-                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox, sy + oy, item.Width, item.Height, 0, 0);
+                            irect = RichItemTool.GetRichElementBounts(icc, item, sx + ox, sy + oy, item.Width, item.Height, 0, item.Width);
                             NumericSpinnerData aconfig = CreateNumericSpinnerConfig(item);
                             IconProvider.DrawRectText(_g, irect, aconfig);
                             action = "clear";
@@ -580,7 +580,7 @@ namespace Microsoft.WinControls.Common
         {
             string text = Entity.GetValue<string>(_data, _item.DisplayMember);
             text = RichItemTool.GetText(_g, _item, _data, text, 1, _args);
-            Rectangle rect = RichItemTool.GetRichElementBounts(_srect, _item, _sx + _ox, _sy + _oy, _item.Width, _item.Height, 0, 0);
+            Rectangle rect = RichItemTool.GetRichElementBounts(_srect, _item, _sx + _ox, _sy + _oy, _item.Width, _item.Height, 0, _item.Width);
             bool bDefault = false;
             switch (_item.LabelType)
             {
@@ -672,8 +672,8 @@ namespace Microsoft.WinControls.Common
                     retV = new Rectangle(blx, bly, _width + _ow, _height);
                     break;
                 case ContentItemDockStyle.Bottom_Center:
-                    // Bottom_Center centers on _tw, not on _width. Callers that pass 0 for _tw get
-                    // half the cell width as the offset.
+                    // Bottom_Center centers on _tw, not on _width; each caller passes the element's
+                    // width as _tw.
                     int bx = (_icc.Width - _tw) / 2;
                     if (bx < 0)
                     {
