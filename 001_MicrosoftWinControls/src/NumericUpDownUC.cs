@@ -280,12 +280,12 @@ namespace Microsoft.WinControls
                 // A throwaway Button stands for the minus area so ContentMouseDown handlers can
                 // tell which end was clicked by its Name or Text.
                 target = new Button() { Name = "btnSub", Text = "sub" };
-                if (NumericBox.Value - 1 >= NumericBox.Minimum) newVal = NumericBox.Value - 1;
+                if (NumericBox.Value - NumericBox.Increment >= NumericBox.Minimum) newVal = NumericBox.Value - NumericBox.Increment;
             }
             else if (e.X > (this.Width - ButtonWidth))
             {
                 target = new Button() { Name = "btnAdd", Text = "add" };
-                if (NumericBox.Value + 1 <= NumericBox.Maximum) newVal = NumericBox.Value + 1;
+                if (NumericBox.Value + NumericBox.Increment <= NumericBox.Maximum) newVal = NumericBox.Value + NumericBox.Increment;
             }
             // PreviousValue is recorded before handlers run, so a ContentMouseDown handler sees
             // the value as it was before the step.

@@ -759,7 +759,7 @@ namespace Microsoft.WinControls.Default.Numeric
             // The layout is worked out again on resize, since the panel and box sizes depend on
             // Width and Height.
             this.RefreshFace();
-            this.Refresh();
+            this.Refresh(true);
         }
         /// <summary>
         /// 当字体改变时
