@@ -262,13 +262,13 @@ namespace Microsoft.WinControls.Default.TabHeader
                 _g.FillRectangle(new SolidBrush(this.Parent.BackColor), e.ClipRectangle);
                 if (this.Status)
                 {
-                    GraphicsPath _gpath_out = BorderTool.GetArcBorderPath(e.ClipRectangle, 8);
+                    GraphicsPath _gpath_out = BorderTool.GetArcBorderPath(lblText.ClientRectangle, 8);
                     _g.FillPath(new SolidBrush(this.SelectedBackColor), _gpath_out);
-                    BorderTool.DrawArcBorder(e.Graphics, e.ClipRectangle, SelectedBackColor, 8, 1, false);
+                    BorderTool.DrawArcBorder(e.Graphics, lblText.ClientRectangle, SelectedBackColor, 8, 1, false);
                 }
                 else
                 {
-                    BorderTool.DrawArcBorder(_g, e.ClipRectangle, SelectedBackColor, 8, 1, false);
+                    BorderTool.DrawArcBorder(_g, lblText.ClientRectangle, SelectedBackColor, 8, 1, false);
                 }
 
                 // The first bar keeps its left 4 pixels rounded and the last keeps its right 8.
