@@ -54,6 +54,7 @@ namespace Microsoft.WinControls.Default.Device
             //事件侦听
             _host.KeyDown+=new KeyEventHandler(host_keyDown);
             _host.KeyUp+=new KeyEventHandler(host_keyUp);
+            _host.KeyPress+=new KeyPressEventHandler(host_keyPress);
         }
 
         public int MinLength
@@ -93,15 +94,23 @@ namespace Microsoft.WinControls.Default.Device
                 // A gap over 100 ms since the last non-Enter key marks the input as typing.
                 if ((DateTime.Now-this.m_lastTime).TotalMilliseconds>100)
                 {
+                    this.m_text="";
                     this.IsScaning=false;
                 }
             }
             if (e.KeyCode!=Keys.Return)
             {
                 this.m_lastTime=DateTime.Now;
-                // KeyValue is the key code: letters come out upper case, top-row digits as digits,
-                // and keys such as the number pad as other characters.
-                this.m_text+=((char)e.KeyValue).ToString();
+                // The text itself is collected from KeyPress, which gives the typed character and
+                // leaves Return out.
+            }
+        }
+
+        private void host_keyPress(object sender,KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar))
+            {
+                this.m_text+=e.KeyChar.ToString();
             }
         }
 
