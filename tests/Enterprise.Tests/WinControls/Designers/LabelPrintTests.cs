@@ -119,5 +119,16 @@ namespace Enterprise.Tests.WinControls.Designers
             expected.AddRange(Enumerable.Repeat<string>(null, printed.Count - expected.Count));
             Assert.Equal(expected, printed);
         }
+
+        // A setup without its label part prints the message instead of throwing.
+        [Fact]
+        public void ASetupWithoutItsLabelPrintsTheMessage()
+        {
+            LabelPrintDocument document = CreateDocument(1, 1, Goods(1));
+            document.Config.LabelSetupData = null;
+
+            Assert.Equal("标签未设置！", document.ValidateData());
+            Assert.Null(Record.Exception(() => Preview.PrintToImages(document)));
+        }
     }
 }

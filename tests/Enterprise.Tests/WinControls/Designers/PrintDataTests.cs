@@ -56,6 +56,31 @@ namespace Enterprise.Tests.WinControls.Designers
             List<StandardPaperData> standard = new StandardPaperDao().Select(new StandardPaperQuery()).Data;
             Assert.Equal("A4 210mm×297mm ", standard[0].Summary);
             Assert.Equal(7, standard.Count);
+            Assert.Equal("A6", new StandardPaperDao().SelectById(new StandardPaperQuery { PaperId = 3 }).Data.PaperName);
+        }
+
+        // After a delete the row count is lower, yet a new row takes no id still in use.
+        [Theory]
+        [InlineData("label")]
+        [InlineData("paper")]
+        [InlineData("setup")]
+        public void ARowAddedAfterADeleteTakesAFreeId(string kind)
+        {
+            Func<string> insert = () => kind == "label" ? new LabelDao().Insert(new LabelData { LabelName = Guid.NewGuid().ToString() }).ErrMessage
+                : kind == "paper" ? new PrintPaperDao().Insert(new PrintPaperData { PaperName = "P" }).ErrMessage
+                : new PrintSetupDao().Insert(new PrintSetupData { SetupName = "S", TenantId = 1 }).ErrMessage;
+            LabelData label = SaveLabel("价签");
+            PrintPaperData paper = new PrintPaperData { PaperName = "A4" };
+            PrintSetupData setup = new PrintSetupData { SetupName = "A4", TenantId = 1 };
+            Assert.Null(new PrintPaperDao().Insert(paper).ErrMessage);
+            Assert.Null(new PrintSetupDao().Insert(setup).ErrMessage);
+            Assert.Null(insert());
+
+            string err = kind == "label" ? new LabelDao().Delete(label).ErrMessage
+                : kind == "paper" ? new PrintPaperDao().Delete(paper).ErrMessage
+                : new PrintSetupDao().Delete(setup).ErrMessage;
+            Assert.Null(err);
+            Assert.Null(insert());
         }
 
         // A name taken by another label of the tenant comes back as a message for the user.
