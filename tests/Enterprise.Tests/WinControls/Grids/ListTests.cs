@@ -62,6 +62,24 @@ namespace Enterprise.Tests.WinControls.Grids
             }
         }
 
+        // Shown as a grid first, the same page is shown again as cards.
+        [Fact]
+        public void Card_view_switches_from_the_grid_back_to_cards()
+        {
+            var cards = NewCards();
+            var goods = Goods(8);
+            using (Ui.Show(cards, 820, 540))
+            {
+                cards.SetView("grid");
+                cards.ShowData(new PaginationResult<List<Row>> { Data = goods, RecNum = 8, PageIndex = 0 });
+                cards.SetView("picture");
+                cards.ShowView(null);
+                Ui.Pump();
+
+                Assert.Equal(goods, Ui.All<DefaultViewItem>(cards).Where(c => c.Visible).Select(c => c.Data));
+            }
+        }
+
         [Fact]
         public void Card_view_does_not_page_past_its_first_or_last_page()
         {
@@ -106,6 +124,11 @@ namespace Enterprise.Tests.WinControls.Grids
                 Assert.Equal(11, goods.Count);
                 Assert.Equal(11, set.Count);
                 Assert.DoesNotContain(added, goods);
+
+                // Cleared, the list has no page to go down to.
+                set.Clear();
+                set.SkipPage("pageDown");
+                Assert.Equal(0, set.Count);
             }
         }
 

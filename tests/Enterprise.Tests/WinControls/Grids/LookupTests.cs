@@ -119,6 +119,17 @@ namespace Enterprise.Tests.WinControls.Grids
         }
 
         [Fact]
+        public void Date_picker_shows_an_afternoon_time_on_a_24_hour_clock()
+        {
+            var picker = new DateTimePickerEx { Location = new Point(10, 10), Size = new Size(220, 33), ReadOnly = true, Value = new DateTime(2024, 3, 15, 14, 5, 0) };
+            using (Ui.Show(picker, 600, 500))
+            {
+                picker.InitFace();
+                Assert.Equal("2024-03-15 14:05:00", Ui.All<TextBox>(picker).Single().Text);
+            }
+        }
+
+        [Fact]
         public void Date_picker_takes_the_day_clicked_in_its_calendar()
         {
             var picker = new DateTimePickerEx { Location = new Point(10, 10), Size = new Size(220, 33), ReadOnly = true, Format = "yyyy-MM-dd", Value = new DateTime(2024, 3, 15) };

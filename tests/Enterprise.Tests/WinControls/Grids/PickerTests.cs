@@ -40,6 +40,9 @@ namespace Enterprise.Tests.WinControls.Grids
                 navigator.AddBlock(new BlockConfig { Title = "分类", BlockType = BlockType.Tree, IsMutilSelect = true, PrimaryMember = "Id", DisplayMember = "Name", ValueMember = "Id", ParentMember = "ParentId", RootValue = "0", TreeItemHeight = 22 },
                     new List<Row> { new Row { Id = "a", Name = "水果", ParentId = "0" }, new Row { Id = "b", Name = "苹果", ParentId = "a" } });
                 navigator.InitEcStatus();
+                // A handler attached after the blocks were added hears their changes too.
+                var later = 0;
+                navigator.AfterSelectChanged += (s, e) => later++;
                 Ui.Pump();
                 var blocks = Ui.All<BlockBase>(navigator).ToList();
                 Assert.True(blocks.Single(b => b is OptionBlock).Height > 25 * places.Count);
@@ -48,6 +51,7 @@ namespace Enterprise.Tests.WinControls.Grids
                 Ui.Click(Ui.All<CheckBoxEx>(navigator).Single(c => c.Text == "北京"));
 
                 Assert.Equal(1, changes);
+                Assert.Equal(1, later);
                 var filter = (FilterItemData)navigator.GetFilter().Single();
                 Assert.Equal("产地", ((BlockConfig)filter.Config).Title);
                 Assert.Same(places[0], ((List<object>)filter.Data).Single());
@@ -98,6 +102,19 @@ namespace Enterprise.Tests.WinControls.Grids
 
                 Assert.Equal(new[] { "菠萝" }, chosen);
                 Assert.True(picker.List.Grid.GetRowEnable(0));
+            }
+        }
+
+        // A page handed to the list before it is shown is there once it is.
+        [Fact]
+        public void Two_list_picker_takes_a_page_before_it_is_shown()
+        {
+            var list = new RichSelectList { Dock = DockStyle.Fill };
+            list.ShowData(new PaginationResult<List<object>> { Data = Row.Named("苹果").Cast<object>().ToList(), RecNum = 1, PageSize = 10, PageCount = 1 });
+            using (Ui.Show(list))
+            {
+                Assert.Equal(1, list.Grid.RowCount);
+                Assert.NotNull(list.PageBar);
             }
         }
 
@@ -165,6 +182,26 @@ namespace Enterprise.Tests.WinControls.Grids
                 Assert.Equal(1, checks);
                 Assert.True(single.Checked);
                 Assert.False(icon.Value);
+
+                // Set from code, the checks raise nothing.
+                list.SetStauts("2", true);
+                Assert.Equal("2", list.GetValue());
+                Assert.Equal(1, checks);
+            }
+        }
+
+        // Rows flagged by the disabled member are greyed; every item still shows its name.
+        [Fact]
+        public void Check_box_list_greys_the_flagged_rows_and_names_every_item()
+        {
+            var places = Row.Named("北京", "上海");
+            places[1].On = "1";
+            var list = new CheckBoxListEx { Dock = DockStyle.Fill, DisplayMember = "Name", ValueMember = "Id", DisabledMember = "On", DisabledValue = "1", DataSource = places };
+            using (Ui.Show(list))
+            {
+                list.Create();
+                Assert.Equal(new[] { "北京", "上海" }, list.Items.Select(i => i.Text));
+                Assert.Equal(new[] { true, false }, list.Items.Select(i => i.Enabled));
             }
         }
 
