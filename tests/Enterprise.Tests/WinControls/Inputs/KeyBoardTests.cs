@@ -94,6 +94,20 @@ namespace Enterprise.Tests.WinControls.Inputs
             }
         }
 
+        // An icon linked to no box still opens its keyboard beside itself.
+        [Fact]
+        public void AnIconWithoutABoxOpensItsKeyboard()
+        {
+            using (var form = Ui.Host())
+            {
+                var icon = new KeyBoardIcon { Location = new Point(510, 20), KeyBoardType = KeyBoarType.Numeric, TabStop = false };
+                form.Controls.Add(icon);
+                Ui.Pump(200);
+                Ui.Click(icon);
+                Assert.True(icon.PopupForm.Visible);
+            }
+        }
+
         [Fact]
         public void AKeyRefusedBeforeItIsPressedTypesNothing()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -41,7 +42,7 @@ namespace Enterprise.Tests.WinControls.Inputs
             return table;
         }
 
-        PictureBrowserEx Gallery(Form form, DataTable rows)
+        PictureBrowserEx Gallery(Form form, object rows)
         {
             var gallery = new PictureBrowserEx { Dock = DockStyle.Top, Height = 120, DataSource = rows, ImageMember = "pic", ImagePath = m_folder, IsShowCloseButton = true, IsShowFooter = true, FooterHeight = 16 };
             form.Controls.Add(gallery);
@@ -79,6 +80,25 @@ namespace Enterprise.Tests.WinControls.Inputs
                 Assert.Same(rows.Rows[1], added);
                 Assert.Equal(Path.Combine(m_folder, "green.png"), rows.Rows[1]["pic"]);
                 Assert.Equal(2, gallery.GetImageList().Count(i => i.IsNotNull));
+            }
+        }
+
+        public class Pic
+        {
+            public string pic { get; set; }
+        }
+
+        // Bound to a list, a picked file is added to that list.
+        [Fact]
+        public void APickedFileIsAddedToTheBoundList()
+        {
+            using (var form = Ui.Host())
+            {
+                var pics = new List<Pic> { new Pic { pic = "red.png" } };
+                var gallery = Gallery(form, pics);
+                Ui.OnDialog("DialogForm", dialog => Ui.ChooseFile(dialog, Path.Combine(m_folder, "green.png")));
+                Ui.Click(gallery.Controls[0].Controls["btnAdd"]);
+                Assert.Equal(new[] { "red.png", Path.Combine(m_folder, "green.png") }, pics.Select(p => p.pic));
             }
         }
 

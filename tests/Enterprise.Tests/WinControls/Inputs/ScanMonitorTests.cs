@@ -27,6 +27,7 @@ namespace Enterprise.Tests.WinControls.Inputs
         public void AFastBurstEndingInEnterGivesOneScan()
         {
             Assert.Equal(new[] { "6901234567892" }, Scan("6901234567892", 5));
+            Assert.Equal(new[] { "ab12" }, Scan("ab12", 5));
         }
 
         [Theory]

@@ -86,6 +86,27 @@ namespace Enterprise.Tests.WinControls.Inputs
             }
         }
 
+        // A tab added to a shown header takes its share of the strip beside the others.
+        [Fact]
+        public void AHeaderTabAddedOnceShownTakesItsShare()
+        {
+            using (var form = Ui.Host())
+            {
+                var header = new TabHeaderControl { Dock = DockStyle.Top, Height = 30 };
+                header.Items.Add(new TabHeaderData { Text = "今天" });
+                header.Items.Add(new TabHeaderData { Text = "本周" });
+                form.Controls.Add(header);
+                Ui.Pump(200);
+                header.Add(new TabHeaderData { Text = "本月" }, false);
+                Ui.Pump(200);
+
+                var bars = header.Bars.OrderBy(b => b.Left).ToList();
+                Assert.Equal(3, bars.Count);
+                Assert.All(bars, b => Assert.True(b.Width >= header.Width / 3 - 5));
+                Assert.True(bars[0].Right <= bars[1].Left && bars[1].Right <= bars[2].Left);
+            }
+        }
+
         [Fact]
         public void ClickingAHeaderSelectsItAndShowsItsPage()
         {

@@ -41,6 +41,24 @@ namespace Enterprise.Tests.WinControls.Inputs
             }
         }
 
+        // A value is typed a digit at a time: a zero before the point, or a first digit below the
+        // minimum, stays.
+        [Theory]
+        [InlineData(2, 0, "0.5")]
+        [InlineData(0, 10, "15")]
+        public void ANumericBoxTakesAValueTypedADigitAtATime(int decimals, int minimum, string typed)
+        {
+            using (var form = Ui.Host())
+            {
+                var box = new TextBoxUC { Location = new Point(20, 20), Width = 200, IsOnlyInputNumeric = true, DecimalPlaces = decimals, Minimum = minimum, Maximum = 100 };
+                form.Controls.Add(box);
+                Ui.Pump(200);
+                Ui.Click(box.TextBox);
+                Ui.X("type --delay 40 " + typed);
+                Assert.Equal(typed, box.TextBox.Text);
+            }
+        }
+
         [Theory]
         [InlineData("3.5", 2, false, false, "3.50")]
         [InlineData("3.5", 2, true, false, "3.5")]
