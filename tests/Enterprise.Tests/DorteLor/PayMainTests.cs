@@ -12,7 +12,7 @@ using global::DorteLor;
 
 namespace Enterprise.Tests.DorteLor
 {
-    // Jobs P1-P12 and P18: PayMain.Main as a host calls it, against the replacement server.
+    // PayMain.Main as a host calls it, against the replacement server.
     [Collection("PayServer")]
     public class PayMainTests
     {
@@ -97,7 +97,7 @@ namespace Enterprise.Tests.DorteLor
         [InlineData(9, "out_trade_no", "", "out_trade_no不能为空！")]
         [InlineData(14, "appid", "wx0001", "path和appid不能同时请求！")]
         [InlineData(14, "path", null, "path,appid,subscribeAppid不能同时为空！")]
-        public void P1_AWebRequestMissingAFieldGetsTheMessageInMsg(int type, string field, string value, string msg)
+        public void AWebRequestMissingAFieldGetsTheMessageInMsg(int type, string field, string value, string msg)
         {
             var req = Request(type);
             req.is_web = 1;
@@ -110,7 +110,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P2_BarcodePayWithGoodsPaysOnTheServer()
+        public void BarcodePayWithGoodsPaysOnTheServer()
         {
             var log = Path.Combine(Bin, "Logs", "DorteLorLog_" + DateTime.Today.ToString("yyyyMMdd") + ".txt");
             var before = File.Exists(log) ? File.ReadAllText(log).Length : 0;
@@ -128,7 +128,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P3_QueryOfAPaidQrTradeWritesTheTradeNoBack()
+        public void QueryOfAPaidQrTradeWritesTheTradeNoBack()
         {
             var pre = Main(Request(2));
             using (var wc = new WebClient())
@@ -146,7 +146,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P3_QueryOfAnUnknownTradeFails()
+        public void QueryOfAnUnknownTradeFails()
         {
             var req = Request(3);
             req.out_trade_no = "NO-SUCH-TRADE";
@@ -156,7 +156,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P4_PrecreateGivesAQrImageAndAHistoryLine()
+        public void PrecreateGivesAQrImageAndAHistoryLine()
         {
             var req = Request(2);
             req.pay_way = "ALI";
@@ -171,7 +171,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P5_AllInOneQrGivesAQrImageAndAHistoryLine()
+        public void AllInOneQrGivesAQrImageAndAHistoryLine()
         {
             var rt = Main(Request(10));
             Assert.Equal(1, rt.tradeflag);
@@ -180,7 +180,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P6_CancelRevokesTheTrade()
+        public void CancelRevokesTheTrade()
         {
             PayReturnToProduct paid;
             var rt = Main(ForPaid(5, out paid));
@@ -191,7 +191,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P7_CloseClosesAnUnpaidTrade()
+        public void CloseClosesAnUnpaidTrade()
         {
             var pre = Main(Request(2));
             var req = Request(9);
@@ -200,7 +200,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P7_CloseAfterPayFails()
+        public void CloseAfterPayFails()
         {
             PayReturnToProduct paid;
             var rt = Main(ForPaid(9, out paid));
@@ -209,7 +209,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P8_RefundWithoutAWindowRefunds()
+        public void RefundWithoutAWindowRefunds()
         {
             PayReturnToProduct paid;
             var req = ForPaid(11, out paid);
@@ -220,7 +220,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P8_ARefundOverWhatIsLeftFails()
+        public void ARefundOverWhatIsLeftFails()
         {
             PayReturnToProduct paid;
             var req = ForPaid(11, out paid);
@@ -232,7 +232,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P9_RefundQueryAnswersForTheTrade()
+        public void RefundQueryAnswersForTheTrade()
         {
             PayReturnToProduct paid;
             var rt = Main(ForPaid(13, out paid));
@@ -241,7 +241,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P10_OfficialAccountPayFillsThePayInfo()
+        public void OfficialAccountPayFillsThePayInfo()
         {
             var req = Request(12);
             req.sub_openid = "oUpF8uMuAJO_M2pxb1Q9zNjWeS6o";
@@ -254,7 +254,7 @@ namespace Enterprise.Tests.DorteLor
         [Theory]
         [InlineData("td", 1, "演示商户")]
         [InlineData("nobody", 2, "")]
-        public void P11_MerchantNameComesFromTheEncryptedId(string payId, int tradeflag, string name)
+        public void MerchantNameComesFromTheEncryptedId(string payId, int tradeflag, string name)
         {
             var req = Request(8);
             req.evmetor_pay_id = payId;
@@ -264,7 +264,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P12_DevPathConfigIsAccepted()
+        public void DevPathConfigIsAccepted()
         {
             var req = Request(14);
             req.path = "/pages/pay/";
@@ -274,7 +274,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P18_AnEncryptedAmountIsPaid()
+        public void AnEncryptedAmountIsPaid()
         {
             var req = Request(6);
             req.total_amount = null;
@@ -289,7 +289,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P18_AnAmountThatDoesNotDecryptIsRefused()
+        public void AnAmountThatDoesNotDecryptIsRefused()
         {
             var req = Request(6);
             req.is_web = 1;

@@ -12,7 +12,7 @@ using global::DorteLor;
 
 namespace Enterprise.Tests.DorteLor
 {
-    // Jobs P13-P17: PayMain.Main opens FrmMain on the Xvfb display, and a WinForms timer on the
+    // PayMain.Main opens FrmMain on the Xvfb display, and a WinForms timer on the
     // same thread acts as the cashier, one step each time the step's window is up.
     [Collection("PayServer")]
     public class WindowTests
@@ -182,7 +182,7 @@ namespace Enterprise.Tests.DorteLor
 
         // For 1000.00 or more the server answers WAIT_BUYER_PAY and the window polls.
         [Fact]
-        public void P13_AScannedCodePaysAndClosesTheWindow()
+        public void AScannedCodePaysAndClosesTheWindow()
         {
             var req = PayMainTests.Request(0);
             req.total_amount = "1200.00";
@@ -195,7 +195,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P13_ABadCodeShowsTheServersMessageAndTheCashierScansAgain()
+        public void ABadCodeShowsTheServersMessageAndTheCashierScansAgain()
         {
             var rt = Run(PayMainTests.Request(0), Scan("99"),
                 On("FrmMain", f => { }, Shows("lblMessage", "付款码无效")), Scan(WxCode));
@@ -206,7 +206,7 @@ namespace Enterprise.Tests.DorteLor
         [Theory]
         [InlineData("8.00", 1)]
         [InlineData("20.00", 0)]
-        public void P13_TheManualAmountIsCappedAtTheIncomingOne(string typed, int tradeflag)
+        public void TheManualAmountIsCappedAtTheIncomingOne(string typed, int tradeflag)
         {
             var req = PayMainTests.Request(0);
             req.IsManualAmt = "1";
@@ -226,7 +226,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P13_EscAsksFirstWhenMainEscCfmIsSet()
+        public void EscAsksFirstWhenMainEscCfmIsSet()
         {
             GParam._MainEscCfm = "1";
             try
@@ -242,7 +242,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P1_ADesktopRequestMissingAFieldShowsAMessageBox()
+        public void ADesktopRequestMissingAFieldShowsAMessageBox()
         {
             var req = PayMainTests.Request(0);
             req.order_title = null;
@@ -252,7 +252,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P14_ARefundStartsByItself()
+        public void ARefundStartsByItself()
         {
             var paid = PayMainTests.Main(PayMainTests.Request(6));
             var req = PayMainTests.Request(1);
@@ -272,7 +272,7 @@ namespace Enterprise.Tests.DorteLor
         [Theory]
         [InlineData(true)]
         [InlineData(false)] // NOTPAY: the window says so and stays
-        public void P15_ManualVerifyOfAHistoryRow(bool buyerPaid)
+        public void ManualVerifyOfAHistoryRow(bool buyerPaid)
         {
             var pre = PayMainTests.Main(PayMainTests.Request(2));
             if (buyerPaid)
@@ -305,7 +305,7 @@ namespace Enterprise.Tests.DorteLor
         }
 
         [Fact]
-        public void P16_AnUnfinishedPaymentIsResumedAtStart()
+        public void AnUnfinishedPaymentIsResumedAtStart()
         {
             var waiting = PayMainTests.Request(6);
             waiting.total_amount = "1200.00";
@@ -326,7 +326,7 @@ namespace Enterprise.Tests.DorteLor
         // The keypad types 1000.5 over the incoming 1200.00 (a 9 taken back) and pays; as the
         // amount is 1000 or more, the server lets the buyer confirm and the wait window polls.
         [Fact]
-        public void P17_TheKeypadTypesTheAmountAndPays()
+        public void TheKeypadTypesTheAmountAndPays()
         {
             var req = PayMainTests.Request(0);
             req.IsManualAmt = "1";

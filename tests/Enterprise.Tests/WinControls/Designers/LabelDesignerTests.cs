@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Designers
 {
-    // W30: a template laid out in the designer, saved through LabelDao and read back.
+    // A template laid out in the designer, saved through LabelDao and read back.
     [Collection("WinForms")]
     public class LabelDesignerTests : TempDatabase
     {

@@ -11,7 +11,7 @@ using ZXing;
 
 namespace Enterprise.Tests.WinControls.Designers
 {
-    // W31: labels printed from a DataTable with a saved template, page by page onto images.
+    // Labels printed from a DataTable with a saved template, page by page onto images.
     [Collection("WinForms")]
     public class LabelPrintTests : TempDatabase
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Designers
 {
-    // W32: print papers and setups kept in the library's SQLite file; the standard papers it ships.
+    // Print papers and setups kept in the library's SQLite file; the standard papers it ships.
     [Collection("WinForms")]
     public class PrintDataTests : TempDatabase
     {

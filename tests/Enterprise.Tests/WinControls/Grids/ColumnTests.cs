@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
-    // W3: the editable columns under a cross header, each edited in its cell as a user would.
+    // The editable columns under a cross header, each edited in its cell as a user would.
     [Collection("WinForms")]
     public class ColumnTests
     {

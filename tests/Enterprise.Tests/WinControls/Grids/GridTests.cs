@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
-    // W1 and W2: the extended grid with its drawing and extensions, and its header filter popup.
+    // The extended grid with its drawing and extensions, and its header filter popup.
     [Collection("WinForms")]
     public class GridTests
     {

@@ -12,7 +12,7 @@ using X = Enterprise.Tests.WinControls.Inputs.Ui;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
-    // W5 to W7: the paged card view, the editable item list and the sort dialog.
+    // The paged card view, the editable item list and the sort dialog.
     [Collection("WinForms")]
     public class ListTests
     {

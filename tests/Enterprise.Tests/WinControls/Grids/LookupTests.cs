@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
-    // W8, W12 and W14: the drop-down lookup with its search, the styled combo boxes and the date picker.
+    // The drop-down lookup with its search, the styled combo boxes and the date picker.
     [Collection("WinForms")]
     public class LookupTests
     {

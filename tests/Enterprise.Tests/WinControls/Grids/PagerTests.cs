@@ -10,7 +10,7 @@ using X = Enterprise.Tests.WinControls.Inputs.Ui;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
-    // W4: the two pager bars, and the bounds their paging keeps.
+    // The two pager bars, and the bounds their paging keeps.
     [Collection("WinForms")]
     public class PagerTests
     {

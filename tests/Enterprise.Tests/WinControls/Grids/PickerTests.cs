@@ -17,7 +17,7 @@ using X = Enterprise.Tests.WinControls.Inputs.Ui;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
-    // W9 to W11: the filter navigator, the two-list picker, the grouped picker and the check-box lists.
+    // The filter navigator, the two-list picker, the grouped picker and the check-box lists.
     [Collection("WinForms")]
     public class PickerTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Grids
 {
-    // W13: the data-bound tree, the check rules it rests on and the tree rows of the grid.
+    // The data-bound tree, the check rules it rests on and the tree rows of the grid.
     [Collection("WinForms")]
     public class TreeTests
     {

@@ -7,7 +7,7 @@ using ZXing.QrCode;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W33: the images BarCodeTool draws read back as their text.
+    // The images BarCodeTool draws read back as their text.
     public class BarCodeTests
     {
         static string Decode(Image image)

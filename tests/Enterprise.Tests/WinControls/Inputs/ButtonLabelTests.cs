@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W26: buttons and labels a user clicks, presses Enter on, or drags.
+    // Buttons and labels a user clicks, presses Enter on, or drags.
     [Collection("WinForms")]
     public class ButtonLabelTests
     {

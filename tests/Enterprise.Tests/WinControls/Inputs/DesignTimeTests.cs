@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W34: what a form designer uses (the program picker of a property, the controls' designers)
+    // What a form designer uses (the program picker of a property, the controls' designers)
     // and the icon background tool.
     [Collection("WinForms")]
     public class DesignTimeTests : IServiceProvider, IWindowsFormsEditorService

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W28: borderless dialogs over a dimmed area, and popups that follow their field.
+    // Borderless dialogs over a dimmed area, and popups that follow their field.
     [Collection("WinForms")]
     public class FlatFormTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W25: a folder field; the user browses the folder tree of Mono's folder dialog.
+    // A folder field; the user browses the folder tree of Mono's folder dialog.
     [Collection("WinForms")]
     public class FolderTests
     {

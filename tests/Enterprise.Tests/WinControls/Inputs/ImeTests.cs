@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W21: switching the input method. Mono lists one input language (no IME), so the switch is
+    // Switching the input method. Mono lists one input language (no IME), so the switch is
     // followed through to the language it applies and to the message when no Chinese one exists.
     [Collection("WinForms")]
     public class ImeTests

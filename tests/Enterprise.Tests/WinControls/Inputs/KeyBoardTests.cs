@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W20: a text box with a keyboard icon; the user opens the on-screen keyboard and taps keys.
+    // A text box with a keyboard icon; the user opens the on-screen keyboard and taps keys.
     [Collection("WinForms")]
     public class KeyBoardTests
     {

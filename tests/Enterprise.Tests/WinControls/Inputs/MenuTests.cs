@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W17: icon bars in one container; the program switches bars by name and hears icon clicks.
+    // Icon bars in one container; the program switches bars by name and hears icon clicks.
     [Collection("WinForms")]
     public class MenuTests
     {

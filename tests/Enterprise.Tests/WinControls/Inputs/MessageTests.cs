@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W23: a flash message after saving, and the busy bar over a panel while work runs.
+    // A flash message after saving, and the busy bar over a panel while work runs.
     [Collection("WinForms")]
     public class MessageTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W19: a quantity spinner; the user clicks its minus and plus ends or types a number.
+    // A quantity spinner; the user clicks its minus and plus ends or types a number.
     [Collection("WinForms")]
     public class NumericTests
     {

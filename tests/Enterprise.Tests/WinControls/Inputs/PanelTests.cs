@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W27: panels, separators and toolbars a form is laid out with.
+    // Panels, separators and toolbars a form is laid out with.
     [Collection("WinForms")]
     public class PanelTests
     {

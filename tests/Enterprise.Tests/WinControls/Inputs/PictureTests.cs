@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W24: a gallery bound to rows of picture files; the user views, adds and removes pictures.
+    // A gallery bound to rows of picture files; the user views, adds and removes pictures.
     [Collection("WinForms")]
     public class PictureTests : IDisposable
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W22: a scanner types fast and ends with Enter; a person types slowly.
+    // A scanner types fast and ends with Enter; a person types slowly.
     [Collection("WinForms")]
     public class ScanMonitorTests
     {

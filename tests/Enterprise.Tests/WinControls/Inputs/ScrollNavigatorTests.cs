@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W15: a strip of categories bound to rows; the user clicks, pages and picks from the popup.
+    // A strip of categories bound to rows; the user clicks, pages and picks from the popup.
     [Collection("WinForms")]
     public class ScrollNavigatorTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W16: page tabs a user opens, clicks, drags and closes, and the header strip of a tab page.
+    // Page tabs a user opens, clicks, drags and closes, and the header strip of a tab page.
     [Collection("WinForms")]
     public class TabTests
     {

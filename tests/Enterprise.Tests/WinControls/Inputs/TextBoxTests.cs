@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W18: rounded text boxes a user types into, as a form lays them out.
+    // Rounded text boxes a user types into, as a form lays them out.
     [Collection("WinForms")]
     public class TextBoxTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Enterprise.Tests.WinControls.Inputs
 {
-    // W29: the page dialog. Mono's WebBrowser has no engine behind it, so the page never loads
+    // The page dialog. Mono's WebBrowser has no engine behind it, so the page never loads
     // here; the form's own part, placing itself and polling for "dialog-close", is followed.
     [Collection("WinForms")]
     public class WebFormTests
