@@ -1177,47 +1177,47 @@ namespace Microsoft.WinControls.Default
             Label[,] dayCells = this.m_dayCells;
             int year = this.m_curYear;
             int month = this.m_curMonth;
-            int num4 = this.GetMonthDays(year, month);
+            int dayCount = this.GetMonthDays(year, month);
             int day = 1;
             // DayOfWeek gives Sunday as 0, and column 0 holds the "日" header, so the first day
             // lands in its weekday column. For example, a month starting on a Wednesday puts day 1
             // at row 0, column 3.
-            int num6 = (int)new DateTime(year, month, day).DayOfWeek;
+            int weekDay = (int)new DateTime(year, month, day).DayOfWeek;
             int row = 0;
             int cow = 0;
-            int num9 = 0;
-            int num10 = 0;
+            int selectedRow = 0;
+            int selectedCol = 0;
             // The grid has six rows. A 31-day month that starts on Saturday needs rows 0 through
             // 5, which is the most it can ever use.
-            for (i = 0; i < num4; i++)
+            for (i = 0; i < dayCount; i++)
             {
-                cow = (num6 % 7) == 0 ? 0 : num6;
+                cow = (weekDay % 7) == 0 ? 0 : weekDay;
                 Label label = dayCells[row, cow];
                 if (day == this.m_curDay)
                 {
-                    num9 = row;
-                    num10 = cow;
+                    selectedRow = row;
+                    selectedCol = cow;
                 }
                 label.ForeColor = this.m_dayForeColor;
                 label.BackColor = Color.White;
                 label.Text = day.ToString();
                 label.Tag = "0";
-                num6++;
+                weekDay++;
                 // When the day just placed is a Saturday, the next day wraps to column 0 of the
                 // next row.
-                if ((num6 % 7) == 0)
+                if ((weekDay % 7) == 0)
                 {
                     row++;
-                    num6 = 0;
+                    weekDay = 0;
                 }
                 day++;
             }
-            // num9/num10 stay at 0,0 if m_curDay never matches a day of the month. In that case
-            // the cell at 0,0 gets the highlight even when it is blank.
-            Label label2 = dayCells[num9, num10];
-            label2.ForeColor = Color.Red;
-            label2.BackColor = this.m_daySelectBackColor;
-            label2.Tag = "1";
+            // selectedRow and selectedCol stay at 0,0 if m_curDay never matches a day of the month.
+            // In that case the cell at 0,0 gets the highlight even when it is blank.
+            Label selectedLabel = dayCells[selectedRow, selectedCol];
+            selectedLabel.ForeColor = Color.Red;
+            selectedLabel.BackColor = this.m_daySelectBackColor;
+            selectedLabel.Tag = "1";
         }
 
         private void RefreshMonths()
@@ -1232,16 +1232,15 @@ namespace Microsoft.WinControls.Default
             }
             // This maps a month to its column within the current half. For example, month 9 gives
             // (9-1)%6 = 2, the third cell.
-            int num2 = (this.m_curMonth - 1) % 6;
-            Label[] labelArray2 = this.m_monthCells;
-            Label label2 = labelArray2[num2];
-            label2.ForeColor = this.MonthSelectForeColor;
-            label2.BackColor = this.MonthSelectBackColor;
+            int monthIndex = (this.m_curMonth - 1) % 6;
+            Label selectedLabel = monthCells[monthIndex];
+            selectedLabel.ForeColor = this.MonthSelectForeColor;
+            selectedLabel.BackColor = this.MonthSelectBackColor;
             // The whole strip is relabelled for the half of m_curMonth, as it may still show the
             // other half when the year changes or RefreshFace is called directly.
             this.FillMonthCells(this.m_curMonth < 7 ? 1 : 7);
-            label2.Text = this.m_curMonth + "月";
-            label2.Tag = "1";
+            selectedLabel.Text = this.m_curMonth + "月";
+            selectedLabel.Tag = "1";
         }
 
         private void ResetMonth(string _action, int _value = 0)
