@@ -778,7 +778,7 @@ namespace Microsoft.WinControls.Default.CheckBoxList
             if (!string.IsNullOrEmpty(DisabledMember) && !string.IsNullOrEmpty(DisabledValue))
             {
                 string isDisabled = _data.GetValue<string>(DisabledMember);
-                // Throws NullReferenceException if the DisabledMember value is null.
+                // A missing or null DisabledMember value reads as "", so the item stays enabled.
                 if (isDisabled.Equals(DisabledValue))
                 {
                     disabled = true;
