@@ -207,8 +207,8 @@ namespace Microsoft.WinControls.Designers.CacheDao.Label
             try
             {
                 // The new id is one above the largest existing id in the per-user block of ten
-                // million ids from the base, or the base plus one when there is none. For example, a base of 50000000 and a
-                // largest id of 50000012 gives 50000013.
+                // million ids from the base, or the base plus one when there is none. For example,
+                // a base of 50000000 and a largest id of 50000012 gives 50000013.
                 long _minId = NumericTool.GetId(10000000, AppFace.Environment.AppCache.LoginData.UserId);
                 // The lookup runs inside the same transaction so it sees the rows as this insert
                 // does.

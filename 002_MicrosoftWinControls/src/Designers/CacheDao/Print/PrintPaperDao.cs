@@ -262,8 +262,7 @@ namespace Microsoft.WinControls.Designers.CacheDao.Print {
                 if( !_isKeepId || _paperData.PaperId <= 0 ) {
                     long _idSeed = NumericTool.GetId( 10000000, AppCache.LoginData.UserId );
                     _paperData.PaperId = _idSeed + _idStep++;
-                    while( ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper where PaperId = @paperId", _trans, new List<DbParameter> { new SQLiteParameter( "@paperId", _paperData.PaperId ) } ) > 0
-                        || _paperList.Exists( p => p != _paperData && p.PaperId == _paperData.PaperId ) ) _paperData.PaperId = _idSeed + _idStep++;
+                    while( ComEntityBase.GetRecNum( "select Count(PaperId) from Print_PrintPaper where PaperId = @paperId", _trans, new List<DbParameter> { new SQLiteParameter( "@paperId", _paperData.PaperId ) } ) > 0 ) _paperData.PaperId = _idSeed + _idStep++;
                 }
 
                 DataRow _rowPaper = CreatePaperRow( _paperData, _exFields, _conn, _trans, _resultTable );
