@@ -761,11 +761,12 @@ namespace Microsoft.WinControls.Default.DataGrid
         public void ResetBindingSource(object _dataSource, bool _isClearCurrentCell = true)
         {
             BindingSource bindSource = this.DataSource as BindingSource;
-            // Binding is suspended here but never resumed in this method. The per-item resets in
-            // RefreshBinding push the new values into the rows.
+            // Binding is suspended while the source is swapped and resumed before the per-item
+            // resets in RefreshBinding push the new values into the rows.
             bindSource.SuspendBinding();
             bindSource.DataSource = _dataSource;
             bindSource.ResetBindings(false);
+            bindSource.ResumeBinding();
             this.RefreshBinding();
             if (_isClearCurrentCell) this.CurrentCell = null;
         }
@@ -838,10 +839,10 @@ namespace Microsoft.WinControls.Default.DataGrid
             this.m_bindManager = null;
             if (this.DataSource == null) return;
             // Looks the manager up through BindingContext, so this also works for sources not
-            // bound through SetBindSource. StartBinding can only resume a manager saved by
-            // SetBindSource, because the field is cleared here.
+            // bound through SetBindSource, and saves it for StartBinding to resume.
             CurrencyManager bindManager = (CurrencyManager)this.BindingContext[this.DataSource];
             if (bindManager == null) return;
+            this.m_bindManager = bindManager;
             bindManager.SuspendBinding();
         }
 
@@ -897,9 +898,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             if (_isResetCurrentRow)
             {
                 BindingSource bind = this.DataSource as BindingSource;
-                // This calls SuspendBinding again, not Resume, so the BindingSource stays
-                // suspended. Only the current row is restored.
-                if (bind != null) bind.SuspendBinding();
+                if (bind != null) bind.ResumeBinding();
                 //恢复当前行指向
                 if (this.Rows.Count > 0)
                 {
@@ -2057,7 +2056,7 @@ namespace Microsoft.WinControls.Default.DataGrid
                 this.RemoveItem(rix, true, removeFromRangeList);
             }
 
-            this.ResetDataSource(removeFromRangeList);
+            this.ResetDataSource(removeFromRangeList != null ? removeFromRangeList : this.DataSource);
 
             this.Visible = true;
             return removes;
@@ -2465,9 +2464,8 @@ namespace Microsoft.WinControls.Default.DataGrid
             foreach (object item in list)
             {
                 string check = Entity.GetComplexProperty<string>(item, column.DataPropertyName);
-                // The primary key is read even when PrimaryKeyField is empty. A null key makes
-                // ContainsKey throw.
-                string primaryKeyValue = Entity.GetComplexProperty<string>(item, this.PrimaryKeyField);
+                // Read as SetRowEnable stores it: a missing key is an empty string, not null.
+                string primaryKeyValue = Entity.GetValue<string>(item, this.PrimaryKeyField);
                 bool isEnable = !this.m_disableDictionary.ContainsKey(primaryKeyValue);
                 if (check == column.FalseValue.ToString())
                 {
@@ -2496,7 +2494,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             foreach (object item in list)
             {
                 string check = Entity.GetComplexProperty<string>(item, column.DataPropertyName);
-                string primaryKeyValue = Entity.GetComplexProperty<string>(item, this.PrimaryKeyField);
+                string primaryKeyValue = Entity.GetValue<string>(item, this.PrimaryKeyField);
                 bool isEnable = !this.m_disableDictionary.ContainsKey(primaryKeyValue);
                 if (check == column.TrueValue.ToString())
                 {
@@ -3273,10 +3271,10 @@ namespace Microsoft.WinControls.Default.DataGrid
             if (className == "DataGridViewCheckBoxColumn" || className == "DataGridViewComboBoxColumn")
             {
                 // Check box and combo box columns save the committed Value. Other columns save the
-                // edited text. Both use the current cell, not e.
-                row.DataBoundItem.SetComplexProperty(column.DataPropertyName, grid.CurrentCell.Value);
+                // edited text. Both read the cell that changed.
+                row.DataBoundItem.SetComplexProperty(column.DataPropertyName, row.Cells[e.ColumnIndex].Value);
             }
-            else row.DataBoundItem.SetComplexProperty(column.DataPropertyName, grid.CurrentCell.EditedFormattedValue);
+            else row.DataBoundItem.SetComplexProperty(column.DataPropertyName, row.Cells[e.ColumnIndex].EditedFormattedValue);
         }
         object GetCellDataSource(DataGridViewRow _tr, DataGridViewColumn _dc, DataGridViewCell _cell)
         {

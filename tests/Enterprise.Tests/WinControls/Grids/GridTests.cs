@@ -86,6 +86,58 @@ namespace Enterprise.Tests.WinControls.Grids
             }
         }
 
+        [Theory]
+        [InlineData("remove a row")]
+        [InlineData("stop")]
+        [InlineData("reset the source")]
+        public void Grid_binding_is_resumed_after_each_pause(string pause)
+        {
+            var goods = Goods(5);
+            var grid = NewGrid(goods);
+            using (Ui.Show(grid))
+            {
+                if (pause == "remove a row") grid.RomoveBindingRow(1, goods);
+                else if (pause == "stop") { grid.StopBinding(); grid.StartBinding(); }
+                else grid.ResetBindingSource(Goods(3));
+
+                Assert.False(((BindingSource)grid.DataSource).IsBindingSuspended);
+            }
+        }
+
+        [Fact]
+        public void Grid_removes_the_selected_rows_and_keeps_the_others()
+        {
+            var grid = NewGrid(Goods(5));
+            using (Ui.Show(grid))
+            {
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+
+                Assert.Equal("商品1", ((Row)grid.RemoveSelectedItems().Single()).Name);
+                Assert.Equal(new[] { "商品0", "商品2", "商品3", "商品4" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Row)r.DataBoundItem).Name));
+            }
+        }
+
+        [Fact]
+        public void Grid_saves_a_value_into_the_row_of_its_cell_and_clears_checks_without_a_key()
+        {
+            var goods = Goods(5);
+            var grid = NewGrid(goods);
+            grid.PrimaryKeyField = null;
+            using (Ui.Show(grid))
+            {
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.Rows[2].Cells[1].Value = "改";
+                grid.CurrentCell = null;
+                grid.Rows[3].Cells[1].Value = "换";
+                Assert.Equal(new[] { "商品0", "商品1", "改", "换", "商品4" }, goods.Select(g => g.Name));
+
+                goods[1].On = "1";
+                grid.ClearChecked();
+                Assert.Equal("0", goods[1].On);
+            }
+        }
+
         [Fact]
         public void Filter_popup_lists_the_options_and_hands_the_clicked_one_to_the_grid()
         {
