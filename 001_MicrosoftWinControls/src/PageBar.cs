@@ -259,7 +259,7 @@ namespace Microsoft.WinControls
         /// </summary>
         private void txtCurrentIndex_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue >= 48 && e.KeyValue <= 57 )
+            if (e.KeyValue >= 48 && e.KeyValue <= 57 || e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
             {
                 e.SuppressKeyPress = false;
             }

@@ -365,10 +365,11 @@ namespace Microsoft.WinControls
         private void txtCurrentIndex_KeyDown(object sender, KeyEventArgs e)
         {
             // 只能输入数字
-            if (e.KeyValue >= 48 && e.KeyValue <= 57)
+            if (e.KeyValue >= 48 && e.KeyValue <= 57 || e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
             {
-                // Key codes 48 to 57 are the top-row digit keys (Keys.D0 to Keys.D9). Every other
-                // key is suppressed, including keypad digits, Backspace and the arrows.
+                // Key codes 48 to 57 are the top-row digit keys (Keys.D0 to Keys.D9); Backspace and
+                // Delete correct the number. Every other key is suppressed, keypad digits and the
+                // arrows included.
                 e.SuppressKeyPress = false; 
             }
             else

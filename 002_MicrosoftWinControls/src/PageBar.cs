@@ -49,9 +49,8 @@ namespace Microsoft.WinControls
         {
             get
             {
-                // m_pageIndex is 1-based internally while this getter is 0-based: stored 3 returns
-                // 2, and stored 0 or less returns 0. The setter stores its value unchanged, so a
-                // caller reading and writing this property moves between the two bases.
+                // m_pageIndex is 1-based internally while this property is 0-based: stored 3
+                // returns 2, and stored 0 or less returns 0. The setter adds the one back.
                 if (m_pageIndex <= 0)
                 {
                     return 0;
@@ -61,7 +60,7 @@ namespace Microsoft.WinControls
             }
             set
             {
-                m_pageIndex = value;
+                m_pageIndex = value + 1;
             }
         }
 

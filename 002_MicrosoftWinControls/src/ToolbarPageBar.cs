@@ -449,9 +449,9 @@ namespace Microsoft.WinControls
         }
         private void txtCurrentIndex_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            // Only main-row digit keys pass (key values 48–57). Backspace, Delete, arrows and
-            // numeric-keypad digits are all suppressed.
-            if (e.KeyValue >= 48 && e.KeyValue <= 57)
+            // Only main-row digit keys (key values 48–57), Backspace and Delete pass. Arrows and
+            // numeric-keypad digits are suppressed.
+            if (e.KeyValue >= 48 && e.KeyValue <= 57 || e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
             {
                 e.SuppressKeyPress = false;
                 return;

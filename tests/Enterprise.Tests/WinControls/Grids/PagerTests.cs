@@ -37,8 +37,10 @@ namespace Enterprise.Tests.WinControls.Grids
                 Press(bar, "btnNext");
                 Press(bar, "btnLast");
                 Press(bar, "btnPrevious");
+                bar.PageIndex = 1;
+                Press(bar, "btnNext");
 
-                Assert.Equal(new[] { 1, 3, 2 }, pages);
+                Assert.Equal(new[] { 1, 3, 2, 2 }, pages);
                 Assert.Equal(35, bar.RecNum);
                 Assert.Equal(4, bar.PageCount);
             }
@@ -72,8 +74,13 @@ namespace Enterprise.Tests.WinControls.Grids
                 X.Click(strip, box.Right - 3, box.Top + box.Height / 2);
                 X.Type("3");
                 X.Click(other);
+                // Backspace takes the digits back out, so page 7 can be typed in their place.
+                X.Click(strip, box.Right - 3, box.Top + box.Height / 2);
+                X.Key("BackSpace BackSpace");
+                X.Type("7");
+                X.Click(other);
 
-                Assert.Equal(new[] { 2, 23 }, pages);
+                Assert.Equal(new[] { 2, 23, 7 }, pages);
             }
         }
 
