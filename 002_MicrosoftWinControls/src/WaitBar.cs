@@ -134,6 +134,7 @@ namespace Microsoft.WinControls
                 if (bar != null)
                 {
                     control.Controls.Remove(bar);
+                    bar.Dispose();
                     // Remove shifts the later controls down, so the index steps back to recheck
                     // the same slot.
                     i--;

@@ -66,6 +66,7 @@ namespace Enterprise.Tests.WinControls.Inputs
 
                 WaitBar.Hide(panel);
                 Assert.True(Ui.Until(() => panel.Controls.Count == 0, 2000));
+                Assert.True(bar.IsDisposed);
                 WaitBar.Show("正在保存", 300, 20, panel, Color.LightYellow);
                 Assert.False(Ui.Until(() => panel.Controls.Count == 0, 1000));
                 Assert.Equal(Cursors.WaitCursor, panel.Cursor);
