@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.WinControls.Common;
+using Microsoft.WinControls.Properties;
 
 namespace Microsoft.WinControls.Default
 {
@@ -55,6 +56,20 @@ namespace Microsoft.WinControls.Default
                 int top = e.Y - m_initPoint.Y;
                 ParentForm.Top = ParentForm.Top + top;
                 ParentForm.Left = ParentForm.Left + left;
+            }
+        }
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            base.OnPaintBackground(e);
+            // As in TitlePanel, the Default style draws the close image at the top-right corner
+            // and stores it for the close test in OnMouseUp.
+            if (m_closeButtonStyle == CloseButtonStyle.Default)
+            {
+                Bitmap img = Resources.close;
+                img.MakeTransparent(Color.White);
+                m_closeImage = img;
+                e.Graphics.DrawImage(img, this.Width - img.Width, 0);
             }
         }
         #region//代码块

@@ -180,9 +180,10 @@ namespace Microsoft.WinControls.Default.DropDownIcon
         /// <param name="e"></param>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Only the left button counts. The click is raised on mouse down, not on release.
+            // Only the left button counts. CustomClick is raised on mouse down, and Click on
+            // release as usual.
             if (e.Button != MouseButtons.Left) return;
-            base.OnClick(e);
+            base.OnMouseDown(e);
             if (CustomClick != null) CustomClick.Invoke(this, e);
             // A BeforeShowDialog handler that returns true cancels the popup for this press.
             // CustomClick has already fired by then.

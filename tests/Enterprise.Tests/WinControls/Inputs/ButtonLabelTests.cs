@@ -83,6 +83,23 @@ namespace Enterprise.Tests.WinControls.Inputs
         }
 
         [Fact]
+        public void ADropDownIconRaisesItsMouseDownAndOneClick()
+        {
+            using (var form = Ui.Host())
+            {
+                var icon = new DropDownIconEx { Location = new Point(200, 40), Size = new Size(30, 30) };
+                int downs = 0, clicks = 0;
+                icon.MouseDown += (s, e) => downs++;
+                icon.Click += (s, e) => clicks++;
+                form.Controls.Add(icon);
+                Ui.Pump(100);
+                Ui.Click(icon);
+                Assert.Equal(1, downs);
+                Assert.Equal(1, clicks);
+            }
+        }
+
+        [Fact]
         public void TheDropDownIconOpensItsPopupUnderItself()
         {
             using (var form = Ui.Host())
@@ -117,7 +134,7 @@ namespace Enterprise.Tests.WinControls.Inputs
         }
 
         [Fact]
-        public void DraggingATitleLabelMovesItsForm()
+        public void DraggingATitleLabelMovesItsFormAndItsCloseImageClosesIt()
         {
             using (var form = Ui.Host())
             {
@@ -126,6 +143,9 @@ namespace Enterprise.Tests.WinControls.Inputs
                 Ui.Pump(100);
                 Ui.Drag(title, new Point(50, 10), new Point(90, 30));
                 Assert.Equal(new Point(40, 20), form.Location);
+
+                Ui.Click(title, title.Width - 6, 6);
+                Assert.True(Ui.Until(() => form.IsDisposed, 1000));
             }
         }
     }
