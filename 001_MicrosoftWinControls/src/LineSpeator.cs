@@ -156,15 +156,14 @@ namespace Microsoft.WinControls
             {
                 // A length under 5 is reset to 100 so a freshly placed separator stays visible.
                 if (Width < 5) Width = 100;
-                // Any shadow type other than the zero value gives thickness ShadowWidth + 1; for
-                // ShadowWidth 0 that is 1 pixel, so the colour B line can fall outside the
-                // control.
-                Height = ShadowType != 0 ? ShadowWidth + 1 : 2;
+                // Any other shadow type than the zero value gives thickness ShadowWidth + 1, and
+                // Shadow_Line one more, as its colour B line lies below the shadow band.
+                Height = ShadowType == SplitShadowType.Shadow_Line ? ShadowWidth + 2 : ShadowType != 0 ? ShadowWidth + 1 : 2;
             }
             if (Direction == SplitLineDirection.Vertical)
             {
                 if (Height < 5) Height = 100;
-                Width = ShadowType != 0 ? ShadowWidth + 1 : 2;
+                Width = ShadowType == SplitShadowType.Shadow_Line ? ShadowWidth + 2 : ShadowType != 0 ? ShadowWidth + 1 : 2;
             }
             // Negative positions are pulled back to 0 so the line cannot be moved out of the
             // parent's top or left edge.

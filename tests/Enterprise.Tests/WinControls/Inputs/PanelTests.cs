@@ -104,5 +104,24 @@ namespace Enterprise.Tests.WinControls.Inputs
                 Assert.Equal(300, direction == SplitLineDirection.Horizontal ? line.Width : line.Height);
             }
         }
+
+        [Fact]
+        public void ASeparatorWithItsShadowAboveShowsBothItsLines()
+        {
+            using (var form = Ui.Host())
+            {
+                var line = new LineSpeator { Width = 300, ShadowType = SplitShadowType.Shadow_Line, ShadowColor = Color.Black, LineColorB = Color.Red };
+                line.ShadowWidth = 3;
+                form.Controls.Add(line);
+                Ui.Pump(100);
+                line.Refresh();
+                using (var screen = new Bitmap(1, 1))
+                using (var g = Graphics.FromImage(screen))
+                {
+                    g.CopyFromScreen(line.PointToScreen(new Point(100, 4)), Point.Empty, screen.Size);
+                    Assert.Equal(Color.Red.ToArgb(), screen.GetPixel(0, 0).ToArgb());
+                }
+            }
+        }
     }
 }
