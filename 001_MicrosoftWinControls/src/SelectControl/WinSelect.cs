@@ -924,7 +924,8 @@ namespace Microsoft.WinControls.SelectControl
                 else
                 {
                     // ShowDialog blocks here; the lines below run only after the dialog closes,
-                    // and then ClearForms closes and releases the forms.
+                    // and then ClearForms closes and releases the filter forms, but not the
+                    // caller's select form.
                     frm.ShowDialog();
                 }
                 if (frm is SelectDialogInterface)
@@ -937,7 +938,7 @@ namespace Microsoft.WinControls.SelectControl
                 {
                     AfterShowDialog(this.ParentForm, this, frm);
                 }
-                if (_isShowDialog)
+                if (_isShowDialog && frm != this.SelectForm)
                 {
                     ClearForms();
                 }

@@ -1207,7 +1207,8 @@ namespace Microsoft.WinControls.Default.SelectControl
 
         /// <summary>
         /// Shows the dynamic filter list or the static selection form. Modal display blocks until
-        /// the form closes, and then all forms are cleared so the next open creates new ones.
+        /// the form closes, and then the filter forms are cleared so the next open creates new
+        /// ones; the caller's selection form is kept for the next open.
         /// </summary>
         private void ShowPopupForm(string _action, bool _isDialog = false)
         {
@@ -1263,7 +1264,7 @@ namespace Microsoft.WinControls.Default.SelectControl
                 AfterShowDialog(ParentForm, this, f);
             }
 
-            if (_isDialog) {
+            if (_isDialog && f != SelectForm) {
                 ClearForms();
             }
         }

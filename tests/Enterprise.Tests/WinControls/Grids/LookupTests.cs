@@ -89,6 +89,26 @@ namespace Enterprise.Tests.WinControls.Grids
             }
         }
 
+        class Chooser : Form { }
+
+        [Fact]
+        public void Lookup_selection_form_shown_by_hand_opens_again_from_its_button()
+        {
+            var lookup = new WinSelect { Location = new Point(20, 20), Size = new Size(200, 30), SearchMode = SearchDialogPresentMode.Static };
+            using (var chooser = new Chooser { Size = new Size(200, 100) })
+            using (Ui.Show(lookup))
+            {
+                lookup.SelectForm = chooser;
+                Inputs.Ui.OnDialog("Chooser", f => f.Close());
+                lookup.ShowPopupForm();
+                Assert.False(chooser.Visible);
+
+                Inputs.Ui.Click(lookup.button);
+                Ui.Pump();
+                Assert.True(chooser.Visible);
+            }
+        }
+
         [Fact]
         public void Combo_boxes_show_their_options_and_the_chosen_one()
         {
