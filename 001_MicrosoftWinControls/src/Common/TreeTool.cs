@@ -1473,8 +1473,8 @@ namespace Microsoft.WinControls.Common
         {
             TreeNode node = _node;
             // Climbs until the parent's Text equals _topText. The node returned is the one
-            // directly under that parent.
-            for (; node.Parent.Text != _topText; node = node.Parent) { }
+            // directly under that parent, or the top node when no parent has that text.
+            for (; node.Parent != null && node.Parent.Text != _topText; node = node.Parent) { }
             return node;//通过Text判断得到节点//
         }
 

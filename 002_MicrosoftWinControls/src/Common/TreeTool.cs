@@ -1210,9 +1210,8 @@ namespace Microsoft.WinControls.Common
         public static TreeNode GetTopNode(TreeNode _node, string _topText)
         {
             TreeNode root = _node;
-            // An ancestor whose parent has this text must exist. The loop never checks for a null
-            // Parent, so it throws past the top.
-            while (root.Parent.Text != _topText)
+            // Without an ancestor whose parent has this text, the climb stops at the top node.
+            while (root.Parent != null && root.Parent.Text != _topText)
             {
                 root = root.Parent;
             }

@@ -71,6 +71,19 @@ namespace Enterprise.Tests.WinControls.Grids
             }
         }
 
+        [Fact]
+        public void The_top_node_is_the_one_under_the_named_parent_or_else_the_root()
+        {
+            var tree = NewTree();
+            using (Ui.Show(tree, 400, 400))
+            {
+                var apple = tree.NodeList.Single(n => n.Text == "苹果");
+                Assert.Same(apple, TreeTool.GetTopNode(apple, "水果"));
+                Assert.Same(tree.Nodes[0], TreeTool.GetTopNode(apple, "肉"));
+                Assert.Same(tree.Nodes[1], TreeTool.GetTopNode(tree.Nodes[1], "肉"));
+            }
+        }
+
         [Theory]
         [InlineData(new[] { "苹果" }, "水果,苹果")]
         [InlineData(new[] { "水果", "苹果", "香蕉" }, "")]
