@@ -507,12 +507,11 @@ namespace Microsoft.WinControls
             this.Controls.Clear();
             m_items = new List<CheckBoxEx>();
 
-            // Both status values default to "1", so an item whose status field reads "1" starts
-            // checked.
+            // The status values default to "1" and "0", so an unchecked item reloads unchecked.
             if (StatusTrueValue == null)
                 StatusTrueValue = "1";
             if (StatusFalseValue == null)
-                StatusFalseValue = "1";
+                StatusFalseValue = "0";
 
             // Without a data source or DisplayMember only the prompt is shown.
             if (DataSource == null || String.IsNullOrEmpty(DisplayMember))

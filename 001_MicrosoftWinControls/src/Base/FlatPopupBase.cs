@@ -83,6 +83,12 @@ namespace Microsoft.WinControls.Base
 
       PanelEx pnl = contentPanel;
       pnl.Location = new Point(0, 0);                  //区域的x,y点
+      // A Control colour would match TransparencyKey and hide the panel and arrow too, so it
+      // becomes white.
+      if (data.BackColor == SystemColors.Control)
+      {
+        data.BackColor = Color.White;
+      }
       pnl.BackColor = data.BackColor;
 
       Rectangle bounds = GetContentBounds(this, dockType);   //内容区域div矩形
