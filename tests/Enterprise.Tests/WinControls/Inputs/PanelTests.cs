@@ -110,8 +110,7 @@ namespace Enterprise.Tests.WinControls.Inputs
         {
             using (var form = Ui.Host())
             {
-                var line = new LineSpeator { Width = 300, ShadowType = SplitShadowType.Shadow_Line, ShadowColor = Color.Black, LineColorB = Color.Red };
-                line.ShadowWidth = 3;
+                var line = new LineSpeator { Width = 300, ShadowType = SplitShadowType.Shadow_Line, ShadowWidth = 3, ShadowColor = Color.Black, LineColorB = Color.Red };
                 form.Controls.Add(line);
                 Ui.Pump(100);
                 line.Refresh();
