@@ -2296,9 +2296,7 @@ namespace Microsoft.WinControls.Default.DataGrid
         {
             for (int i = 0; i < this.Rows.Count; i++)
             {
-                // With _isIncludeDisable true this always returns false, because that flag is
-                // tested as a condition, not as a way to include disabled rows.
-                if(!this.Rows[i].Selected && !_isIncludeDisable && this.GetRowEnable(i)) return true;
+                if(!this.Rows[i].Selected && (_isIncludeDisable || this.GetRowEnable(i))) return true;
             }
             return false;
         }
@@ -2311,7 +2309,7 @@ namespace Microsoft.WinControls.Default.DataGrid
         {
             for (int i = 0; i < this.Rows.Count; i++)
             {
-                if (this.Rows[i].Selected && !_isIncludeDisable && this.GetRowEnable(i)) return true;
+                if (this.Rows[i].Selected && (_isIncludeDisable || this.GetRowEnable(i))) return true;
             }
             return false;
         }
@@ -3433,8 +3431,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             DataGridViewCheckBoxColumn column = this.Columns[CheckColumnName] as DataGridViewCheckBoxColumn;
             int rix = this.CurrentCell.RowIndex;
             // Shift checks every row between the current row and the clicked one, in either
-            // direction. Control toggles the clicked row, with a reference comparison against
-            // FalseValue.
+            // direction. Control toggles the clicked row.
             int staix = rix > _ix ? _ix : rix;
             int endix = rix > _ix ? rix : _ix;
             
@@ -3449,7 +3446,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             else if (Control.ModifierKeys == Keys.Control)
             {
                 DataGridViewCell cell = this.Rows[_ix].Cells[CheckColumnName];
-                this.Rows[_ix].DataBoundItem.SetProperty(CheckColumnName, cell.Value == null ? column.TrueValue : cell.Value == column.FalseValue ? column.TrueValue : column.FalseValue);
+                this.Rows[_ix].DataBoundItem.SetProperty(CheckColumnName, cell.Value == null ? column.TrueValue : Equals(cell.Value, column.FalseValue) ? column.TrueValue : column.FalseValue);
             }
         }
 

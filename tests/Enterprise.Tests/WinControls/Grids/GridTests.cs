@@ -112,6 +112,9 @@ namespace Enterprise.Tests.WinControls.Grids
             {
                 grid.ClearSelection();
                 grid.Rows[1].Selected = true;
+                grid.SetRowEnable(1, false);
+                Assert.True(grid.IsExistSelectedRows(true));
+                Assert.True(grid.IsExistUnSelectedRows(true));
 
                 Assert.Equal("商品1", ((Row)grid.RemoveSelectedItems().Single()).Name);
                 Assert.Equal(new[] { "商品0", "商品2", "商品3", "商品4" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Row)r.DataBoundItem).Name));
@@ -135,6 +138,28 @@ namespace Enterprise.Tests.WinControls.Grids
                 goods[1].On = "1";
                 grid.ClearChecked();
                 Assert.Equal("0", goods[1].On);
+            }
+        }
+
+        [Fact]
+        public void Grid_checks_an_unchecked_row_on_a_ctrl_click()
+        {
+            var goods = Goods(5);
+            // The value as a store hands it back: equal to the column's false value, not the same string.
+            goods[2].On = new string('0', 1);
+            var grid = NewGrid(goods);
+            grid.IsApplyCustomMutilSelect = true;
+            using (var form = Inputs.Ui.Host(700, 450))
+            {
+                form.Controls.Add(grid);
+                Inputs.Ui.Pump(200);
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                var cell = grid.GetCellDisplayRectangle(1, 2, false);
+                Inputs.Ui.X("keydown ctrl");
+                Inputs.Ui.Click(grid, cell.Left + 10, cell.Top + cell.Height / 2);
+                Inputs.Ui.X("keyup ctrl");
+
+                Assert.Equal("1", goods[2].On);
             }
         }
 
